@@ -3,7 +3,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Data;
 using System.Xml;
-using TransCAN;
 
 using System.Drawing;
 using WindowsFormsControlLibrary1;

@@ -3,12 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using Microsoft.Practices.CompositeUI.WinForms;
-using Microsoft.Practices.CompositeUI;
-using WindowsFormsApplication3.Commands;
-using Microsoft.Practices.CompositeUI.EventBroker;
 using Transmition;
-using WindowsFormsApplication3.部件;
 
 
 namespace Belvovan

@@ -5,12 +5,7 @@ using System.Windows.Forms;
 using System.Data.SqlClient;
 using System.Xml;
 using System.IO.Ports;
-using Microsoft.Practices.CompositeUI;
-using Microsoft.Practices.CompositeUI.WinForms;
-using Microsoft.Practices.CompositeUI.Commands;
 using System.Data.OleDb;
-using ZhiNeng.OSC;
-using ZhiNeng.PP;
 
 namespace Belvovan
 {

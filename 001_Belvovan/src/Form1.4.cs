@@ -8,7 +8,6 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Timers;
 using System.Windows.Forms;
-using Communication_concrete_class;
 using System.Security;
 using Belvovan;
 using System.Security.Cryptography;
@@ -16,8 +15,6 @@ using WindowsFormsControlLibrary1;
 using System.Data.OleDb;
 using PP_Program;
 using OSC_Function;
-using Speed_differentiator;
-using Visualization;
 
 
 

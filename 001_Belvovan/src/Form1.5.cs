@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.IO.Ports;
 using Transmition;
-using Excellent;
 using System.Data.OleDb;
 using System.Security.Cryptography;
 

@@ -9,7 +9,6 @@ namespace Belvovan
     using System.Runtime.CompilerServices;
     using System.Windows.Forms;
     using Transmition;
-    using Microsoft.Practices.CompositeUI.WinForms;
     using WindowsFormsControlLibrary1;
 
     public partial class Form1 : Form

@@ -10,7 +10,6 @@ namespace Belvovan
     using System.Windows.Forms;
     using Transmition;   
     using WindowsFormsControlLibrary1;
-    using Microsoft.Practices.CompositeUI.WinForms;
 
     public partial class Form1 : Form
     {

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.IO;
 using System.Data;
 using Transmition;
-using Utils;
 using System.Drawing;
 using System.Xml;
 

@@ -7,7 +7,6 @@ using Basic_Forms_Controls;
 using PP_Program.UI;
 using System.IO.Ports;
 using Transmition;
-using Nobi.StatusChart;
 using System.Xml;
 using System.IO;
 namespace PP_Program

@@ -4,14 +4,11 @@ using System.Drawing;
 using System.IO.Ports;
 using System.Windows.Forms;
 
-using Basic_Data;
 using Transmition;
 using motor_control;
 using data_structure;
 using WindowsFormsControlLibrary1;
 
-using Nobi.UI.StatusBars;
-using Nobi.UI.StatusChart;
 
 using WatT_Control;
 namespace PP_Program

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Basic_Forms_Controls;
 using data_structure;
-using Nobi.StatusChart;
 using System.Linq;
 
 namespace PP_Program

@@ -97,7 +97,7 @@ namespace Transmition
         /// The batch methods take their first register address from the value set here, so call
         /// this first. They leave it advanced past the last batch.
         /// </summary>
-        void set_start(string index);
+        string start { set; }
 
         bool Transmit_Function(byte[] Message, ref short[] values, int startIndex, bool if_data_process);
 
@@ -190,7 +190,7 @@ namespace Transmition
         /// <summary>
         /// initial
         /// </summary>
-        ushort start;
+        ushort startAddress;
 
         /// <summary>
         /// whose version 
@@ -517,8 +517,8 @@ namespace Transmition
             // depends on the code.
             message[0] = address;
             message[1] = this.Rs_Order[type];
-            message[2] = (byte)(this.start >> 8);
-            message[3] = (byte)(this.start);
+            message[2] = (byte)(this.startAddress >> 8);
+            message[3] = (byte)(this.startAddress);
             message[4] = (byte)(this.register >> 8);
             message[5] = (byte)(this.register);
             // The CRC covers every byte except the last two, which stay zero until now. The low
@@ -644,13 +644,16 @@ namespace Transmition
         /// 根据message类型获取相应的首地址Start
         /// </summary>
         /// <param name="index"></param>
-         public void set_start(string index)
+         public string start
          {
+          set
+          {
+            string index = value;
             try
             {
                 // An exact key wins. Any failure here, such as a missing key, falls through to
                 // parsing the name.
-                start = this.Rs_Start[index];
+                startAddress = this.Rs_Start[index];
             }
             catch
             {
@@ -665,60 +668,61 @@ namespace Transmition
                     // holds the number; start becomes the PA base plus 12. The pb, pc, pd, pj and
                     // pp cases follow the same pattern.
                     temp=index.Split("pa".ToCharArray());
-                    start =(ushort)(this.Rs_Start["PA参数"]+ushort.Parse(temp[2]));
+                    startAddress =(ushort)(this.Rs_Start["PA参数"]+ushort.Parse(temp[2]));
                 }
                 if(index.Contains("pb"))
                 {
                     temp=index.Split("pb".ToCharArray());
-                    start =(ushort)(this.Rs_Start["PB参数"]+ushort.Parse(temp[2]));
+                    startAddress =(ushort)(this.Rs_Start["PB参数"]+ushort.Parse(temp[2]));
                 }
                 if(index.Contains("pc"))
                 {
                     temp=index.Split("pc".ToCharArray());
-                    start =(ushort)(this.Rs_Start["PC参数"]+ushort.Parse(temp[2]));
+                    startAddress =(ushort)(this.Rs_Start["PC参数"]+ushort.Parse(temp[2]));
                 }
                 if(index.Contains("pd"))
                 {
                     temp=index.Split("pd".ToCharArray());
-                    start =(ushort)(this.Rs_Start["PD参数"]+ushort.Parse(temp[2]));
+                    startAddress =(ushort)(this.Rs_Start["PD参数"]+ushort.Parse(temp[2]));
                 }
                 if(index.Contains("pj"))
                 {
                     temp=index.Split("pj".ToCharArray());
-                    start =(ushort)(this.Rs_Start["PJ参数"]+ushort.Parse(temp[2]));
+                    startAddress =(ushort)(this.Rs_Start["PJ参数"]+ushort.Parse(temp[2]));
                 }
                 // "EE2700-5" splits on '-' into "EE2700" and "5", adding 5 to that table's base.
                 if(index.Contains("EE2700-"))
                 {
                     temp=index.Split("-".ToCharArray());
-                    start =(ushort)(this.Rs_Start["EE2700电机性能有关的参数"]+ushort.Parse(temp[1]));
+                    startAddress =(ushort)(this.Rs_Start["EE2700电机性能有关的参数"]+ushort.Parse(temp[1]));
                 }
                 if(index.Contains("EE2702-"))
                 {
                     temp=index.Split("-".ToCharArray());
-                    start =(ushort)(this.Rs_Start["EE2702电机性能有关的参数"]+ushort.Parse(temp[1]));
+                    startAddress =(ushort)(this.Rs_Start["EE2702电机性能有关的参数"]+ushort.Parse(temp[1]));
                 }
                 if(index.Contains("EE2703-"))
                 {
                     temp=index.Split("-".ToCharArray());
-                    start =(ushort)(this.Rs_Start["EE2703电机性能有关的参数"]+ushort.Parse(temp[1]));
+                    startAddress =(ushort)(this.Rs_Start["EE2703电机性能有关的参数"]+ushort.Parse(temp[1]));
                 }
                 if(index.Contains("EE2906-"))
                 {
                     temp=index.Split("-".ToCharArray());
-                    start =(ushort)(this.Rs_Start["EE2906电机性能有关的参数"]+ushort.Parse(temp[1]));
+                    startAddress =(ushort)(this.Rs_Start["EE2906电机性能有关的参数"]+ushort.Parse(temp[1]));
                 }
                 if(index.Contains("EE2705-"))
                 {
                     temp=index.Split("-".ToCharArray());
-                    start =(ushort)(this.Rs_Start["EE2705电机性能有关的参数"]+ushort.Parse(temp[1]));
+                    startAddress =(ushort)(this.Rs_Start["EE2705电机性能有关的参数"]+ushort.Parse(temp[1]));
                 }
                 if(index.Contains("pp"))//add ppx
                 {
                     temp=index.Split("pp".ToCharArray());
-                    start =(ushort)(this.Rs_Start["数控指令程序0"]+ushort.Parse(temp[2]));
+                    startAddress =(ushort)(this.Rs_Start["数控指令程序0"]+ushort.Parse(temp[2]));
                 }
             }
+          }
          }
                
         /// <summary>
@@ -792,7 +796,7 @@ namespace Transmition
                         }
                     }
                    //开始位置
-                   start +=  read_length;
+                   startAddress +=  read_length;
                 }
                 // The status is still empty here only when every full batch succeeded.
                 if (modbusStatus.Equals(string.Empty))
@@ -952,7 +956,7 @@ namespace Transmition
                     }
                    
                     // The next batch targets the next 20 registers.
-                    start += write_length;
+                    startAddress += write_length;
                 }
                 if(modbusStatus.Equals(string.Empty))
                 {
@@ -1051,9 +1055,9 @@ namespace Transmition
         /// <returns>成功为true,失败为false</returns>
         public bool ee_read(ref short[] value)
         {
-            // set_start below overwrites start to build the flag-read frame, so the caller's start
+            // Setting start below overwrites startAddress to build the flag-read frame, so the caller's start
             // is saved and restored before the transfers.
-            ushort start_tmp=start;
+            ushort start_tmp=startAddress;
 
             modbusStatus = string.Empty;
 
@@ -1078,7 +1082,7 @@ namespace Transmition
 
             // The flag frame reads one register.
             register = 1;
-            this.set_start("系统标志寄存器");//read out some register about system
+            this.start = "系统标志寄存器";//read out some register about system
 
             //check whose version (2000--7049)
             if (this.pa2_version > 2920)
@@ -1112,7 +1116,7 @@ namespace Transmition
            // are built.
            byte[] message_temp_read = BuildMessage(new short[0],"r",0);
 
-            start = start_tmp;
+            startAddress = start_tmp;
 
             
             //尝试读取在servo内的数据
@@ -1220,7 +1224,7 @@ namespace Transmition
                         {
                             // From 8600 on, the first reply is kept and the second request below
                             // is skipped.
-                            start+=read_length;
+                            startAddress+=read_length;
                         
                             continue;
                         }
@@ -1260,7 +1264,7 @@ namespace Transmition
                         break;
                     }
 
-                    start +=  read_length;
+                    startAddress +=  read_length;
                 }
                 //如果有没读完的
                 if(modbusStatus.Equals(string.Empty))
@@ -1490,7 +1494,7 @@ namespace Transmition
         public bool ee_write(short[] value)
         {
             // As in ee_read, start is saved around building the flag-read frame.
-            ushort start_tmp = start;
+            ushort start_tmp = startAddress;
             //清空modbus状态列表
             modbusStatus = string.Empty;
             int k = value.Length / write_length;
@@ -1511,7 +1515,7 @@ namespace Transmition
             byte[] message_temp=null;
             register = 1;
             
-            this.set_start("系统标志寄存器");//read out some register about system
+            this.start = "系统标志寄存器";//read out some register about system
 
             //check whose version (2000--7049)
             if (this.pa2_version > 2920)
@@ -1535,7 +1539,7 @@ namespace Transmition
 
            byte[] message_temp_read = BuildMessage(new short[0],"r",0);
 
-           start = start_tmp;
+           startAddress = start_tmp;
 
            
             //尝试写入到servo中
@@ -1627,7 +1631,7 @@ namespace Transmition
                     }
 
                     // The next batch moves on only after the flag check passes.
-                    start += write_length;
+                    startAddress += write_length;
                 }
 
                 if (modbusStatus.Equals(string.Empty))
@@ -1763,7 +1767,7 @@ namespace Transmition
             short[] version_temp = new short[1];
             // The version comes from the drive as one word read from the pa2 address. readparam
             // opens and closes the port itself, so the port is closed again before the Open below.
-            this.set_start("pa2");
+            this.start = "pa2";
             if(this.readparam(ref version_temp)==false)
             {
                 return false;
@@ -1776,7 +1780,7 @@ namespace Transmition
 
             // The flag frame is built before start is changed for the operation.
             register = 1;
-            this.set_start("系统标志寄存器");//read out some register about system
+            this.start = "系统标志寄存器";//read out some register about system
             byte[] message_temp_read = BuildMessage(new short[0],"r",0);
 
             //check whose version (2000--7049)
@@ -1834,7 +1838,7 @@ namespace Transmition
             {
                 // Before 7050, the "eo" frame goes to address 0 and the operation number travels
                 // in the count field.
-                start=0;
+                startAddress=0;
                 function="eo";
             }
             else
@@ -1843,7 +1847,7 @@ namespace Transmition
                 // the number as data.
                 register = 1;
                 function="w";
-                this.set_start("EE操作指令");
+                this.start = "EE操作指令";
             }
 
             message = BuildMessage(start_tmp,function,0);

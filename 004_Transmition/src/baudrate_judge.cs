@@ -45,12 +45,12 @@ namespace Transmition
             {
                 md.Register = 1;
                 md.Address = i;
-                md.set_start("pa0");
+                md.start = "pa0";
                 check_messages[i] = modus.BuildMessage(new short[1], "r", 0);
             }
             md.Register = 1;
             md.Address = address_one_fast;
-            md.set_start("pa51");
+            md.start = "pa51";
             quick_check_one_message = modus.BuildMessage(new short[1], "r", 0);
         }
         /// <summary>

@@ -1,0 +1,16 @@
+#!/usr/bin/env bash
+# Builds everything (the stand-ins in stubs/ and the solution) and runs all tests under Xvfb,
+# with the stand-in drive as the only serial port.
+set -euo pipefail
+cd "$(dirname "$0")"
+export MONO_IOMAP=all
+dotnet build tests/Belvovan.Tests/Belvovan.Tests.csproj -nologo -v q
+runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
+set +e
+xvfb-run -a mono "$runner" tests/Belvovan.Tests/bin/Debug/net48/Belvovan.Tests.dll 2>&1 | tee /tmp/belvovan-tests.log
+status=${PIPESTATUS[0]}
+set -e
+# The summary as "N passed, N failed, N skipped".
+grep -o 'Total: [0-9]*, Errors: [0-9]*, Failed: [0-9]*, Skipped: [0-9]*' /tmp/belvovan-tests.log | tail -1 |
+  awk -F'[:,] *' '{ printf "%d passed, %d failed, %d skipped\n", $2-$6-$8, $6+$4, $8 }'
+exit "$status"
