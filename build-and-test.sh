@@ -4,10 +4,14 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
+bash stubs/build.sh
 dotnet build tests/Belvovan.Tests/Belvovan.Tests.csproj -nologo -v q
+dotnet build examples/ReadParametreExample/ReadParametreExample.csproj -nologo -v q
+# The INI calls (DllImport "kernel32") find the stand-in next to the assemblies.
+cp stubs/kernel32/libkernel32.so tests/Belvovan.Tests/bin/Debug/net48/
 runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 set +e
-xvfb-run -a mono "$runner" tests/Belvovan.Tests/bin/Debug/net48/Belvovan.Tests.dll 2>&1 | tee /tmp/belvovan-tests.log
+stubs/drive/run xvfb-run -a mono "$runner" tests/Belvovan.Tests/bin/Debug/net48/Belvovan.Tests.dll 2>&1 | tee /tmp/belvovan-tests.log
 status=${PIPESTATUS[0]}
 set -e
 # The summary as "N passed, N failed, N skipped".

@@ -20,6 +20,11 @@ namespace WindowsFormsControlLibrary1
         
         public int Y_START;
 
+        public int y_start
+        {
+            get { return Y_START; }
+        }
+
 
         /// <summary>
         /// A struct constructor must assign every field before returning; each added field needs an

@@ -3,6 +3,9 @@ using System.Linq;
 using Transmition;
 using Xunit;
 
+// The tests share one serial port (the stand-in drive) and the WinForms message loop.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Belvovan.Tests
 {
     /// <summary>
