@@ -5,13 +5,16 @@ set -euo pipefail
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
 bash stubs/build.sh
-dotnet build tests/Belvovan.Tests/Belvovan.Tests.csproj -nologo -v q
-dotnet build examples/ReadParametreExample/ReadParametreExample.csproj -nologo -v q
+dotnet build Belvovan.sln -nologo -v q
+out=tests/Belvovan.Tests/bin/Debug/net48
 # The INI calls (DllImport "kernel32") find the stand-in next to the assemblies.
-cp stubs/kernel32/libkernel32.so tests/Belvovan.Tests/bin/Debug/net48/
-runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
+cp stubs/kernel32/libkernel32.so 001_Belvovan/bin/Debug/net48/
+cp stubs/kernel32/libkernel32.so "$out/"
+# The runner runs from the test folder without its own AppDomain, so the program finds its data
+# files in AppDomain.CurrentDomain.BaseDirectory as it does when started.
+cp "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net48/* "$out/"
 set +e
-stubs/drive/run xvfb-run -a mono "$runner" tests/Belvovan.Tests/bin/Debug/net48/Belvovan.Tests.dll 2>&1 | tee /tmp/belvovan-tests.log
+stubs/drive/run xvfb-run -a -s "-screen 0 1280x1024x24" mono "$out/xunit.console.exe" "$out/Belvovan.Tests.dll" -noappdomain "$@" 2>&1 | tee /tmp/belvovan-tests.log
 status=${PIPESTATUS[0]}
 set -e
 # The summary as "N passed, N failed, N skipped".

@@ -449,8 +449,8 @@ namespace Belvovan
 
             // The progress callbacks are assigned again before each transfer, so the bus reports
             // progress to this form whichever operation ran last.
-            Modbus.Processbarruning = new ProgressBarRunning(this.ProgressBarRun);
-            Modbus.Progressbarfinish = new ProgressBarFinish(this.progressBarFinish);
+            Modbus.Processbarruning = new Transmition.ProgressBarRunning(this.ProgressBarRun);
+            Modbus.Progressbarfinish = new Transmition.ProgressBarFinish(this.progressBarFinish);
 
             string Error_info = String.Empty;
             PAFileOperation pr = new PAFileOperation();
@@ -498,8 +498,8 @@ namespace Belvovan
             this.upload_parameter_range("PAConfig.xml", ref temp_param_rangeA);
                        
 
-            Modbus.Processbarruning = new ProgressBarRunning(this.ProgressBarRun);
-            Modbus.Progressbarfinish = new ProgressBarFinish(this.progressBarFinish);
+            Modbus.Processbarruning = new Transmition.ProgressBarRunning(this.ProgressBarRun);
+            Modbus.Progressbarfinish = new Transmition.ProgressBarFinish(this.progressBarFinish);
             string Error_info = String.Empty;
             PAFileOperation pr = new PAFileOperation();
             pr.Hiding_PAparam = this.hiding_PAParam;
@@ -513,7 +513,7 @@ namespace Belvovan
                     // drive's software version. It is handled like a success. Any change to the
                     // wording on the writer side must be copied here, or the case falls through to
                     // the error message.
-                    if (Error_info == "PA参数已更新，仅PA2参数为驱动器内部软件版本号，无法修改。")
+                    if (Error_info == "PA参数已更新，仅PA2参数为驱动器内部软件版本号，无法修改。(PA parameters have been updated,only pa2 can not be overwrited by the protect of the servo)")
                     {
                         MessageBox.Show(Error_info, "PA写入数据", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         if (DialogResult.Yes == MessageBox.Show("是否直接执行:内部操作—SET操作", "内部操作—SET操作", MessageBoxButtons.YesNo))
@@ -534,7 +534,7 @@ namespace Belvovan
                 // same way as the failure text above.
                 if (!Error_info.Equals(String.Empty))
                 {
-                    if (Error_info == "PA参数已更新，仅PA2参数为驱动器内部软件版本号，无法修改。")
+                    if (Error_info == "PA参数已更新，仅PA2参数为驱动器内部软件版本号，无法修改。(PA parameters have been updated,only pa2 can not be overwrited by the protect of the servo)")
                     {
                         MessageBox.Show(Error_info, "PA写入数据", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         if (DialogResult.Yes == MessageBox.Show("是否直接执行:内部操作—SET操作", "内部操作—SET操作", MessageBoxButtons.YesNo))
@@ -569,8 +569,8 @@ namespace Belvovan
             this.upload_parameter_range("PBConfig.xml", ref temp_param_rangeB);
                        
 
-            Modbus.Processbarruning = new ProgressBarRunning(this.ProgressBarRun);
-            Modbus.Progressbarfinish = new ProgressBarFinish(this.progressBarFinish);
+            Modbus.Processbarruning = new Transmition.ProgressBarRunning(this.ProgressBarRun);
+            Modbus.Progressbarfinish = new Transmition.ProgressBarFinish(this.progressBarFinish);
 
             string Error_info = String.Empty;
             PBFileOperation pr = new PBFileOperation();
@@ -600,8 +600,8 @@ namespace Belvovan
         {
             this.upload_parameter_range("PBConfig.xml", ref temp_param_rangeB);            
 
-            Modbus.Processbarruning = new ProgressBarRunning(this.ProgressBarRun);
-            Modbus.Progressbarfinish = new ProgressBarFinish(this.progressBarFinish);
+            Modbus.Processbarruning = new Transmition.ProgressBarRunning(this.ProgressBarRun);
+            Modbus.Progressbarfinish = new Transmition.ProgressBarFinish(this.progressBarFinish);
             string Error_info = String.Empty;
             PBFileOperation pr = new PBFileOperation();
             pr.Hiding_PBparam = this.hiding_PBParam;
@@ -609,7 +609,7 @@ namespace Belvovan
             {
                 if (!Error_info.Equals(String.Empty))
                 {
-                    if (Error_info == "PB参数已更新，仅PB5参数为驱动器内部软件版本号，无法修改。(PB paramemters has changed,only pb5 is guarded in servo,it can not be downloaded)")
+                    if (Error_info == "PB参数已更新，仅PB5参数为驱动器内部软件版本号，无法修改((The PB parameters have been updated, only the PB5 parameter is the internal software version number of the drive, and can not be modified))")
                     {
                         MessageBox.Show(Error_info, "PB写入数据(PB paramemters download)", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         if (DialogResult.Yes == MessageBox.Show("是否直接执行:内部操作—SET操作", "内部操作—SET操作(Would you like to execute the EE-set operation?)", MessageBoxButtons.YesNo))
@@ -630,7 +630,7 @@ namespace Belvovan
                 {
                     if (!Error_info.Equals(String.Empty))
                     {
-                        if (Error_info == "PB参数已更新，仅PB5参数为驱动器内部软件版本号，无法修改。(PB paramemters has changed,only pb5 is guarded in servo,it can not be downloaded)")
+                        if (Error_info == "PB参数已更新，仅PB5参数为驱动器内部软件版本号，无法修改((The PB parameters have been updated, only the PB5 parameter is the internal software version number of the drive, and can not be modified))")
                         {
                             MessageBox.Show(Error_info, "PB写入数据(PB parameters download)", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                             if (DialogResult.Yes == MessageBox.Show("是否直接执行:内部操作—SET操作(Would you like to execute the EE-set operation?)", "内部操作—SET操作(EE-set operation)", MessageBoxButtons.YesNo))
@@ -666,8 +666,8 @@ namespace Belvovan
             this.upload_parameter_range("PCConfig.xml", ref temp_param_rangeC);
 
 
-            Modbus.Processbarruning = new ProgressBarRunning(this.ProgressBarRun);
-            Modbus.Progressbarfinish = new ProgressBarFinish(this.progressBarFinish);
+            Modbus.Processbarruning = new Transmition.ProgressBarRunning(this.ProgressBarRun);
+            Modbus.Progressbarfinish = new Transmition.ProgressBarFinish(this.progressBarFinish);
 
             string Error_info = String.Empty;
             PCFileOperation pr = new PCFileOperation();
@@ -696,8 +696,8 @@ namespace Belvovan
             this.upload_parameter_range("PCConfig.xml", ref temp_param_rangeC);
 
 
-            Modbus.Processbarruning = new ProgressBarRunning(this.ProgressBarRun);
-            Modbus.Progressbarfinish = new ProgressBarFinish(this.progressBarFinish);
+            Modbus.Processbarruning = new Transmition.ProgressBarRunning(this.ProgressBarRun);
+            Modbus.Progressbarfinish = new Transmition.ProgressBarFinish(this.progressBarFinish);
             string Error_info = String.Empty;
             PCFileOperation pr = new PCFileOperation();
             if (!pr.WriteToDriver(pc.canWrite, ref tabControl6, Modbus, ref Error_info, temp_param_rangeC))

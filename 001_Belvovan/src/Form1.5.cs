@@ -291,12 +291,13 @@ namespace Belvovan
                             }
                         }
                         // The bound is row_added minus the selected count, so copying 5 rows onto
-                        // 2 selected rows inserts 3 more.
+                        // 2 selected rows inserts 3 more. They go in at one place, so the last
+                        // copied row is inserted first.
                         for (int i = 0; i < row_added - dgvPP.SelectedRows.Count; i++)
                         {
                             for (int j = 0; j < 4; j++)
                             {
-                                row_added_s[j] = Row_Saved[dgvPP.SelectedRows.Count * 4 + j];
+                                row_added_s[j] = Row_Saved[(row_added - 1 - i) * 4 + j];
                             }
                             dgvPP.Rows.Insert(dgvPP.SelectedRows[0].Index + 1, row_added_s);
                         }
@@ -314,7 +315,7 @@ namespace Belvovan
                         {
                             for (int j = 0; j < 4; j++)
                             {
-                                row_added_s[j] = Row_Saved[dgvPP.SelectedRows.Count * 4 + j];
+                                row_added_s[j] = Row_Saved[(row_added - 1 - i) * 4 + j];
                             }
                             // New rows go after the bottom-most selected row, which is the last
                             // entry when the selection runs top-down.
@@ -932,8 +933,8 @@ namespace Belvovan
         {
             upload_parameter_range("PJConfig.xml", ref temp_param_rangeJ);
 
-            Modbus.Processbarruning = new ProgressBarRunning(ProgressBarRun);
-            Modbus.Progressbarfinish = new ProgressBarFinish(progressBarFinish);
+            Modbus.Processbarruning = new Transmition.ProgressBarRunning(ProgressBarRun);
+            Modbus.Progressbarfinish = new Transmition.ProgressBarFinish(progressBarFinish);
             string info = string.Empty;
             PJFileOperation one = new PJFileOperation();
             // On failure, the driver's message is shown with the global error_code appended.
@@ -960,8 +961,8 @@ namespace Belvovan
 
             upload_parameter_range("PJConfig.xml", ref temp_param_rangeJ);
 
-            Modbus.Processbarruning = new ProgressBarRunning(ProgressBarRun);
-            Modbus.Progressbarfinish = new ProgressBarFinish(progressBarFinish);
+            Modbus.Processbarruning = new Transmition.ProgressBarRunning(ProgressBarRun);
+            Modbus.Progressbarfinish = new Transmition.ProgressBarFinish(progressBarFinish);
             string info = string.Empty;
             PJFileOperation one = new PJFileOperation();
             if (!one.WriteToDriver(pj.canWrite, ref tabControl3, Modbus, ref info, temp_param_rangeJ))

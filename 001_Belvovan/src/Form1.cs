@@ -29,7 +29,7 @@ namespace Belvovan
         /// </summary>
         [DllImport("kernel32", CharSet=CharSet.None, ExactSpelling=false)]
         private static extern long WritePrivateProfileString(string section, string key, string val, string filepath);
-        private bool ifClient = true;
+        private bool ifClient = false;
         private bool PP_Open_flag = true;
         /// <summary>
         /// Communication goes through the I_Transmit interface, so callers depend only on that
@@ -89,15 +89,14 @@ namespace Belvovan
         private DataTableOperation PDdtop = new DataTableOperation("PDConfig.xml");
         private DataTableOperation DRdtop = new DataTableOperation("DriverConfig.xml");
         /// <summary>
-        /// Only pa is built with a nonzero first argument (0x3c = 60). Every other group object is
-        /// built with (0, 0).
+        /// Read and written row counts of each group, the sizes of the data stores above.
         /// </summary>
-        private PA pa = new PA(0x3c, 0);
-        private PB pb = new PB(0, 0);
-        private PJ pj = new PJ(0, 0);
-        private PC pc = new PC(0, 0);
-        private PD pd = new PD(0, 0);
-        private DR dr = new DR(0, 0);
+        private PA pa = new PA(0x80, 0x80);
+        private PB pb = new PB(0x80, 0x80);
+        private PJ pj = new PJ(30, 30);
+        private PC pc = new PC(0x31, 0x31);
+        private PD pd = new PD(0x80, 0x80);
+        private DR dr = new DR(0x1a, 0x1a);
         /// <summary>
         /// These two glyphs are the string values used to show a set flag (filled circle) and a
         /// clear flag (hollow circle). Comparisons against them must match these exact characters.
@@ -187,9 +186,9 @@ namespace Belvovan
         private int[] temp_param_rangeDr = new int[0x34];
         private string PPValue;
         private string direction;
-        private int[] hiding_PBParam;
-        private int[] hiding_PAParam;
-        private int[] hiding_PDParam;
+        private int[] hiding_PBParam = new int[0];
+        private int[] hiding_PAParam = new int[0];
+        private int[] hiding_PDParam = new int[0];
         private int DriverVersion;
         private DataTable dt6;
         private string[] Row_Saved;
@@ -561,8 +560,8 @@ namespace Belvovan
         public Form1(int grade)
         {
             this.power = grade;
-            // Grade 4 sets ifClient to true. That field already starts as true, so under the shown
-            // code ifClient is true whatever the grade.
+            // Only grade 4 is a client: ifClient starts false and turns true here, and a client's
+            // compiled result stays hidden.
             if (this.power == 4)
             {
                 this.ifClient = true;

@@ -386,6 +386,7 @@ namespace Belvovan
                 if (!modbus.Transmit_Function(modbus.BuildMessage(new short[0], "r", 0), ref pb5_value, 0, true))
                 {
                     errrorMessage = modbus.ModBusStatus;
+                    modbus.Close();
                     return false;
                 }
                 modbus.Close();

@@ -389,6 +389,7 @@ namespace Belvovan
                 
             }
              //判断要写入的参数有没有错误的
+             PDdatatable.Columns[3].ReadOnly = false;
              for (int j = 0; j < 128; j++)
              {
                  int helpvalue = 0;
@@ -421,6 +422,7 @@ namespace Belvovan
                     }
                  }
             }
+             PDdatatable.Columns[3].ReadOnly = true;
              // No value reaches the device unless the page counts zero mistakes. This is why the
              // short.Parse calls below run only after this check.
              if (pfhelp.MisstakeNum(PDdatatable) != 0)

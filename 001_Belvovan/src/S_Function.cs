@@ -40,8 +40,7 @@ namespace Belvovan
 
             #region 计算d[i]
             result[result.Length - 1] = m[result.Length - 1];
-            // The loop stops at i > 0, so result[0] is never back-substituted and stays 0.
-            for (int i = Y.Length - 2; i > 0; i--)
+            for (int i = Y.Length - 2; i >= 0; i--)
             {
                 result[i] = m[i] - s[i] * result[i + 1];
             }  
@@ -55,10 +54,10 @@ namespace Belvovan
         public float[][] CSI_Function(float[] y, float[] x)
         {
             #region 变量定义
-            // With n points there are n-1 equations, one per second-derivative value M.
+            // With n points there are n equations, one per second-derivative value M.
             float[][] cal_Result = new float[y.Length-1][];
-            float[][] H = new float[y.Length - 1][];
-            float[] G = new float[y.Length - 1];
+            float[][] H = new float[y.Length][];
+            float[] G = new float[y.Length];
             #endregion
 
             #region 求解H
@@ -76,9 +75,9 @@ namespace Belvovan
                 }
                 else if (i == H.Length - 1)
                 {
-                    H[i][0] = 0;
-                    H[i][1] = H[i-1][2];
-                    H[i][2] = 2 * H[i-1][2];
+                    H[i][0] = H[i-1][2];
+                    H[i][1] = 2 * H[i-1][2];
+                    H[i][2] = 0;
                     G[i] = 0;
                 }
                 else
@@ -86,10 +85,10 @@ namespace Belvovan
                     H[i][0] = x[i] - x[i - 1];
                     H[i][1] = 2 * (x[i + 1] - x[i - 1]);
                     H[i][2] = x[i + 1] - x[i];
-                    // G is the difference of adjacent slopes; for example y=0,1,4 at x=0,1,2 gives
-                    // 3-1 = 2.
-                    G[i] = ((y[i + 1] - y[i]) / H[i][2])
-                        - ((y[i] - y[i - 1]) / H[i][0]);
+                    // G is six times the difference of adjacent slopes; for example y=0,1,4 at
+                    // x=0,1,2 gives 6*(3-1) = 12.
+                    G[i] = 6 * (((y[i + 1] - y[i]) / H[i][2])
+                        - ((y[i] - y[i - 1]) / H[i][0]));
                 }
             } 
             #endregion
@@ -99,8 +98,7 @@ namespace Belvovan
             #endregion
 
             #region 求解多项式S(x)的系数
-            // This loop runs to H.Length-1, so the final interval gets no coefficients and its
-            // entry stays null.
+            // One set of coefficients per interval, H.Length-1 of them.
             for (int i = 0; i < H.Length-1; i++)
             {
                 float h = (x[i + 1] - x[i]);

@@ -2,6 +2,8 @@ using System;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
+using WindowsFormsControlLibrary1;
+using Null_param_del = Belvovan.Null_param_del;
 namespace OSC_Function
 {
     public partial class Form7 : Form

@@ -7,9 +7,25 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
 using System.Collections;
+using Transmition;
+using WindowsFormsControlLibrary1;
+using Null_param_del = Belvovan.Null_param_del;
 
 namespace OSC_Function
 {
+    /// <summary>
+    /// 带序号与坐标的委托（通道触发标记的新位置）
+    /// </summary>
+    public delegate void del_param_int(int index, float x, float y);
+
+    /// <summary>
+    /// OscOrRecorder 的取值：1 为记录仪（Form7 的 记录仪 Recorder）
+    /// </summary>
+    public enum OO_R
+    {
+        OSCILLOHGRAPH = 1
+    }
+
     /// <summary>
     /// Oscilloscope and recorder control. It talks Modbus RTU over serialPort1, keeps per-channel
     /// sample lists and draws traces, I/O bit lines, cursors and zoom.
@@ -1789,9 +1805,10 @@ namespace OSC_Function
                     th_xml1.Start();
                 }
                 xmlSegmentData.Add(j, tempxml);
-                Thread th_trc = new Thread(xmlDataAddToArray);
-                th_trc.Start();
             }
+            // One merge thread, started once every channel's segments are listed.
+            if (xmlSegmentData.Count > 0)
+                new Thread(xmlDataAddToArray).Start();
 			
         }
 		private void xmlDataAddToArray()
@@ -1804,6 +1821,9 @@ namespace OSC_Function
                 {
                     if (xmlSegmentData[j].Length == 0)
                         continue;
+                    // Waits until the segment's own thread has read its whole slice.
+                    while (!xmlSegmentData[j][k].FIN)
+                        Thread.Sleep(1);
                     for (int i = 0; i < xmlSegmentData[j][k].Value.Count; i++)
                     {
                         DBuffer[j].Add(xmlSegmentData[j][k].Value[i]);

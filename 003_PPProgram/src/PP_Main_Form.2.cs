@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using static WindowsFormsControlLibrary1.exl_dialog;
 using Basic_Forms_Controls;
+using motor_control;
 
 namespace PP_Program
 {
@@ -70,19 +71,16 @@ namespace PP_Program
             Tool_d2.BorderStyle = BorderStyle.FixedSingle;
             Tool_d2.Panel1.Controls.Add(Step_run);
             Tool_d2.Panel2.Controls.Add(Tool_d3);
-            p1 /= (100 - p1);
             Tool_d2.SplitterDistance = p1;
             Tool_d3.Dock = DockStyle.Fill;
             Tool_d3.BorderStyle = BorderStyle.FixedSingle;
             Tool_d3.Panel1.Controls.Add(to_step);
             Tool_d3.Panel2.Controls.Add(Tool_d4);
-            p1 /= (100 - p1);
             Tool_d3.SplitterDistance = p1;
             Tool_d4.Dock = DockStyle.Fill;
             Tool_d4.BorderStyle = BorderStyle.FixedSingle;
             Tool_d4.Panel1.Controls.Add(break_set);
             Tool_d4.Panel2.Controls.Add(B_in_out_show);
-            p1/= (100 - p1);
             Tool_d4.SplitterDistance = p1;
 
             //电机模拟实时实验面板

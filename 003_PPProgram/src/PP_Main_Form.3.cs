@@ -319,9 +319,12 @@ namespace PP_Program
                 DataGridView dgv = (DataGridView)tab.TabPages[0].Controls[0];
                 if (dgv.CurrentRow == null)
                     return;
-                // The clone copies the row layout, not the cell values, so the new row is blank
-                // and goes above the current row.
-                dgv.Rows.Insert(dgv.CurrentRow.Index, (DataGridViewRow)dgv.CurrentRow.Clone());
+                // The clone copies the row layout; its values are cleared (Mono's clone copies them),
+                // so the new row is blank and goes above the current row.
+                DataGridViewRow blank_row = (DataGridViewRow)dgv.CurrentRow.Clone();
+                foreach (DataGridViewCell cell in blank_row.Cells)
+                    cell.Value = null;
+                dgv.Rows.Insert(dgv.CurrentRow.Index, blank_row);
 
                 // The grid is kept at a maximum of 350 rows after an insert.
                 for (int i = 350; i < dgv.Rows.Count; i++)//删除超过350行的数据

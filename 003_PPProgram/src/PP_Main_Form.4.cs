@@ -7,9 +7,9 @@ using System.Linq;
 using Basic_Forms_Controls;
 using System.Xml;
 using motor_control;
-using Nobi.StatusChart;
 using System.Text;
 using data_structure;
+using WindowsFormsControlLibrary1;
 
 
 namespace PP_Program
@@ -221,6 +221,7 @@ namespace PP_Program
                     // that case.
                     GetPrivateProfileString("PJN", "pjn", "nop", temp0_str, 255, temp_str);                   
                     pjt_tree_value[0] = temp0_str.ToString();
+                    pp_pjt_name = temp0_str.ToString();
                     for (int j = 0; j < param_array.Length; j++)
                     {
                         int undo_count = pjt_S.Param[param_array[j]].Undo_list.Count;
@@ -307,7 +308,7 @@ namespace PP_Program
                     temp_doc.Save(save.FileName + "/Source//" + param_identify_array[i] + "/" + temp + "_" + param_identify_array[i] + ".xml");
                 }
                 //init pp control code.
-                PP_Ver_TextBox.Text = "0";
+                toolStripTextBox1.Text = "0";
                 
 
                 //close opend form
@@ -391,6 +392,8 @@ namespace PP_Program
                 WritePrivateProfileString("PD", "pn", temp + "_PD", file_path + "/Pjt.ini");
                 WritePrivateProfileString("PJ", "pn", temp + "_PJ", file_path + "/Pjt.ini");
                 WritePrivateProfileString("PP", "pn", temp + "_PP", file_path + "/Pjt.ini");
+                GetPrivateProfileString("PJN", "pjn", "nop", temp0_str, 255, file_path + "/Pjt.ini");
+                pp_pjt_name = temp0_str.ToString();
 
 
 
@@ -445,12 +448,12 @@ namespace PP_Program
                 try
                 {
                     temp_Node00 = root.SelectSingleNode("ppfunctioncode");
-                    (temp_Node00 as XmlElement).SetAttribute("value", PP_Ver_TextBox.Text);
+                    (temp_Node00 as XmlElement).SetAttribute("value", toolStripTextBox1.Text);
                 }
                 catch
                 {
                     XmlElement temp_Element00 = paraXmlDoc.CreateElement("ppfunctioncode");
-                    temp_Element00.SetAttribute("value", PP_Ver_TextBox.Text);
+                    temp_Element00.SetAttribute("value", toolStripTextBox1.Text);
                     root.AppendChild(temp_Element00);
                 }
 

@@ -44,14 +44,15 @@ namespace PP_Program
             // to clear, and the first increment selects row 0.
             if (PP_Point != -1)
             {
-                // An empty instruction cell or END on the current row freezes the pointer here.
-                // Every later tick returns before advancing, so the program stays parked on that
-                // row.
+                // An empty instruction cell or an executed (highlighted) END on the current row
+                // freezes the pointer here. Every later tick returns before advancing, so the
+                // program stays parked on that row. A jump or CALL to the row after END leaves
+                // the pointer on the END row without highlighting it, and the program goes on.
                 if (dgv1.Rows[PP_Point].Cells[1].Value == null)
                 {
                     return;
                 }
-                if (dgv1.Rows[PP_Point].Cells[1].Value.ToString() == "END")
+                if (dgv1.Rows[PP_Point].Cells[1].Value.ToString() == "END" && dgv1.Rows[PP_Point].Cells[1].Style.BackColor == Color.Yellow)
                 {
                     return;
                 }
@@ -419,7 +420,7 @@ namespace PP_Program
                             // target, because the next tick pre-increments. RET pops that row, and
                             // execution continues after the CALL. A label that is not found makes
                             // no call.
-                            dgv1.Rows[PP_Point].DefaultCellStyle.BackColor = Color.White;
+                            dgv_change_color(dgv1, PP_Point, Color.White);
                             Call_Entrance.Push(PP_Point);
                             PP_Point = int.Parse(instr_destination) - 1;
                         }
@@ -430,7 +431,7 @@ namespace PP_Program
                             {
                                 if (row.Cells[0].Value != null && row.Cells[0].Value.ToString() == instr_destination)
                                 {
-                                    dgv1.Rows[PP_Point].DefaultCellStyle.BackColor = Color.White;
+                                    dgv_change_color(dgv1, PP_Point, Color.White);
                                     Call_Entrance.Push(PP_Point);
                                     PP_Point = row.Index - 1;
                                     break;
@@ -474,8 +475,8 @@ namespace PP_Program
                     break;
                 case "JC":
                     {
-                        // JC tests the P flag.
-                        if (Monitored_param["pp_stauts_flag_P"] == 1)
+                        // JC tests the C flag.
+                        if (Monitored_param["pp_stauts_flag_C"] == 1)
                         {
                             int number = 0;
 
@@ -922,11 +923,10 @@ namespace PP_Program
                     {
                         int number = 0;
 
-                        // The same input number is tested on all 16 iterations, so A is either 0
-                        // or 0xFFFF.
+                        // Input i sets bit i of A.
                         for (int i = 0; i < 16; i++)
                         {
-                            if (get_valid_signal(Get_Instruction_Value(dgv1)))
+                            if (get_valid_signal(i))
                             {
                                 number += (1 << i);
                             }

@@ -131,14 +131,15 @@ namespace PP_Program
                 if (row.Cells[0].Value != null &&        //按键中断的标签为null
                     row.Cells[0].Value.ToString() == "INT" + timer.Tag.ToString())
                 {
-                    // Running PP_Point is redirected to the interrupt's label row.
+                    // Running PP_Point is redirected to one before the interrupt's label row, so
+                    // the next tick executes the label row, as the drive enters it.
                     pos_stop = true;               //程序在完成本次扫描后回到初始点
-                    PP_Point = row.Index;          //PP执行点指向此标签行
+                    PP_Point = row.Index - 1;      //PP执行点指向此标签行
                 }
                 dgv_change_color(dgv, row.Index, Color.White);
             }
             // Clearing every row first leaves exactly one yellow row.
-            dgv_change_color(dgv, PP_Point, Color.Yellow);
+            dgv_change_color(dgv, PP_Point + 1, Color.Yellow);
             elementHost1.Visible = Button_In.Visible = false;
         }
 
@@ -239,6 +240,7 @@ namespace PP_Program
             {
                 dgv.Rows[sel_row].Cells[0].Style.BackColor = Color.Red;
             }
+            dgv.InvalidateRow(sel_row);
         }
 
         private void 从此行开始运行ToolStripMenuItem_Click(object sender, EventArgs e)
@@ -277,6 +279,7 @@ namespace PP_Program
                     continue;
                 dgv.Rows[index].Cells[i].Style.BackColor = color;
             }
+            dgv.InvalidateRow(index);       //Mono改变单元格样式时不重画
         }
 
         private void Button_In_Click(object sender, EventArgs e)

@@ -345,6 +345,68 @@ namespace PP_Program
             tab_left.TabPages.Add("项目管理器");
             tab_left.TabPages[tab_left.TabPages.Count - 1].Controls.Add(pjt_form);
         }
+        /// <summary>
+        /// 双击参数组下的文件节点，在tab_mid中打开该组的表格
+        /// </summary>
+        private void treeView1_NodeMouseDoubleClick(object sender, TreeNodeMouseClickEventArgs e)
+        {
+            if (e.Node.Parent == null || !pjt_S.Param.Keys.Contains(e.Node.Parent.Name))
+                return;
+            string para_name = e.Node.Parent.Name;
+            if (Forms.Keys.Contains(para_name + e.Node.Text) && !Forms[para_name + e.Node.Text].IsDisposed)
+                return;
+            DataGridView dgv = new DataGridView();
+            dgv.Name = para_name;
+            dgv.Dock = DockStyle.Fill;
+            if (para_name == "PP")
+            {
+                dgv.Columns.Add("Column0", "标签(Label)");
+                dgv.Columns.Add("Column1", "指令(Order)");
+                dgv.Columns.Add("Column2", "操作数(Operand)");
+                dgv.Columns.Add("Column3", "注释(Note)");
+            }
+            else
+            {
+                dgv.Columns.Add("Column0", "序号(No.)");
+                dgv.Columns.Add("Column1", "名称(Name)");
+                dgv.Columns.Add("Column2", "值(Value)");
+                dgv.Columns.Add("Column3", "备注(Note)");
+            }
+            object[,] table = pjt_S[para_name];
+            for (int i = 0; i < table.Length / 4; i++)
+            {
+                dgv.Rows.Add(table[i, 0], table[i, 1], table[i, 2], table[i, 3]);
+            }
+            dgv.ContextMenuStrip = contextMenuStrip1;
+            dgv.CellValidated += new DataGridViewCellEventHandler(this.Dgv_CellValidated);
+
+            Child_form child = new Child_form(e.Node.Text);
+            child.Name = para_name;
+            if (para_name == "PP")
+            {
+                //PP表格放在TabControl的第一页
+                TabControl tab = new TabControl();
+                tab.TabPages.Add(para_name, e.Node.Text);
+                tab.TabPages[0].Controls.Add(dgv);
+                child.Control_pannel_add_control(tab);
+            }
+            else
+            {
+                child.Control_pannel_add_control(dgv);
+            }
+            child.MdiParent = this;
+            child.FormBorderStyle = FormBorderStyle.None;
+            child.Dock = DockStyle.Fill;
+            child.Move += new EventHandler(Move_event);
+            child.FormClosing += new FormClosingEventHandler(Chi_Form_closing);
+            Forms[para_name + e.Node.Text] = child;
+            TabPage page = new TabPage(para_name);
+            page.Name = e.Node.Text;
+            page.Controls.Add(child);
+            tab_mid.TabPages.Add(page);
+            child.Show();
+            tab_mid.SelectedTab = page;
+        }
         private void DataGridView_CellValidating_Proc(object sender, DataGridViewCellValidatingEventArgs e)
         {
             DataGridView dgv = (DataGridView)sender;

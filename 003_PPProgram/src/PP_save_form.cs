@@ -6,6 +6,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
 using Transmition;
+using Belvovan;
 
 namespace PP_Program
 {

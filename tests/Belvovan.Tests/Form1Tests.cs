@@ -1,0 +1,303 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Transmition;
+using Xunit;
+
+namespace Belvovan.Tests
+{
+    /// <summary>
+    /// The main window as Program starts it: the splash, Form1's start-up state and its parameter
+    /// jobs against the stand-in drive (run under stubs/drive/run and Xvfb).
+    /// </summary>
+    [Collection("drive")]
+    public class Form1Tests
+    {
+        static Form1Tests()
+        {
+            // under Mono the runner's AppDomain gives BaseDirectory without the final '/' that the program's paths expect
+            AppDomainSetup setup = (AppDomainSetup)typeof(AppDomain).GetMethod("getSetup", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(AppDomain.CurrentDomain, null);
+            if (!setup.ApplicationBase.EndsWith("/"))
+                setup.ApplicationBase += "/";
+        }
+
+        static int DriveBaud => int.Parse(Environment.GetEnvironmentVariable("DRIVE_BAUD") ?? "9600");
+        static byte DriveAddress => byte.Parse(Environment.GetEnvironmentVariable("DRIVE_ADDRESS") ?? "1");
+
+        static T F<T>(object o, string name)
+        {
+            return (T)typeof(Form1).GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
+        }
+
+        static void Pump(int ms)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(ms);
+            while (DateTime.Now < end)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+        }
+
+        /// <summary>Form1 shown, its link set to the stand-in drive's baud rate and address.</summary>
+        static Form1 Open()
+        {
+            Form1 form = new Form1(0);
+            form.Show();
+            Pump(300);
+            F<ToolStripComboBox>(form, "toolStripComboBox3").SelectedItem = DriveBaud.ToString();
+            F<ToolStripTextBox>(form, "toolStripTextBox1").Text = DriveAddress.ToString();
+            return form;
+        }
+
+        /// <summary>
+        /// Runs act while a timer answers its dialogs: a file dialog gets path, an OK box OK, a
+        /// yes/no box Yes (No for the EE-SET offer). Returns "caption|text" of each box.
+        /// </summary>
+        static List<string> Answering(Action act, string path = null, DialogResult? yesNo = null)
+        {
+            List<string> seen = new List<string>();
+            HashSet<Form> done = new HashSet<Form>();
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && !done.Contains(f)).ToArray())
+                {
+                    ComboBox name = f.Controls.OfType<ComboBox>().FirstOrDefault(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown);
+                    Button ok = f.Controls.OfType<Button>().FirstOrDefault(b => b.Text == "Open" || b.Text == "Save");
+                    if (name != null && ok != null && path != null)
+                    {
+                        done.Add(f);
+                        name.Text = path;
+                        ok.PerformClick();
+                    }
+                    else if (f.GetType().Name == "MessageBoxForm")
+                    {
+                        done.Add(f);
+                        string text = f.Text + "|" + (string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+                        string buttons = f.GetType().GetField("msgbox_buttons", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f).ToString();
+                        seen.Add(text);
+                        f.DialogResult = buttons == "OK" ? DialogResult.OK : yesNo ?? (text.Contains("SET") ? DialogResult.No : DialogResult.Yes);
+                    }
+                }
+            };
+            timer.Start();
+            try { act(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            return seen;
+        }
+
+        static short[] DriveWords(string start, int count)
+        {
+            Modbus modbus = new Modbus { BaudRate = DriveBaud, Address = DriveAddress };
+            short[] words = new short[count];
+            modbus.start = start;
+            Assert.True(modbus.readparam(ref words), modbus.ModBusStatus);
+            return words;
+        }
+
+        static DataGridView Selected(Form1 form, string tab)
+        {
+            TabControl tc = F<TabControl>(form, tab);
+            return (DataGridView)tc.SelectedTab.Controls[0];
+        }
+
+        /// <summary>types value into column 2 of row as the user does</summary>
+        static void Edit(DataGridView dgv, int row, string value)
+        {
+            dgv.CurrentCell = dgv[2, row];
+            dgv[2, row].Value = value;
+        }
+
+        static void Click(Form1 form, string item)
+        {
+            object o = typeof(Form1).GetField(item, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(form);
+            if (o is Button b) b.PerformClick(); else ((ToolStripItem)o).PerformClick();
+        }
+
+        [Fact]
+        public void Start_shows_the_splash_then_Form1_on_the_PA_screen_and_closing_it_ends_the_program()
+        {
+            logo splash = new logo(0);
+            Form1 main = null;
+            bool splashSeen = false;
+            string page = null;
+            Timer timer = new Timer { Interval = 200 };
+            DateTime end = DateTime.Now.AddSeconds(30);
+            timer.Tick += (s, e) =>
+            {
+                splashSeen |= splash.Visible;
+                main = main ?? Application.OpenForms.OfType<Form1>().FirstOrDefault(f => f.Visible);
+                if (main != null && F<TabControl>(main, "tabControl1").Visible)
+                {
+                    page = F<TabControl>(main, "tabControl1").SelectedTab.Text;
+                    main.Close();
+                }
+                if (DateTime.Now > end)
+                    splash.Close();
+            };
+            timer.Start();
+            Application.Run(splash);
+            timer.Stop();
+
+            Assert.True(splashSeen);
+            Assert.NotNull(main);
+            Assert.True(DateTime.Now < end, "the message loop did not end when Form1 closed");
+            Assert.Equal("PA新文件(new file)", page);
+        }
+
+        [Theory]
+        [InlineData("button1", "tabControl1", "pAToolStripMenuItem1", "pAToolStripMenuItem", "pa", 128, 2)]
+        [InlineData("button2", "tabControl2", "pBToolStripMenuItem1", "pBToolStripMenuItem", "pb", 128, 5)]
+        [InlineData("button3", "tabControl3", "pJToolStripMenuItem1", "pJToolStripMenuItem", "pj", 30, -1)]
+        [InlineData("button7", "tabControl6", "pCToolStripMenuItem1", "pCToolStripMenuItem", "pc", 49, -1)]
+        [InlineData("button8", "tabControl7", "pDToolStripMenuItem1", "pDToolStripMenuItem", "pd", 128, -1)]
+        public void Group_read_fills_the_grid_and_write_reaches_the_drive(string screen, string tab, string read, string write, string group, int size, int guarded)
+        {
+            Form1 form = Open();
+            try
+            {
+                Answering(() => Click(form, screen));
+                List<string> seen = Answering(() => Click(form, read));
+                Assert.Contains(seen, s => s.Contains("成功"));
+                DataGridView dgv = Selected(form, tab);
+                short[] drive = DriveWords(group + "0", size);
+                Assert.Equal(drive.Select(v => v.ToString()), Enumerable.Range(0, size).Select(i => dgv[2, i].Value.ToString()));
+
+                // one value changed, and the drive's protected version word (PA2 / PB5) typed over
+                int row = 10, value = drive[row] + 7;
+                Edit(dgv, row, value.ToString());
+                if (guarded >= 0)
+                    Edit(dgv, guarded, "1234");
+                seen = Answering(() => Click(form, write));
+                Assert.Equal(value, DriveWords(group + row, 1)[0]);
+                if (guarded >= 0)
+                {
+                    Assert.Equal(drive[guarded], DriveWords(group + guarded, 1)[0]);
+                    Assert.Contains(seen, s => s.Contains("仅" + group.ToUpper() + guarded + "参数为驱动器内部软件版本号"));
+                }
+                // a good write offers EE-SET
+                Assert.Contains(seen, s => s.Contains("SET"));
+
+                // out of range: nothing is sent, not even the good value beside it
+                Edit(dgv, row, (value + 1).ToString());
+                Edit(dgv, row + 1, "40000");
+                seen = Answering(() => Click(form, write));
+                Assert.DoesNotContain(seen, s => s.Contains("SET"));
+                Assert.Equal(value, DriveWords(group + row, 1)[0]);
+            }
+            finally
+            {
+                Answering(() => form.Close());
+            }
+        }
+
+        [Fact]
+        public void PA_save_close_open_gives_the_values_back_and_exit_lists_unsaved_views()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "pa-" + Guid.NewGuid() + ".xml");
+            Form1 form = Open();
+            try
+            {
+                Answering(() => Click(form, "pAToolStripMenuItem1"));
+                DataGridView dgv = Selected(form, "tabControl1");
+                Edit(dgv, 20, "321");
+                List<string> seen = Answering(() => Click(form, "退出EToolStripMenuItem1"), null, DialogResult.No);
+                Assert.Contains(seen, s => s.StartsWith("退出|PA界面(PA view),"));
+                Assert.True(form.Visible);
+
+                Answering(() => Click(form, "保存SToolStripMenuItem"), file);
+                Assert.Equal(Path.GetFileName(file), F<TabControl>(form, "tabControl1").SelectedTab.Text);
+                Answering(() => Click(form, "关闭toolStripMenuItem"));
+                Assert.Equal(1, F<TabControl>(form, "tabControl1").TabCount);
+
+                Answering(() => Click(form, "打开OToolStripMenuItem"), file);
+                dgv = Selected(form, "tabControl1");
+                Assert.Equal("321", dgv[2, 20].Value.ToString());
+                Assert.Equal("2700", dgv[2, 59].Value.ToString());
+            }
+            finally
+            {
+                Answering(() => form.Close());
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void PP_paste_of_more_rows_than_selected_inserts_the_rest_in_order()
+        {
+            Form1 form = Open();
+            try
+            {
+                Answering(() => Click(form, "button5"));
+                DataGridView dgv = F<DataGridView>(form, "dataGridView19");
+                foreach (string label in new[] { "a", "b", "c", "d", "e", "f", "g", "h" })
+                    dgv.Rows.Add(label, "END", "0", label);
+                // rows selected by their headers, after the current cell (setting it clears the selection)
+                dgv.CurrentCell = dgv[0, 0];
+                dgv.ClearSelection();
+                for (int i = 0; i < 4; i++)
+                    dgv.Rows[i].Selected = true;
+                Answering(() => Click(form, "toolStripButton9"));
+
+                dgv.CurrentCell = dgv[0, 5];
+                dgv.ClearSelection();
+                dgv.Rows[5].Selected = true;
+                dgv.Rows[6].Selected = true;
+                List<string> seen = Answering(() => Click(form, "toolStripButton11"));
+                Assert.Empty(seen);
+                Assert.Equal("a b c d e a b c d h", string.Join(" ", dgv.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells[0].Value)));
+            }
+            finally
+            {
+                Answering(() => form.Close());
+            }
+        }
+
+        [Fact]
+        public void Motor_parameters_of_table_2700_entry_1_come_from_EE()
+        {
+            Form1 form = Open();
+            try
+            {
+                Answering(() => Click(form, "button9"));
+                List<string> seen = Answering(() => Click(form, "toolStripButton4"));
+                Assert.Contains(seen, s => s.Contains("读取电机参数数据成功"));
+                DataGridView dgv = Selected(form, "tabControl8");
+                Modbus modbus = new Modbus { BaudRate = DriveBaud, Address = DriveAddress };
+                short[] ee = new short[26];
+                modbus.start = "EE2700-0";
+                Assert.True(modbus.ee_read(ref ee), modbus.ModBusStatus);
+                Assert.Equal(ee.Select(v => v.ToString()), Enumerable.Range(0, 26).Select(i => dgv[2, i].Value.ToString()));
+                Assert.Equal("2700", dgv[2, 0].Value.ToString());
+            }
+            finally
+            {
+                Answering(() => form.Close());
+            }
+        }
+
+        [Theory]
+        [InlineData("setToolStripMenuItem", "set")]
+        [InlineData("rDToolStripMenuItem", "rD")]
+        [InlineData("bA操作ToolStripMenuItem", "bA")]
+        [InlineData("rS操作ToolStripMenuItem", "rS")]
+        public void EE_operations_from_the_menu_report_success(string item, string command)
+        {
+            Form1 form = Open();
+            try
+            {
+                List<string> seen = Answering(() => Click(form, item), null, DialogResult.Yes);
+                Assert.Contains(seen, s => s.Contains("执行" + command + "命令成功"));
+            }
+            finally
+            {
+                Answering(() => form.Close());
+            }
+        }
+    }
+}

@@ -1,0 +1,268 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using OSC_Function;
+using Transmition;
+using Xunit;
+
+namespace Belvovan.Tests
+{
+    /// <summary>
+    /// OSC_Function.Form7 as Form1 opens it, talking to the stand-in drive (run under stubs/drive/run,
+    /// with EEversion.ini, ChannelValues.xml and libkernel32.so beside the test dll). Modal dialogs
+    /// (message boxes, file dialogs) are answered by a timer that runs inside their modal loop.
+    /// </summary>
+    [Collection("drive")]
+    public class OscilloscopeTests
+    {
+        static OscilloscopeTests()
+        {
+            // Under Mono, xunit's test domain names its base directory without the closing '/' that
+            // the program's BaseDirectory + "EEversion.ini" paths rely on.
+            var setup = (AppDomainSetup)typeof(AppDomain).GetProperty("SetupInformationNoCopy",
+                BindingFlags.NonPublic | BindingFlags.Instance).GetValue(AppDomain.CurrentDomain);
+            if (!setup.ApplicationBase.EndsWith("/"))
+                setup.ApplicationBase += "/";
+        }
+
+        /// <summary>The link Form1 hands over: drive address 1 at the drive's baud rate (PA52).</summary>
+        static Modbus Link()
+        {
+            var link = new Modbus();
+            link.Address = 1;
+            link.BaudRate = int.Parse(Environment.GetEnvironmentVariable("DRIVE_BAUD") ?? "9600");
+            return link;
+        }
+
+        /// <summary>
+        /// Form7 on its own UI thread with a message loop, as the program runs it (its plot repaints
+        /// without end, so a loop of DoEvents would never return); the test acts through Invoke.
+        /// </summary>
+        sealed class Screen : IDisposable
+        {
+            public Form7 Form;
+            readonly Thread thread;
+
+            public Screen(Modbus link, int power)
+            {
+                var shown = new ManualResetEvent(false);
+                thread = new Thread(() =>
+                {
+                    Form = new Form7(link, true, power);
+                    Form.Shown += (s, e) => shown.Set();
+                    Application.Run(Form);
+                });
+                thread.SetApartmentState(ApartmentState.STA);
+                thread.IsBackground = true;
+                thread.Start();
+                Assert.True(shown.WaitOne(60000), "Form7 did not open");
+            }
+
+            public T Do<T>(Func<T> job)
+            {
+                IAsyncResult call = Form.BeginInvoke(job);
+                Assert.True(call.AsyncWaitHandle.WaitOne(60000), "the UI thread did not answer");
+                return (T)Form.EndInvoke(call);
+            }
+
+            public void Do(Action job)
+            {
+                Do(() => { job(); return 0; });
+            }
+
+            public void Click(string button)
+            {
+                Do(() => Find<Button>(Form, button).PerformClick());
+            }
+
+            public void Until(Func<bool> done, int ms = 30000)
+            {
+                var watch = Stopwatch.StartNew();
+                while (!Do(done) && watch.ElapsedMilliseconds < ms)
+                    Thread.Sleep(50);
+            }
+
+            public void Dispose()
+            {
+                Do(() => Form.Close());
+                thread.Join(10000);
+            }
+        }
+
+        static T Find<T>(Form form, string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true)[0];
+        }
+
+        static void Channels(Form form, params int[] codes)
+        {
+            for (int i = 0; i < 4; i++)
+                Find<ComboBox>(form, "Channel" + (i + 1) + "_ComboBox").SelectedIndex = codes[i];
+        }
+
+        static object Field(object o, string name)
+        {
+            return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        /// <summary>the plot control's buffer of the n-th enabled channel, as text</summary>
+        static string[] Samples(Form form, int n)
+        {
+            var buffers = (Dictionary<int, ArrayList>)Field(Find<UserControl1>(form, "userControl11"), "DBuffer");
+            if (buffers == null || !buffers.ContainsKey(n))
+                return new string[0];
+            ArrayList list = buffers[n];
+            int count = list.Count;     // the capture threads may still be adding
+            return Enumerable.Range(0, count).Select(i => list[i].ToString()).ToArray();
+        }
+
+        /// <summary>answers the next modal dialogs in turn; returns the captions seen</summary>
+        static List<string> Answer(params Action<Form>[] steps)
+        {
+            var captions = new List<string>();
+            var done = new HashSet<Form>();
+            var timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible && !done.Contains(f));
+                if (dialog == null)
+                    return;
+                done.Add(dialog);
+                captions.Add(dialog.Text);
+                steps[captions.Count - 1](dialog);
+                if (captions.Count == steps.Length)
+                    timer.Stop();
+            };
+            timer.Start();
+            return captions;
+        }
+
+        static Action<Form> Press(DialogResult result)
+        {
+            return dialog => dialog.DialogResult = result;
+        }
+
+        /// <summary>types the file name into a file dialog and presses its Save / Open button</summary>
+        static Action<Form> FileName(string path)
+        {
+            return dialog =>
+            {
+                var all = All(dialog).ToList();
+                all.First(c => c.GetType() == typeof(ComboBox) && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                ((Button)all.First(c => c is Button && (c.Text == "Save" || c.Text == "Open"))).PerformClick();
+            };
+        }
+
+        static IEnumerable<Control> All(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                yield return c;
+                foreach (Control k in All(c))
+                    yield return k;
+            }
+        }
+
+        static ToolStripItem Menu(Form form, int item)
+        {
+            return ((ToolStripMenuItem)form.MainMenuStrip.Items[0]).DropDownItems[item];
+        }
+
+        [Fact]
+        public void Oscilloscope_capture_holds_the_drive_samples_and_save_then_open_gives_them_back()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "osc-" + Guid.NewGuid() + ".xml");
+            using (var ui = new Screen(Link(), 0))
+            {
+                try
+                {
+                    // channel codes 9 and 8: the drive samples its live registers 8 (a current that
+                    // follows the speed) and 7 (a torque of +300 or -300)
+                    ui.Do(() => Channels(ui.Form, 9, 8, 0, 0));
+                    ui.Click("button1");
+                    ui.Until(() => Samples(ui.Form, 1).Length >= 200);
+                    ui.Click("button14");
+                    string[] current = ui.Do(() => Samples(ui.Form, 0)), torque = ui.Do(() => Samples(ui.Form, 1));
+
+                    Assert.True(current.Length >= 200, "samples: " + current.Length);
+                    // the first block of 10 rows is what the buffer held before the first read
+                    Assert.True(current.Skip(10).Distinct().Count() > 1);
+                    Assert.All(current.Skip(10), v => Assert.True(float.Parse(v) > 0));
+                    float[] levels = torque.Skip(10).Distinct().Select(float.Parse).OrderBy(v => v).ToArray();
+                    Assert.Equal(2, levels.Length);
+                    Assert.Equal(-levels[0], levels[1]);
+
+                    List<string> saved = ui.Do(() => Answer(FileName(file), Press(DialogResult.OK)));
+                    ui.Do(() => Menu(ui.Form, 1).PerformClick());
+                    Assert.Equal(new[] { "请选择该文件的保存的路径(Please select the file saved path)", "通道保存(Data saved)" }, ui.Do(() => saved.ToArray()));
+
+                    List<string> opened = ui.Do(() => Answer(FileName(file), Press(DialogResult.Yes)));
+                    ui.Do(() => Menu(ui.Form, 0).PerformClick());
+                    ui.Until(() => Samples(ui.Form, 1).Length >= torque.Length);
+                    Thread.Sleep(1000);
+                    Assert.Equal(2, ui.Do(() => opened.Count));
+                    Assert.Equal(current, ui.Do(() => Samples(ui.Form, 0)));
+                    Assert.Equal(torque, ui.Do(() => Samples(ui.Form, 1)));
+                }
+                finally
+                {
+                    File.Delete(file);
+                }
+            }
+        }
+
+        [Fact]
+        public void Recorder_with_a_pre_trigger_stops_by_itself_at_the_set_depth()
+        {
+            using (var ui = new Screen(Link(), 4))
+            {
+                Assert.True(ui.Do(() => Find<Button>(ui.Form, "button13").Visible));
+                ui.Click("button13");
+                ui.Do(() =>
+                {
+                    Channels(ui.Form, 9, 8, 0, 0);
+                    Find<ComboBox>(ui.Form, "comboBox11").Text = "200";
+                    Find<TrackBar>(ui.Form, "trackBar1").Value = -20;
+                });
+                ui.Click("button1");
+                Assert.False(ui.Do(() => Find<Button>(ui.Form, "button1").Enabled));
+
+                // nobody presses Stop: the capture thread ends at 200 words and hands back
+                ui.Until(() => Find<Button>(ui.Form, "button1").Enabled);
+                Assert.True(ui.Do(() => Find<Button>(ui.Form, "button1").Enabled));
+                Assert.Equal(100, ui.Do(() => Samples(ui.Form, 0)).Length);
+                Assert.Equal(100, ui.Do(() => Samples(ui.Form, 1)).Length);
+                Assert.True(ui.Do(() => Samples(ui.Form, 0)).Distinct().Count() > 1);
+            }
+        }
+
+        [Fact]
+        public void Start_with_every_channel_off_is_refused_and_sends_nothing()
+        {
+            Modbus link = Link();
+            using (var ui = new Screen(link, 0))
+            {
+                // a marker in the channel word (register 354 = PA base 100 + 254)
+                link.start = "pa254";
+                Assert.True(link.writeparam(new short[] { 0x0123 }));
+                ui.Do(() => Channels(ui.Form, 0, 0, 0, 0));
+
+                List<string> shown = ui.Do(() => Answer(Press(DialogResult.OK)));
+                ui.Click("button1");
+
+                Assert.Equal(new[] { "开始(Start)" }, ui.Do(() => shown.ToArray()));
+                Assert.True(ui.Do(() => Find<Button>(ui.Form, "button1").Enabled));
+                var word = new short[1];
+                link.start = "pa254";
+                Assert.True(link.readparam(ref word));
+                Assert.Equal(0x0123, word[0]);
+            }
+        }
+    }
+}

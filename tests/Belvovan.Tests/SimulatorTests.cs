@@ -1,0 +1,293 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml;
+using Basic_Forms_Controls;
+using PP_Program;
+using Transmition;
+using Xunit;
+
+namespace Belvovan.Tests
+{
+    /// <summary>
+    /// The PP simulator ("调试模式(Debug)") of the editor as Form1 opens it: a project is made and
+    /// opened through the menu, the mode box is set to Debug, Compile starts the simulation and the
+    /// timers are driven by pumping the message loop.
+    /// </summary>
+    [Collection("drive")]
+    public class SimulatorTests
+    {
+        static SimulatorTests()
+        {
+            // under Mono the runner's AppDomain gives BaseDirectory without the final '/' that the program's paths expect
+            AppDomainSetup setup = (AppDomainSetup)typeof(AppDomain).GetMethod("getSetup", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(AppDomain.CurrentDomain, null);
+            if (!setup.ApplicationBase.EndsWith("/"))
+                setup.ApplicationBase += "/";
+        }
+
+        static T Get<T>(object o, string name) =>
+            (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+
+        static void Click(Form f, string item) => Get<ToolStripItem>(f, item).PerformClick();
+
+        /// <summary>Answers the project file dialogs with File.</summary>
+        sealed class Dialogs : IDisposable
+        {
+            readonly Timer timer = new Timer { Interval = 100 };
+            public string File;
+
+            public Dialogs()
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+                        if (form.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm")
+                        {
+                            form.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = File;
+                            form.Controls.OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
+                        }
+                };
+                timer.Start();
+            }
+
+            public void Dispose() => timer.Dispose();
+        }
+
+        /// <summary>Pumps the message loop until done or the deadline; returns done.</summary>
+        static bool Pump(Func<bool> done, int ms = 20000)
+        {
+            Stopwatch w = Stopwatch.StartNew();
+            while (!done() && w.ElapsedMilliseconds < ms)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(5);
+            }
+            return done();
+        }
+
+        static void SetValues(string dir, string set, Dictionary<int, string> values)
+        {
+            string file = Path.Combine(dir, "Source", set, "demo_" + set + ".xml");
+            XmlDocument doc = new XmlDocument();
+            doc.Load(file);
+            XmlNodeList rows = doc.SelectSingleNode("root/parametres").ChildNodes;
+            foreach (KeyValuePair<int, string> v in values)
+                ((XmlElement)rows[v.Key]).SetAttribute("paramvalue", v.Value);
+            doc.Save(file);
+        }
+
+        /// <summary>
+        /// A project "demo" with the program (label, instruction, operand) and drive parameters for the
+        /// motion (10000 pulses a turn, speed ratio 1); opened, its PP grid shown and Debug started.
+        /// </summary>
+        static PP_Main_Form Debug(Dialogs d, string[][] program, Dictionary<int, string> pb = null)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "pp-" + Guid.NewGuid().ToString("N"), "demo");
+            Directory.CreateDirectory(Path.GetDirectoryName(dir));
+            using (PP_Main_Form n = new PP_Main_Form(new Modbus()))
+            {
+                n.Show();
+                d.File = dir;
+                Click(n, "项目PJTToolStripMenuItem1");
+            }
+            SetValues(dir, "PA", new Dictionary<int, string> { { 12, "1" }, { 13, "1" }, { 89, "2500" } });
+            pb = pb ?? new Dictionary<int, string>();
+            pb[30] = pb[31] = "1";
+            SetValues(dir, "PB", pb);
+            SetValues(dir, "PJ", new Dictionary<int, string> { { 5, "7" } });
+            string source = Path.Combine(dir, "Source", "PP", "demo_PP.xml");
+            XmlDocument doc = new XmlDocument();
+            doc.Load(source);
+            XmlNode rows = doc.SelectSingleNode("root/parametres");
+            for (int i = 0; i < program.Length; i++)
+            {
+                XmlElement row = doc.CreateElement("row" + i);
+                for (int j = 0; j < 3; j++)
+                    row.SetAttribute("Column" + j, program[i][j]);
+                row.SetAttribute("Column3", "");
+                rows.AppendChild(row);
+            }
+            doc.Save(source);
+
+            PP_Main_Form f = new PP_Main_Form(new Modbus());
+            f.Show();
+            d.File = Path.Combine(dir, "Pjt.ini");
+            Click(f, "项目PJTToolStripMenuItem");
+            TreeView tree = (TreeView)Get<Child_form>(f, "pjt_form").N_control;
+            TreeNode node = tree.Nodes[0].Nodes["PP"].Nodes[0];
+            typeof(TreeView).GetMethod("OnNodeMouseDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(tree, new object[] { new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 2, 0, 0) });
+            Application.DoEvents();
+            Get<ToolStripComboBox>(f, "toolStripComboBox2").Text = "调试模式(Debug)";
+            Click(f, "toolStripButton7");
+            Assert.Equal("退出仿真/Quit", Get<ToolStripButton>(f, "toolStripButton7").Text);
+            Pump(() => false, 300);
+            return f;
+        }
+
+        static DataGridView Program(PP_Main_Form f)
+        {
+            TreeView tree = (TreeView)Get<Child_form>(f, "pjt_form").N_control;
+            string name = tree.Nodes[0].Nodes[5].Nodes[0].Text;
+            TabControl tab = (TabControl)Get<Dictionary<string, Child_form>>(f, "Forms")["PP" + name].N_control;
+            return (DataGridView)tab.TabPages[0].Controls[0];
+        }
+
+        static Dictionary<string, int> Param(PP_Main_Form f) => Get<Dictionary<string, int>>(f, "Monitored_param");
+
+        static int Point(PP_Main_Form f) => Get<int>(f, "PP_Point");
+
+        static Button Run(PP_Main_Form f) => Get<Button>(f, "Run");
+
+        /// <summary>Clicks 全速运行 and pumps until the run stops (END or a breakpoint).</summary>
+        static void RunToStop(PP_Main_Form f)
+        {
+            Press(Run(f));
+            Assert.Equal("暂停", Run(f).Text);
+            Assert.True(Pump(() => Run(f).Text == "全速运行"), "the run did not stop; row " + Point(f));
+        }
+
+        /// <summary>
+        /// A mouse click on a tool button. (PerformClick needs Visible, which Mono clears when the
+        /// docked 调试工具 window stops being top-level; the window is still shown and clickable.)
+        /// </summary>
+        static void Press(Button b) =>
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(b, new object[] { EventArgs.Empty });
+
+        static string[] Row(string label, string order, string operand) => new[] { label, order, operand };
+
+        [Fact]
+        public void Program_with_PJ_M_values_flag_jump_call_loop_and_POS_runs_to_END()
+        {
+            string[][] program = {
+                Row("", "SPD", "600"),
+                Row("", "LDA", "PJ5"),
+                Row("", "SA", "M0"),
+                Row("", "CNTR", "3"),
+                Row("", "ADD", "M0"),
+                Row("", "DO_LOOP", "0"),
+                Row("", "SA", "M1"),
+                Row("", "JC", "SKIP"),
+                Row("", "SA", "M3"),
+                Row("", "CMP", "28"),
+                Row("", "JZ", "SKIP"),
+                Row("", "SA", "M2"),
+                Row("SKIP", "CALL", "SUB"),
+                Row("", "POS_L", "1000"),
+                Row("", "LD_IN", "0"),
+                Row("", "SA", "M4"),
+                Row("", "END", "0"),
+                Row("SUB", "SETB_M", "3"),
+                Row("", "RET", "0") };
+            using (Dialogs d = new Dialogs())
+            using (PP_Main_Form f = Debug(d, program))
+            {
+                IN_B_Sed[] keys = Get<IN_B_Sed[]>(f, "InB");
+                keys[1].ON();
+                keys[2].ON();
+                RunToStop(f);
+                Assert.Equal(16, Point(f));
+                Dictionary<string, int> p = Param(f);
+                Assert.Equal(15, p["M0"]);   // 7 from PJ5, bit 3 set in SUB
+                Assert.Equal(28, p["M1"]);   // 7 + 3 * 7
+                Assert.Equal(0, p["M2"]);    // jumped over on Z
+                Assert.Equal(28, p["M3"]);   // no jump: no carry
+                Assert.Equal(6, p["M4"]);    // LD_IN: IN1 and IN2 on
+                Assert.Equal(1, p["pp_stauts_flag_Z"]);
+                Assert.Equal(1000, p["POS"]);
+                // the watch table shows the values after its next refresh
+                DataGridView watch = Get<DataGridView>(f, "dgv_monitored_param");
+                Func<string, string> shown = n => watch.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[1].Value == n).Cells[2].Value.ToString();
+                Assert.True(Pump(() => shown("A") == "6"));
+                Assert.Equal(new[] { "15", "28", "0", "6", "1" }, new[] { "M0", "M1", "M2", "A", "pp_stauts_flag_Z" }.Select(shown));
+                // the motor turned 1000 of 10000 pulses: 36 degrees
+                Assert.Equal(36f, Get<float>(Get<object>(f, "vm"), "angle"));
+            }
+        }
+
+        [Fact]
+        public void Breakpoint_stops_the_run_at_its_row_and_run_from_line_starts_there()
+        {
+            string[][] program = {
+                Row("", "LDA", "1"),
+                Row("", "ADD", "10"),
+                Row("", "SA", "M0"),
+                Row("", "SA", "M1"),
+                Row("", "END", "0") };
+            using (Dialogs d = new Dialogs())
+            using (PP_Main_Form f = Debug(d, program))
+            {
+                DataGridView dgv = Program(f);
+                dgv.CurrentCell = dgv[1, 2];
+                Click(f, "此行设置断点ToolStripMenuItem");
+                dgv.CurrentCell = dgv[1, 1];
+                Click(f, "从此行开始运行ToolStripMenuItem");
+                RunToStop(f);
+                // LDA 1 was passed over; the breakpoint row ran and the run paused there
+                Assert.Equal(2, Point(f));
+                Assert.Equal(10, Param(f)["M0"]);
+                Assert.Equal(0, Param(f)["M1"]);
+                RunToStop(f);
+                Assert.Equal(4, Point(f));
+                Assert.Equal(10, Param(f)["M1"]);
+            }
+        }
+
+        [Fact]
+        public void Input_key_enters_its_INT_label_and_RETI_returns()
+        {
+            string[][] program = {
+                Row("", "INT0", "IN0"),
+                Row("", "EI", "0"),
+                Row("WAIT", "LDA", "M0"),
+                Row("", "CMP", "1"),
+                Row("", "JZ", "DONE"),
+                Row("", "JUMP", "WAIT"),
+                Row("DONE", "END", "0"),
+                Row("INT0", "LDA", "1"),
+                Row("", "SA", "M0"),
+                Row("", "RETI", "0") };
+            // PB45.2: PP inputs; PB60: IN0 triggers on its rising edge
+            using (Dialogs d = new Dialogs())
+            using (PP_Main_Form f = Debug(d, program, new Dictionary<int, string> { { 45, "4" }, { 60, "2" } }))
+            {
+                Press(Run(f));
+                Pump(() => false, 500);
+                Assert.InRange(Point(f), 1, 5);
+                Assert.Equal("暂停", Run(f).Text);
+                Get<IN_B_Sed[]>(f, "InB")[0].ON();
+                Assert.True(Pump(() => Run(f).Text == "全速运行"));
+                Assert.Equal(6, Point(f));
+                Assert.Equal(1, Param(f)["M0"]);
+                Assert.True(Get<data_structure.Stack>(f, "INT_Level").IsEmpty());
+            }
+        }
+
+        [Fact]
+        public void WAT_T_5_waits_five_tenths_of_a_second_then_goes_on()
+        {
+            string[][] program = {
+                Row("", "LDA", "1"),
+                Row("", "WAT_T", "5"),
+                Row("", "LDA", "2"),
+                Row("", "END", "0") };
+            using (Dialogs d = new Dialogs())
+            using (PP_Main_Form f = Debug(d, program))
+            {
+                Panel countdown = Get<Panel>(f, "elementHost1");
+                Press(Run(f));
+                Assert.True(Pump(() => countdown.Visible));
+                Stopwatch w = Stopwatch.StartNew();
+                Assert.Equal(1, Param(f)["A"]);
+                Assert.True(Pump(() => Param(f)["A"] == 2));
+                Assert.InRange(w.ElapsedMilliseconds, 450, 5000);
+                Assert.False(countdown.Visible);
+                Assert.True(Pump(() => Run(f).Text == "全速运行"));
+            }
+        }
+    }
+}
