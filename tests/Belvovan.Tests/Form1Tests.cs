@@ -17,13 +17,6 @@ namespace Belvovan.Tests
     [Collection("drive")]
     public class Form1Tests
     {
-        static Form1Tests()
-        {
-            // under Mono the runner's AppDomain gives BaseDirectory without the final '/' that the program's paths expect
-            AppDomainSetup setup = (AppDomainSetup)typeof(AppDomain).GetMethod("getSetup", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(AppDomain.CurrentDomain, null);
-            if (!setup.ApplicationBase.EndsWith("/"))
-                setup.ApplicationBase += "/";
-        }
 
         static int DriveBaud => int.Parse(Environment.GetEnvironmentVariable("DRIVE_BAUD") ?? "9600");
         static byte DriveAddress => byte.Parse(Environment.GetEnvironmentVariable("DRIVE_ADDRESS") ?? "1");

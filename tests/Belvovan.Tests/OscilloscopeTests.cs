@@ -21,16 +21,6 @@ namespace Belvovan.Tests
     [Collection("drive")]
     public class OscilloscopeTests
     {
-        static OscilloscopeTests()
-        {
-            // Under Mono, xunit's test domain names its base directory without the closing '/' that
-            // the program's BaseDirectory + "EEversion.ini" paths rely on.
-            var setup = (AppDomainSetup)typeof(AppDomain).GetProperty("SetupInformationNoCopy",
-                BindingFlags.NonPublic | BindingFlags.Instance).GetValue(AppDomain.CurrentDomain);
-            if (!setup.ApplicationBase.EndsWith("/"))
-                setup.ApplicationBase += "/";
-        }
-
         /// <summary>The link Form1 hands over: drive address 1 at the drive's baud rate (PA52).</summary>
         static Modbus Link()
         {

@@ -24,13 +24,6 @@ namespace Belvovan.Tests
     {
         static readonly string[] Sets = { "PA", "PB", "PC", "PD", "PJ", "PP" };
 
-        static PPEditorTests()
-        {
-            // under Mono the runner's AppDomain gives BaseDirectory without the final '/' that the program's paths expect
-            AppDomainSetup setup = (AppDomainSetup)typeof(AppDomain).GetMethod("getSetup", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(AppDomain.CurrentDomain, null);
-            if (!setup.ApplicationBase.EndsWith("/"))
-                setup.ApplicationBase += "/";
-        }
 
         /// <summary>Answers file dialogs with File and message boxes with their last button; keeps the captions.</summary>
         sealed class Dialogs : IDisposable

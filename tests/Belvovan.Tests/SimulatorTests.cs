@@ -21,13 +21,6 @@ namespace Belvovan.Tests
     [Collection("drive")]
     public class SimulatorTests
     {
-        static SimulatorTests()
-        {
-            // under Mono the runner's AppDomain gives BaseDirectory without the final '/' that the program's paths expect
-            AppDomainSetup setup = (AppDomainSetup)typeof(AppDomain).GetMethod("getSetup", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(AppDomain.CurrentDomain, null);
-            if (!setup.ApplicationBase.EndsWith("/"))
-                setup.ApplicationBase += "/";
-        }
 
         static T Get<T>(object o, string name) =>
             (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
