@@ -690,6 +690,11 @@ namespace OSC_Function
         }
         private bool check_mouse_down = false;
         private Bitmap Bmp;
+        /// <summary>
+        /// The frame paint_function drew last, shown at the next tick of frame_timer.
+        /// </summary>
+        private Bitmap next_frame;
+        private System.Windows.Forms.Timer frame_timer;
         private Point Front_mouse_point = new Point();
         private Point last_mouse_point = new Point();
         private bool start_paint = false;
@@ -744,6 +749,12 @@ namespace OSC_Function
         public  UserControl1()
         {
             InitializeComponent();
+            // Setting pictureBox1.Image repaints the box, whose Paint draws the next frame, so the
+            // plot keeps redrawing; the timer paces that loop so the other controls get painted too.
+            frame_timer = new System.Windows.Forms.Timer(this.components);
+            frame_timer.Interval = 40;
+            frame_timer.Tick += new EventHandler(this.frame_timer_Tick);
+            frame_timer.Start();
             // IN_FLAG and OUT_FLAG start at 0, so all 32 bits are off. This sets every I/O label
             // grey after the designer's white, and no bit line is drawn until clicked.
             In_Bit_Flag = new BitArray(new int[] {IN_FLAG});
@@ -4052,8 +4063,24 @@ namespace OSC_Function
                     }
                 }
                 catch { }
-                pictureBox1.Image = Bmp;
+                if (next_frame != null)
+                    next_frame.Dispose();
+                next_frame = Bmp;
             }
+        }
+
+        /// <summary>
+        /// Shows the frame paint_function drew last and releases the one it replaces.
+        /// </summary>
+        private void frame_timer_Tick(object sender, EventArgs e)
+        {
+            if (next_frame == null)
+                return;
+            Image shown = pictureBox1.Image;
+            pictureBox1.Image = next_frame;
+            next_frame = null;
+            if (shown != null)
+                shown.Dispose();
         }
 
         /// <summary>

@@ -7,6 +7,7 @@ using System.Xml.Linq;
 using OSC_Function;
 using Transmition;
 using Xunit;
+using static Belvovan.Tests.TestSupport;
 
 namespace Belvovan.Tests
 {
@@ -19,8 +20,6 @@ namespace Belvovan.Tests
     [Collection("Drive")]
     public class DataFilesTests
     {
-        static readonly string Base = AppDomain.CurrentDomain.BaseDirectory;
-
         /// <summary>the instructions the simulator carries out (PP_Main_Form.7.cs Timer_Instruction_Tick)</summary>
         static readonly string[] Simulated = ("END SPD POS_H POS_L WAT_T WAT_I RETI SETB_O RSTB_O JUMP CALL RET SET_PH SET_PL CODI RET_CO " +
             "JC LDB_I CP_PH CP_PL JZ STOP EI DI CNTR DO_LOOP SETB_M RSTB_M LDB_M LDA SA ADDC ADD SUB CMP FUN_G CANCEL JNC JNZ AND OR " +
@@ -133,7 +132,7 @@ namespace Belvovan.Tests
         {
             Modbus link = new Modbus();
             link.Address = 1;
-            link.BaudRate = int.Parse(Environment.GetEnvironmentVariable("DRIVE_BAUD") ?? "9600");
+            link.BaudRate = DriveBaud;
             Form7 form = new Form7(link, true, 0);
             // Show runs Form7_Load before it returns
             form.Show();

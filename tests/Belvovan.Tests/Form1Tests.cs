@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using Transmition;
 using Xunit;
+using static Belvovan.Tests.TestSupport;
 
 namespace Belvovan.Tests
 {
@@ -18,85 +19,13 @@ namespace Belvovan.Tests
     public class Form1Tests
     {
 
-        static int DriveBaud => int.Parse(Environment.GetEnvironmentVariable("DRIVE_BAUD") ?? "9600");
-        static byte DriveAddress => byte.Parse(Environment.GetEnvironmentVariable("DRIVE_ADDRESS") ?? "1");
-
-        static T F<T>(object o, string name)
-        {
-            return (T)typeof(Form1).GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
-        }
-
-        static void Pump(int ms)
-        {
-            DateTime end = DateTime.Now.AddMilliseconds(ms);
-            while (DateTime.Now < end)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(20);
-            }
-        }
-
-        /// <summary>Form1 shown, its link set to the stand-in drive's baud rate and address.</summary>
-        static Form1 Open()
-        {
-            Form1 form = new Form1(0);
-            form.Show();
-            Pump(300);
-            F<ToolStripComboBox>(form, "toolStripComboBox3").SelectedItem = DriveBaud.ToString();
-            F<ToolStripTextBox>(form, "toolStripTextBox1").Text = DriveAddress.ToString();
-            return form;
-        }
-
-        /// <summary>
-        /// Runs act while a timer answers its dialogs: a file dialog gets path, an OK box OK, a
-        /// yes/no box Yes (No for the EE-SET offer). Returns "caption|text" of each box.
-        /// </summary>
-        static List<string> Answering(Action act, string path = null, DialogResult? yesNo = null)
-        {
-            List<string> seen = new List<string>();
-            HashSet<Form> done = new HashSet<Form>();
-            Timer timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && !done.Contains(f)).ToArray())
-                {
-                    ComboBox name = f.Controls.OfType<ComboBox>().FirstOrDefault(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown);
-                    Button ok = f.Controls.OfType<Button>().FirstOrDefault(b => b.Text == "Open" || b.Text == "Save");
-                    if (name != null && ok != null && path != null)
-                    {
-                        done.Add(f);
-                        name.Text = path;
-                        ok.PerformClick();
-                    }
-                    else if (f.GetType().Name == "MessageBoxForm")
-                    {
-                        done.Add(f);
-                        string text = f.Text + "|" + (string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
-                        string buttons = f.GetType().GetField("msgbox_buttons", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f).ToString();
-                        seen.Add(text);
-                        f.DialogResult = buttons == "OK" ? DialogResult.OK : yesNo ?? (text.Contains("SET") ? DialogResult.No : DialogResult.Yes);
-                    }
-                }
-            };
-            timer.Start();
-            try { act(); }
-            finally { timer.Stop(); timer.Dispose(); }
-            return seen;
-        }
-
         static short[] DriveWords(string start, int count)
         {
-            Modbus modbus = new Modbus { BaudRate = DriveBaud, Address = DriveAddress };
+            Modbus modbus = NewModbus();
             short[] words = new short[count];
             modbus.start = start;
             Assert.True(modbus.readparam(ref words), modbus.ModBusStatus);
             return words;
-        }
-
-        static DataGridView Selected(Form1 form, string tab)
-        {
-            TabControl tc = F<TabControl>(form, tab);
-            return (DataGridView)tc.SelectedTab.Controls[0];
         }
 
         /// <summary>types value into column 2 of row as the user does</summary>
@@ -104,12 +33,6 @@ namespace Belvovan.Tests
         {
             dgv.CurrentCell = dgv[2, row];
             dgv[2, row].Value = value;
-        }
-
-        static void Click(Form1 form, string item)
-        {
-            object o = typeof(Form1).GetField(item, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(form);
-            if (o is Button b) b.PerformClick(); else ((ToolStripItem)o).PerformClick();
         }
 
         [Fact]
@@ -261,7 +184,7 @@ namespace Belvovan.Tests
                 List<string> seen = Answering(() => Click(form, "toolStripButton4"));
                 Assert.Contains(seen, s => s.Contains("读取电机参数数据成功"));
                 DataGridView dgv = Selected(form, "tabControl8");
-                Modbus modbus = new Modbus { BaudRate = DriveBaud, Address = DriveAddress };
+                Modbus modbus = NewModbus();
                 short[] ee = new short[26];
                 modbus.start = "EE2700-0";
                 Assert.True(modbus.ee_read(ref ee), modbus.ModBusStatus);

@@ -10,6 +10,7 @@ using System.Windows.Forms;
 using OSC_Function;
 using Transmition;
 using Xunit;
+using static Belvovan.Tests.TestSupport;
 
 namespace Belvovan.Tests
 {
@@ -26,7 +27,7 @@ namespace Belvovan.Tests
         {
             var link = new Modbus();
             link.Address = 1;
-            link.BaudRate = int.Parse(Environment.GetEnvironmentVariable("DRIVE_BAUD") ?? "9600");
+            link.BaudRate = DriveBaud;
             return link;
         }
 
@@ -96,15 +97,10 @@ namespace Belvovan.Tests
                 Find<ComboBox>(form, "Channel" + (i + 1) + "_ComboBox").SelectedIndex = codes[i];
         }
 
-        static object Field(object o, string name)
-        {
-            return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-        }
-
         /// <summary>the plot control's buffer of the n-th enabled channel, as text</summary>
         static string[] Samples(Form form, int n)
         {
-            var buffers = (Dictionary<int, ArrayList>)Field(Find<UserControl1>(form, "userControl11"), "DBuffer");
+            var buffers = F<Dictionary<int, ArrayList>>(Find<UserControl1>(form, "userControl11"), "DBuffer");
             if (buffers == null || !buffers.ContainsKey(n))
                 return new string[0];
             ArrayList list = buffers[n];

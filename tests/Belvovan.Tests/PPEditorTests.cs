@@ -10,6 +10,7 @@ using Basic_Forms_Controls;
 using PP_Program;
 using Transmition;
 using Xunit;
+using static Belvovan.Tests.TestSupport;
 
 namespace Belvovan.Tests
 {
@@ -24,44 +25,6 @@ namespace Belvovan.Tests
     {
         static readonly string[] Sets = { "PA", "PB", "PC", "PD", "PJ", "PP" };
 
-
-        /// <summary>Answers file dialogs with File and message boxes with their last button; keeps the captions.</summary>
-        sealed class Dialogs : IDisposable
-        {
-            readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
-            public string File;
-            public readonly List<string> Captions = new List<string>();
-
-            public Dialogs()
-            {
-                timer.Tick += Answer;
-                timer.Start();
-            }
-
-            void Answer(object sender, EventArgs e)
-            {
-                foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
-                {
-                    if (form.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm")
-                    {
-                        form.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = File;
-                        form.Controls.OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
-                    }
-                    else if (form.GetType().Name == "MessageBoxForm" && form.Visible)
-                    {
-                        lock (Captions) Captions.Add(form.Text);
-                        form.Controls.OfType<Button>().Last().PerformClick();
-                    }
-                }
-            }
-
-            public void Dispose() => timer.Dispose();
-        }
-
-        static T Get<T>(object o, string name) =>
-            (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-
-        static void Click(Form f, string item) => Get<ToolStripItem>(f, item).PerformClick();
 
         static void WaitFor(Func<bool> done)
         {
@@ -97,38 +60,11 @@ namespace Belvovan.Tests
         static PP_Main_Form OpenProject(Dialogs d, string dir, string[][] program = null, I_Transmit modbus = null)
         {
             if (program != null)
-            {
-                string source = Path.Combine(dir, "Source", "PP", "demo_PP.xml");
-                XmlDocument doc = new XmlDocument();
-                doc.Load(source);
-                XmlNode rows = doc.SelectSingleNode("root/parametres");
-                for (int i = 0; i < program.Length; i++)
-                {
-                    XmlElement row = doc.CreateElement("row" + i);
-                    for (int j = 0; j < 3; j++)
-                        row.SetAttribute("Column" + j, program[i][j]);
-                    row.SetAttribute("Column3", "");
-                    rows.AppendChild(row);
-                }
-                doc.Save(source);
-            }
+                WriteProgram(dir, program);
             PP_Main_Form f = Editor(modbus);
             d.File = Path.Combine(dir, "Pjt.ini");
             Click(f, "项目PJTToolStripMenuItem");
             return f;
-        }
-
-        static TreeView Tree(PP_Main_Form f) => (TreeView)Get<Child_form>(f, "pjt_form").N_control;
-
-        /// <summary>Double-clicks the file node of the set in the project tree; returns the set's grid.</summary>
-        static DataGridView OpenSet(PP_Main_Form f, string set)
-        {
-            TreeNode node = Tree(f).Nodes[0].Nodes[set].Nodes[0];
-            typeof(TreeView).GetMethod("OnNodeMouseDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(Tree(f), new object[] { new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 2, 0, 0) });
-            Application.DoEvents();
-            Control content = Get<Dictionary<string, Child_form>>(f, "Forms")[set + node.Text].N_control;
-            return (DataGridView)(set == "PP" ? ((TabControl)content).TabPages[0].Controls[0] : content);
         }
 
         static string[] Rows(DataGridView dgv, int count) =>
@@ -136,7 +72,7 @@ namespace Belvovan.Tests
 
         static string[] ErrorWindow(PP_Main_Form f)
         {
-            DataGridView grid = (DataGridView)Get<Dictionary<string, Child_form>>(f, "Forms")["PP错误信息"].N_control.Controls[0];
+            DataGridView grid = (DataGridView)F<Dictionary<string, Child_form>>(f, "Forms")["PP错误信息"].N_control.Controls[0];
             return grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value + "," + r.Cells[1].Value + "," + r.Cells[2].Value).ToArray();
         }
 
@@ -153,7 +89,7 @@ namespace Belvovan.Tests
         static XmlDocument Load(string file)
         {
             XmlDocument doc = new XmlDocument();
-            doc.Load(AppDomain.CurrentDomain.BaseDirectory + file);
+            doc.Load(Base + file);
             return doc;
         }
 
@@ -225,7 +161,7 @@ namespace Belvovan.Tests
                 using (PP_Main_Form f = OpenProject(d, dir, new[] { new[] { "", "SPD", "100" }, new[] { "", "END", "0" } }))
                 {
                     DataGridView dgv = OpenSet(f, "PP");
-                    ToolStripStatusLabel status = Get<ToolStripStatusLabel>(f, "Error_text");
+                    ToolStripStatusLabel status = F<ToolStripStatusLabel>(f, "Error_text");
 
                     SetRow(dgv, 1, "", "XYZ", "5");
                     SetRow(dgv, 2, "", "END", "0");
@@ -265,8 +201,8 @@ namespace Belvovan.Tests
                     OpenSet(f, "PP");
                     Click(f, "toolStripButton7");
                     PP_save_form save = Application.OpenForms.OfType<PP_save_form>().Single();
-                    Get<RadioButton>(save, "radioButton1").Checked = true;
-                    Get<Button>(save, "button1").PerformClick();
+                    F<RadioButton>(save, "radioButton1").Checked = true;
+                    F<Button>(save, "button1").PerformClick();
                     // the download thread ends with the burn question, answered "no"
                     WaitFor(() => { lock (d.Captions) return d.Captions.Contains("烧写") || d.Captions.Any(c => c.Contains("不成功") || c.Contains("错误")); });
                     WaitFor(() => !Application.OpenForms.Cast<Form>().Any(o => o.GetType().Name == "MessageBoxForm"));
@@ -294,7 +230,7 @@ namespace Belvovan.Tests
                     Assert.Equal((short)words.Sum(w => (int)w), table[16]);
 
                     Click(f, "从驱动器导入UploadFromServoToolStripMenuItem");
-                    object[,] back = Get<project>(f, "pjt_S").Param["PP"].Undo_list[0];
+                    object[,] back = F<project>(f, "pjt_S").Param["PP"].Undo_list[0];
                     Assert.Equal(orders, Enumerable.Range(0, orders.Length).Select(i => back[i, 1]));
                     Assert.Equal("100", back[0, 2].ToString());
                     Assert.Equal("PJ5", back[1, 2]);

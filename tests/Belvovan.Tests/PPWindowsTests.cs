@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using System.Xml;
 using Transmition;
 using Xunit;
+using static Belvovan.Tests.TestSupport;
 
 namespace Belvovan.Tests
 {
@@ -95,8 +96,6 @@ namespace Belvovan.Tests
                 thread.Join();
             }
         }
-
-        static string Base => AppDomain.CurrentDomain.BaseDirectory;
 
         static T Find<T>(Control parent, Func<T, bool> match) where T : Control
         {

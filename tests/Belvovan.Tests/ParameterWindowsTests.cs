@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using System.Xml;
 using Transmition;
 using Xunit;
+using static Belvovan.Tests.TestSupport;
 
 namespace Belvovan.Tests
 {
@@ -22,51 +23,11 @@ namespace Belvovan.Tests
     [Collection("drive")]
     public class ParameterWindowsTests
     {
-        static int DriveBaud => int.Parse(Environment.GetEnvironmentVariable("DRIVE_BAUD") ?? "9600");
-        static byte DriveAddress => byte.Parse(Environment.GetEnvironmentVariable("DRIVE_ADDRESS") ?? "1");
-
-        static Modbus NewModbus()
-        {
-            return new Modbus { BaudRate = DriveBaud, Address = DriveAddress };
-        }
-
-        static T F<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
-        }
-
-        static void Pump(int ms)
-        {
-            DateTime end = DateTime.Now.AddMilliseconds(ms);
-            while (DateTime.Now < end)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(20);
-            }
-        }
-
-        /// <summary>Form1 shown, its link set to the stand-in drive's baud rate and address.</summary>
-        static Form1 Open()
-        {
-            Form1 form = new Form1(0);
-            form.Show();
-            Pump(300);
-            F<ToolStripComboBox>(form, "toolStripComboBox3").SelectedItem = DriveBaud.ToString();
-            F<ToolStripTextBox>(form, "toolStripTextBox1").Text = DriveAddress.ToString();
-            return form;
-        }
-
         /// <summary>Closes the window Form1 opened and then Form1 itself, answering its prompts.</summary>
         static void Close(Form1 form)
         {
             foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => !(f is Form1) && f.Visible).ToArray()) f.Close();
             Answering(() => form.Close());
-        }
-
-        static void Click(object form, string item)
-        {
-            object o = F<object>(form, item);
-            if (o is Button b) b.PerformClick(); else ((ToolStripItem)o).PerformClick();
         }
 
         /// <summary>The last window of type T that Form1 opened.</summary>
@@ -80,45 +41,10 @@ namespace Belvovan.Tests
             return Convert.ToString(dgv.Rows[row].Cells[2].Value);
         }
 
-        static DataGridView Selected(Form1 form, string tab)
-        {
-            return (DataGridView)F<TabControl>(form, tab).SelectedTab.Controls[0];
-        }
-
-        /// <summary>
-        /// Runs act while a timer answers the dialogs it opens: a file dialog gets path, an OK box
-        /// OK, a yes/no box Yes. Returns "caption|text" of each box.
-        /// </summary>
+        /// <summary>TestSupport.Answering with every yes/no box answered Yes.</summary>
         static List<string> Answering(Action act, string path = null)
         {
-            List<string> seen = new List<string>();
-            HashSet<Form> done = new HashSet<Form>();
-            Timer timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && !done.Contains(f)).ToArray())
-                {
-                    ComboBox name = f.Controls.OfType<ComboBox>().FirstOrDefault(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown);
-                    Button ok = f.Controls.OfType<Button>().FirstOrDefault(b => b.Text == "Open" || b.Text == "Save");
-                    if (name != null && ok != null && path != null)
-                    {
-                        done.Add(f);
-                        name.Text = path;
-                        ok.PerformClick();
-                    }
-                    else if (f.GetType().Name == "MessageBoxForm")
-                    {
-                        done.Add(f);
-                        seen.Add(f.Text + "|" + (string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
-                        string buttons = f.GetType().GetField("msgbox_buttons", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f).ToString();
-                        f.DialogResult = buttons == "OK" ? DialogResult.OK : DialogResult.Yes;
-                    }
-                }
-            };
-            timer.Start();
-            try { act(); }
-            finally { timer.Stop(); timer.Dispose(); }
-            return seen;
+            return TestSupport.Answering(act, path, DialogResult.Yes);
         }
 
         // ---------- motor parameters (DRFileOperation on tabControl8) ----------

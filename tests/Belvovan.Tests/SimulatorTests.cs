@@ -10,6 +10,7 @@ using Basic_Forms_Controls;
 using PP_Program;
 using Transmition;
 using Xunit;
+using static Belvovan.Tests.TestSupport;
 
 namespace Belvovan.Tests
 {
@@ -21,34 +22,6 @@ namespace Belvovan.Tests
     [Collection("drive")]
     public class SimulatorTests
     {
-
-        static T Get<T>(object o, string name) =>
-            (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-
-        static void Click(Form f, string item) => Get<ToolStripItem>(f, item).PerformClick();
-
-        /// <summary>Answers the project file dialogs with File.</summary>
-        sealed class Dialogs : IDisposable
-        {
-            readonly Timer timer = new Timer { Interval = 100 };
-            public string File;
-
-            public Dialogs()
-            {
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
-                        if (form.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm")
-                        {
-                            form.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = File;
-                            form.Controls.OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
-                        }
-                };
-                timer.Start();
-            }
-
-            public void Dispose() => timer.Dispose();
-        }
 
         /// <summary>Pumps the message loop until done or the deadline; returns done.</summary>
         static bool Pump(Func<bool> done, int ms = 20000)
@@ -92,49 +65,32 @@ namespace Belvovan.Tests
             pb[30] = pb[31] = "1";
             SetValues(dir, "PB", pb);
             SetValues(dir, "PJ", new Dictionary<int, string> { { 5, "7" } });
-            string source = Path.Combine(dir, "Source", "PP", "demo_PP.xml");
-            XmlDocument doc = new XmlDocument();
-            doc.Load(source);
-            XmlNode rows = doc.SelectSingleNode("root/parametres");
-            for (int i = 0; i < program.Length; i++)
-            {
-                XmlElement row = doc.CreateElement("row" + i);
-                for (int j = 0; j < 3; j++)
-                    row.SetAttribute("Column" + j, program[i][j]);
-                row.SetAttribute("Column3", "");
-                rows.AppendChild(row);
-            }
-            doc.Save(source);
+            WriteProgram(dir, program);
 
             PP_Main_Form f = new PP_Main_Form(new Modbus());
             f.Show();
             d.File = Path.Combine(dir, "Pjt.ini");
             Click(f, "项目PJTToolStripMenuItem");
-            TreeView tree = (TreeView)Get<Child_form>(f, "pjt_form").N_control;
-            TreeNode node = tree.Nodes[0].Nodes["PP"].Nodes[0];
-            typeof(TreeView).GetMethod("OnNodeMouseDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(tree, new object[] { new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 2, 0, 0) });
-            Application.DoEvents();
-            Get<ToolStripComboBox>(f, "toolStripComboBox2").Text = "调试模式(Debug)";
+            OpenSet(f, "PP");
+            F<ToolStripComboBox>(f, "toolStripComboBox2").Text = "调试模式(Debug)";
             Click(f, "toolStripButton7");
-            Assert.Equal("退出仿真/Quit", Get<ToolStripButton>(f, "toolStripButton7").Text);
+            Assert.Equal("退出仿真/Quit", F<ToolStripButton>(f, "toolStripButton7").Text);
             Pump(() => false, 300);
             return f;
         }
 
         static DataGridView Program(PP_Main_Form f)
         {
-            TreeView tree = (TreeView)Get<Child_form>(f, "pjt_form").N_control;
-            string name = tree.Nodes[0].Nodes[5].Nodes[0].Text;
-            TabControl tab = (TabControl)Get<Dictionary<string, Child_form>>(f, "Forms")["PP" + name].N_control;
+            string name = Tree(f).Nodes[0].Nodes[5].Nodes[0].Text;
+            TabControl tab = (TabControl)F<Dictionary<string, Child_form>>(f, "Forms")["PP" + name].N_control;
             return (DataGridView)tab.TabPages[0].Controls[0];
         }
 
-        static Dictionary<string, int> Param(PP_Main_Form f) => Get<Dictionary<string, int>>(f, "Monitored_param");
+        static Dictionary<string, int> Param(PP_Main_Form f) => F<Dictionary<string, int>>(f, "Monitored_param");
 
-        static int Point(PP_Main_Form f) => Get<int>(f, "PP_Point");
+        static int Point(PP_Main_Form f) => F<int>(f, "PP_Point");
 
-        static Button Run(PP_Main_Form f) => Get<Button>(f, "Run");
+        static Button Run(PP_Main_Form f) => F<Button>(f, "Run");
 
         /// <summary>Clicks 全速运行 and pumps until the run stops (END or a breakpoint).</summary>
         static void RunToStop(PP_Main_Form f)
@@ -179,7 +135,7 @@ namespace Belvovan.Tests
             using (Dialogs d = new Dialogs())
             using (PP_Main_Form f = Debug(d, program))
             {
-                IN_B_Sed[] keys = Get<IN_B_Sed[]>(f, "InB");
+                IN_B_Sed[] keys = F<IN_B_Sed[]>(f, "InB");
                 keys[1].ON();
                 keys[2].ON();
                 RunToStop(f);
@@ -193,12 +149,12 @@ namespace Belvovan.Tests
                 Assert.Equal(1, p["pp_stauts_flag_Z"]);
                 Assert.Equal(1000, p["POS"]);
                 // the watch table shows the values after its next refresh
-                DataGridView watch = Get<DataGridView>(f, "dgv_monitored_param");
+                DataGridView watch = F<DataGridView>(f, "dgv_monitored_param");
                 Func<string, string> shown = n => watch.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[1].Value == n).Cells[2].Value.ToString();
                 Assert.True(Pump(() => shown("A") == "6"));
                 Assert.Equal(new[] { "15", "28", "0", "6", "1" }, new[] { "M0", "M1", "M2", "A", "pp_stauts_flag_Z" }.Select(shown));
                 // the motor turned 1000 of 10000 pulses: 36 degrees
-                Assert.Equal(36f, Get<float>(Get<object>(f, "vm"), "angle"));
+                Assert.Equal(36f, F<float>(F<object>(f, "vm"), "angle"));
             }
         }
 
@@ -252,11 +208,11 @@ namespace Belvovan.Tests
                 Pump(() => false, 500);
                 Assert.InRange(Point(f), 1, 5);
                 Assert.Equal("暂停", Run(f).Text);
-                Get<IN_B_Sed[]>(f, "InB")[0].ON();
+                F<IN_B_Sed[]>(f, "InB")[0].ON();
                 Assert.True(Pump(() => Run(f).Text == "全速运行"));
                 Assert.Equal(6, Point(f));
                 Assert.Equal(1, Param(f)["M0"]);
-                Assert.True(Get<data_structure.Stack>(f, "INT_Level").IsEmpty());
+                Assert.True(F<data_structure.Stack>(f, "INT_Level").IsEmpty());
             }
         }
 
@@ -271,7 +227,7 @@ namespace Belvovan.Tests
             using (Dialogs d = new Dialogs())
             using (PP_Main_Form f = Debug(d, program))
             {
-                Panel countdown = Get<Panel>(f, "elementHost1");
+                Panel countdown = F<Panel>(f, "elementHost1");
                 Press(Run(f));
                 Assert.True(Pump(() => countdown.Visible));
                 Stopwatch w = Stopwatch.StartNew();
