@@ -44,6 +44,12 @@ namespace Belvovan
                     }
                 }
             }
+            // 各组共用两列值，表头不取某一组的页名
+            if (dataGridView1.Columns.Count == 5)
+            {
+                dataGridView1.Columns[3].HeaderText = "主界面(Main)";
+                dataGridView1.Columns[4].HeaderText = "驱动器使用记录(Servo record)";
+            }
         }
 
         private static int Group(TabPage tp)

@@ -492,6 +492,8 @@ namespace Belvovan
             // The path is DataGridView → Panel → SplitContainer → TabPage → TabControl. The '*' is
             // added only once, and it marks the selected page.
             TabControl tab = (TabControl)dgv.Parent.Parent.Parent.Parent;
+            // Mono raises this event for rows added before ReadFromDriver places the page (.NET does not).
+            if (tab == null) return;
             if (!tab.SelectedTab.Text.Contains("*"))
                 tab.TabPages[tab.SelectedIndex].Text += "*";
             dgv.Rows[e.RowIndex].DefaultCellStyle.ForeColor = Color.Blue;

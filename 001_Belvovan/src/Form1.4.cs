@@ -766,9 +766,9 @@ namespace Belvovan
         private void ComboBox_Validating(object sender, CancelEventArgs e)
         {
             ComboBox cbo = sender as ComboBox;
-            // Validation is cancelled, keeping focus in the combo, when the selected text does not
+            // Validation is cancelled, keeping focus in the combo, when the text does not
             // match one of its items.
-            if (!cbo.Items.Contains(cbo.SelectedText))
+            if (!cbo.Items.Contains(cbo.Text))
             {
                 e.Cancel = true;
             }
@@ -916,8 +916,10 @@ namespace Belvovan
             if (dgv.CurrentRow == null)
                 return;
             // The inserted "blank" row is a clone of the current row placed above it. Clone copies
-            // the row's structure and settings, not its cell values.
-            dgv.Rows.Insert(dgv.CurrentRow.Index, (DataGridViewRow)dgv.CurrentRow.Clone());//插入此行的克隆
+            // the row's structure and settings; Mono's Clone also copies the values, so they are cleared.
+            DataGridViewRow blankRow = (DataGridViewRow)dgv.CurrentRow.Clone();
+            foreach (DataGridViewCell cell in blankRow.Cells) cell.Value = null;
+            dgv.Rows.Insert(dgv.CurrentRow.Index, blankRow);//插入此行的克隆
             //tab页面的图标显示和增删改情况有关
             if (!tabControl4.SelectedTab.Text.Equals("PP新文件"))
             {

@@ -171,7 +171,6 @@ namespace Belvovan
             toolStripStatusLabel1.Visible = false;
             groupBox4.Visible = true;
             groupBox3.Visible = false;
-            exl_doalog_load_proc("PD属性", exl_dialog2);
             searchUserControl1.Visible = false;
             新建toolStripMenuItem.Enabled = true;
             toolStripButton5.Visible = true;

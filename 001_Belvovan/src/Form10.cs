@@ -50,7 +50,7 @@ namespace Belvovan
             // 
             // label1
             // 
-            this.label1.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.label1.Location = new System.Drawing.Point(0, 162);
             this.label1.Name = "label1";
             this.label1.Size = new System.Drawing.Size(330, 36);
             this.label1.TabIndex = 1;

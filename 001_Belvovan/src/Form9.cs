@@ -42,9 +42,10 @@ namespace Belvovan
             for (int i = 0; i < groups.Length; i++)
             {
                 DataTable dt = new DataTable();
-                for (int c = 0; c < 4; c++)
+                // 列名即表头，与主界面的参数表相同
+                foreach (string name in new string[] { "编号(Number)", "名称(Name)", "参数值(Value)", "信息(Message)" })
                 {
-                    dt.Columns.Add("Table1_Column" + c.ToString());
+                    dt.Columns.Add(name);
                 }
                 dt.Columns[3].ReadOnly = true;
                 DataGridView dgv = new DataGridView();

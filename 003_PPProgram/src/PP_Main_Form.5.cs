@@ -549,6 +549,7 @@ namespace PP_Program
                     if (parameter_group[i] == "PP")
                     {
                         pjt_S.Param["PP"].Undo_list.Clear();//清除下该指令历次操作
+                        pjt_S.Param["PP"].Undo_index = 0;
                         string pjm_txt = string.Empty;
                         // 17 entries are read, but AddLabel labels only the first 16 (indexes
                         // 0..15). An entry of 0 means that interrupt level has no entry point.

@@ -379,6 +379,7 @@ namespace PP_Program
             }
             dgv.ContextMenuStrip = contextMenuStrip1;
             dgv.CellValidated += new DataGridViewCellEventHandler(this.Dgv_CellValidated);
+            dgv.CellEndEdit += new DataGridViewCellEventHandler(this.Dgv_CellValidated);//Mono在提交新值之前触发CellValidated
 
             Child_form child = new Child_form(e.Node.Text);
             child.Name = para_name;
