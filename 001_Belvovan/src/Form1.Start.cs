@@ -26,6 +26,13 @@ namespace Belvovan
             foreach (DataGridView dgv in grids) dgv.BindingContext = this.BindingContext;
             foreach (DataGridView dgv in grids2) dgv.BindingContext = this.BindingContext;
             InitiatingDgvCollectionValue();
+            // PP表格的撤销记录: 以空表为第0条, 第一次编辑单元格时要与它比较
+            clear_pp_datatable(ref D_dgv19_undo_list, ref dgv19_index, dataGridView19);
+            clear_pp_datatable(ref D_dgv20_undo_list, ref dgv20_index, dataGridView20);
+            clear_pp_datatable(ref D_dgv21_undo_list, ref dgv21_index, dataGridView21);
+            clear_pp_datatable(ref D_dgv22_undo_list, ref dgv22_index, dataGridView22);
+            clear_pp_datatable(ref D_dgv23_undo_list, ref dgv23_index, dataGridView23);
+            clear_pp_datatable(ref D_dgv24_undo_list, ref dgv24_index, dataGridView24);
             // PP上载页面 tabpage24-29 的功能码/客户码/程序码/版本
             pp["tabpage24"] = g36;
             pp["tabpage25"] = g37;

@@ -175,6 +175,28 @@ namespace Belvovan.Tests
         }
 
         [Fact]
+        public void PP_cell_typed_on_the_start_page_is_committed()
+        {
+            Form1 form = Open();
+            try
+            {
+                Answering(() => Click(form, "button5"));
+                DataGridView dgv = F<DataGridView>(form, "dataGridView19");
+                dgv.CurrentCell = dgv[2, 0];
+                dgv.BeginEdit(false);
+                dgv.EditingControl.Text = "100";
+                dgv.NotifyCurrentCellDirty(true);
+                dgv.CurrentCell = dgv[3, 0];
+                Assert.False(dgv.IsCurrentCellInEditMode);
+                Assert.Equal("100", dgv[2, 0].Value);
+            }
+            finally
+            {
+                Answering(() => form.Close());
+            }
+        }
+
+        [Fact]
         public void Motor_parameters_of_table_2700_entry_1_come_from_EE()
         {
             Form1 form = Open();
