@@ -197,6 +197,87 @@ namespace Belvovan.Tests
         }
 
         [Fact]
+        public void PA_screen_after_the_PD_screen_shows_the_PA_pages()
+        {
+            Form1 form = Open();
+            try
+            {
+                Answering(() => Click(form, "button8"));
+                Answering(() => Click(form, "button1"));
+                Assert.True(F<TabControl>(form, "tabControl1").Visible);
+            }
+            finally
+            {
+                Answering(() => form.Close());
+            }
+        }
+
+        [Fact]
+        public void PP_blank_row_is_inserted_empty_above_the_current_row_and_a_typed_instruction_is_committed()
+        {
+            Form1 form = Open();
+            try
+            {
+                Answering(() => Click(form, "button5"));
+                DataGridView dgv = F<DataGridView>(form, "dataGridView19");
+                dgv.Rows.Add("a", "END", "0", "a");
+                dgv.Rows.Add("b", "END", "0", "b");
+                dgv.CurrentCell = dgv[0, 1];
+                Answering(() => Click(form, "空白行ToolStripMenuItem1"));
+                Assert.Equal(new object[] { "a", null, "b" }, Enumerable.Range(0, 3).Select(i => dgv[0, i].Value));
+                Assert.All(dgv.Rows[1].Cells.Cast<DataGridViewCell>().Take(3), c => Assert.Null(c.Value));
+
+                // an instruction typed into the column-1 combo passes its validation
+                dgv.CurrentCell = dgv[1, 1];
+                dgv.BeginEdit(false);
+                dgv.EditingControl.Text = "END";
+                dgv.NotifyCurrentCellDirty(true);
+                // the focus leaving the combo validates it
+                form.Activate();
+                dgv.EditingControl.Focus();
+                Pump(200);
+                F<Button>(form, "button1").Focus();
+                Pump(200);
+                dgv.CurrentCell = dgv[2, 1];
+                Assert.False(dgv.IsCurrentCellInEditMode);
+                Assert.Equal("END", dgv[1, 1].Value);
+            }
+            finally
+            {
+                Answering(() => form.Close());
+            }
+        }
+
+        [Fact]
+        public void E_cam_read_from_the_drive_fills_a_new_page()
+        {
+            Modbus modbus = NewModbus();
+            short[] cam = Enumerable.Range(0, 45).Select(i => (short)(i * 5)).ToArray();
+            modbus.start = "数控指令程序0";
+            Assert.True(modbus.writeparam(cam), modbus.ModBusStatus);
+            modbus.start = "pp360";
+            Assert.True(modbus.writeparam(new short[] { 45, 1, 2, 3, 4, 5, 6, 7, 8, 9, 10 }), modbus.ModBusStatus);
+            Form1 form = Open();
+            try
+            {
+                Answering(() => Click(form, "button11"));
+                List<string> seen = Answering(() => Click(form, "电子凸轮ToolStripMenuItem"));
+                Assert.Contains(seen, s => s.Contains("电子凸轮读数据成功"));
+                SplitContainer page = (SplitContainer)F<TabControl>(form, "tabControl9").SelectedTab.Controls[0];
+                DataGridView dgv = (DataGridView)page.Panel1.Controls[0];
+                Assert.Equal(cam.Select(v => ((float)v / 10).ToString()), Enumerable.Range(0, 45).Select(i => dgv[1, i].Value.ToString()));
+                Assert.Equal("16", dgv[0, 2].Value.ToString());
+                Assert.Equal("10", page.Panel2.Controls[0].Controls[21].Text);
+            }
+            finally
+            {
+                Answering(() => form.Close());
+                modbus.start = "pp360";
+                modbus.writeparam(new short[11]);
+            }
+        }
+
+        [Fact]
         public void Motor_parameters_of_table_2700_entry_1_come_from_EE()
         {
             Form1 form = Open();

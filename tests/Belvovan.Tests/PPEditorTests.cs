@@ -198,7 +198,7 @@ namespace Belvovan.Tests
                     new[] { "", "END", "0" }, new[] { "INT0", "SETB_O", "3" }, new[] { "", "RETI", "0" } };
                 using (PP_Main_Form f = OpenProject(d, dir, program, modbus))
                 {
-                    OpenSet(f, "PP");
+                    DataGridView dgv = OpenSet(f, "PP");
                     Click(f, "toolStripButton7");
                     PP_save_form save = Application.OpenForms.OfType<PP_save_form>().Single();
                     F<RadioButton>(save, "radioButton1").Checked = true;
@@ -229,6 +229,9 @@ namespace Belvovan.Tests
                     Assert.All(table.Skip(1).Take(15), a => Assert.Equal(0, a));
                     Assert.Equal((short)words.Sum(w => (int)w), table[16]);
 
+                    // an edit before the upload: the uploaded program starts a new undo history
+                    dgv.CurrentCell = dgv[1, 1];
+                    Click(f, "空白行InsertABlankLineToolStripMenuItem");
                     Click(f, "从驱动器导入UploadFromServoToolStripMenuItem");
                     object[,] back = F<project>(f, "pjt_S").Param["PP"].Undo_list[0];
                     Assert.Equal(orders, Enumerable.Range(0, orders.Length).Select(i => back[i, 1]));
@@ -238,6 +241,8 @@ namespace Belvovan.Tests
                     Assert.Equal("INT0", back[4, 0]);
                     Assert.Equal("3", back[4, 2].ToString());
                     Assert.Equal("", back[orders.Length, 1]);
+                    // the uploaded program opens from the tree
+                    Assert.Equal("SPD", OpenSet(f, "PP")[1, 0].Value);
                 }
             }
         }
