@@ -21,6 +21,7 @@ namespace Belvovan
 
         private void ECAM_LINE_Load(object sender, EventArgs e)
         {
+            ECAM_LINE_Paint(sender, null);
         }      
 
         private void ECAM_LINE_Paint(object sender, PaintEventArgs e)

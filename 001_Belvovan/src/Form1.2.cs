@@ -509,9 +509,9 @@ namespace Belvovan
             {
                 // 保存当前地址
                 int addr_4write = 0;
-                // Looking up the selected tab's name throws KeyNotFoundException if open never
-                // recorded a group for this page; close removes both entries for the tab.
-                switch (DRaddress[tabControl8.SelectedTab.Name])
+                // Only a read from the drive records a group for the page; a page opened from a
+                // file has none and keeps the Address its file holds.
+                switch (DRaddress.ContainsKey(tabControl8.SelectedTab.Name) ? DRaddress[tabControl8.SelectedTab.Name] : -1)
                 {
                     case 0:
                         // Each group base is 1534 above the previous one and each entry is 26
@@ -561,7 +561,7 @@ namespace Belvovan
                 // The file must have a root element with Address and DrVersions children, or these
                 // calls return null and the later steps throw.
                 XmlNode xmlTerm = xmlRoot.SelectSingleNode("Address");
-                (xmlTerm as XmlElement).SetAttribute("value", addr_4write.ToString());
+                if (DRaddress.ContainsKey(tabControl8.SelectedTab.Name)) (xmlTerm as XmlElement).SetAttribute("value", addr_4write.ToString());
 
                 // DR版本存储
                 XmlNode xmlVirsions = xmlRoot.SelectSingleNode("DrVersions");

@@ -359,6 +359,23 @@ namespace Belvovan.Tests
         }
 
         [Fact]
+        public void Cam_outline_window_draws_both_outlines_when_it_opens()
+        {
+            DataGridView dgv = CamGrid();
+            foreach (DataGridViewRow row in dgv.Rows) row.Cells[1].Value = Cubic((int)row.Cells[0].Value);
+            // As 绘制图形 opens it.
+            ECAM_LINE form = new ECAM_LINE(dgv);
+            form.Show();
+            Application.DoEvents();
+            foreach (string page in new[] { "tabPage1", "tabPage2" })
+            {
+                Bitmap drawn = (Bitmap)F<TabPage>(form, page).BackgroundImage;
+                Assert.Contains(Color.Black.ToArgb(), Enumerable.Range(0, drawn.Width * drawn.Height).Select(i => drawn.GetPixel(i % drawn.Width, i / drawn.Width).ToArgb()));
+            }
+            form.Close();
+        }
+
+        [Fact]
         public void Upload_fills_the_interrupt_and_program_grids_with_the_drive_words()
         {
             I_Transmit modbus = new Modbus();

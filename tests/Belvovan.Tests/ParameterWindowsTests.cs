@@ -83,6 +83,33 @@ namespace Belvovan.Tests
         }
 
         [Fact]
+        public void Motor_file_opened_and_saved_keeps_its_address_and_takes_the_edit()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "dr-" + Guid.NewGuid() + ".xml");
+            XmlDocument doc = new XmlDocument();
+            doc.Load(Base + "DriverValue.xml");
+            ((XmlElement)doc.SelectSingleNode("root/struct")).SetAttribute("filestruct", "电机参数");
+            ((XmlElement)doc.SelectSingleNode("root/Address")).SetAttribute("value", "3616");
+            doc.Save(file);
+            Form1 form = Open();
+            try
+            {
+                Answering(() => Click(form, "button9"));
+                Answering(() => Click(form, "打开OToolStripMenuItem"), file);
+                Selected(form, "tabControl8")[2, 1].Value = "7";
+                Answering(() => Click(form, "保存SToolStripMenuItem"));
+                doc.Load(file);
+                Assert.Equal("7", ((XmlElement)doc.SelectSingleNode("root/parametres/index1")).GetAttribute("paramvalue"));
+                Assert.Equal("3616", ((XmlElement)doc.SelectSingleNode("root/Address")).GetAttribute("value"));
+            }
+            finally
+            {
+                Close(form);
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
         public void Motor_read_failure_shows_the_status_text_and_adds_no_page()
         {
             Form1 form = Open();
