@@ -1,3 +1,4 @@
+using System.IO.Ports;
 using System.Linq;
 using Transmition;
 using Xunit;
@@ -6,8 +7,8 @@ namespace Belvovan.Tests
 {
     /// <summary>
     /// Transmition.Modbus against the stand-in drive (run under stubs/drive/run): batched
-    /// parameter transfers, EE transfers and EE operations, the single read judge.cs makes, and a
-    /// drive that does not answer.
+    /// parameter transfers, EE transfers and EE operations, the single read judge.cs makes, a
+    /// drive that does not answer, and the link's parity and stop bits.
     /// </summary>
     [Collection("drive")]
     public class DriveTransportTests
@@ -29,6 +30,27 @@ namespace Belvovan.Tests
             modbus.start = "pa0";
             modbus.writeparam(original);
             Assert.Equal(written, read);
+        }
+
+        [Theory]
+        [InlineData(Parity.Odd, StopBits.One)]
+        [InlineData(Parity.Even, StopBits.Two)]
+        public void PA_reads_and_writes_with_parity_or_two_stop_bits(Parity parity, StopBits stopBits)
+        {
+            var modbus = new Modbus();
+            modbus.M_parity = parity;
+            modbus.M_Stopbits = stopBits;
+            short[] pa = new short[128];
+            modbus.start = "pa0";
+            Assert.True(modbus.readparam(ref pa), modbus.ModBusStatus);
+            modbus.start = "pa5";
+            Assert.True(modbus.writeparam(new short[] { 333 }), modbus.ModBusStatus);
+            short[] read = new short[1];
+            modbus.start = "pa5";
+            Assert.True(modbus.readparam(ref read), modbus.ModBusStatus);
+            modbus.start = "pa5";
+            modbus.writeparam(new short[] { pa[5] });
+            Assert.Equal(333, read[0]);
         }
 
         [Fact]
