@@ -330,6 +330,137 @@ namespace OSC_Function
         }
 
         /// <summary>
+        /// The checked channel's axis is drawn highlighted and its scale index and start (shown
+        /// divided by 10) are loaded into comboBox7 and Text_start, as Form7_Load does.
+        /// </summary>
+        private void CH1_radioButton_CheckedChanged(object sender, EventArgs e)
+        {
+            DrawY(pb1, CH1_COLOR.BackColor, CH1_radioButton.Checked);
+            if (CH1_radioButton.Checked)
+            {
+                comboBox7.SelectedIndex = muy1;
+                Text_start.Text = (userControl11.CH1.Y_START / 10f).ToString();
+                YUnitChange();
+            }
+        }
+
+        private void CH2_radioButton_CheckedChanged(object sender, EventArgs e)
+        {
+            DrawY(pb2, CH2_COLOR.BackColor, CH2_radioButton.Checked);
+            if (CH2_radioButton.Checked)
+            {
+                comboBox7.SelectedIndex = muy2;
+                Text_start.Text = (userControl11.CH2.Y_START / 10f).ToString();
+                YUnitChange();
+            }
+        }
+
+        private void CH3_radioButton_CheckedChanged(object sender, EventArgs e)
+        {
+            DrawY(pb3, CH3_COLOR.BackColor, CH3_radioButton.Checked);
+            if (CH3_radioButton.Checked)
+            {
+                comboBox7.SelectedIndex = muy3;
+                Text_start.Text = (userControl11.CH3.Y_START / 10f).ToString();
+                YUnitChange();
+            }
+        }
+
+        private void CH4_radioButton_CheckedChanged(object sender, EventArgs e)
+        {
+            DrawY(pb4, CH4_COLOR.BackColor, CH4_radioButton.Checked);
+            if (CH4_radioButton.Checked)
+            {
+                comboBox7.SelectedIndex = muy4;
+                Text_start.Text = (userControl11.CH4.Y_START / 10f).ToString();
+                YUnitChange();
+            }
+        }
+
+        /// <summary>
+        /// The chosen scale index goes to the checked channel only; the plot and the scale labels
+        /// are redrawn with it.
+        /// </summary>
+        private void comboBox7_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (CH1_radioButton.Checked)
+            {
+                muy1 = comboBox7.SelectedIndex;
+                userControl11.CH1_Mulriple_y(muy1);
+            }
+            if (CH2_radioButton.Checked)
+            {
+                muy2 = comboBox7.SelectedIndex;
+                userControl11.CH2_Mulriple_y(muy2);
+            }
+            if (CH3_radioButton.Checked)
+            {
+                muy3 = comboBox7.SelectedIndex;
+                userControl11.CH3_Mulriple_y(muy3);
+            }
+            if (CH4_radioButton.Checked)
+            {
+                muy4 = comboBox7.SelectedIndex;
+                userControl11.CH4_Mulriple_y(muy4);
+            }
+            userControl11.Divide_CH_Struct();
+            YChcount();
+            userControl11.paint_function();
+        }
+
+        /// <summary>
+        /// The typed start, times 10 as Form7_Load reads it, goes to the checked channel only; the
+        /// plot, its zero marker and the scale labels are redrawn with it. Text that is not a
+        /// number yet (such as a lone minus sign) changes nothing.
+        /// </summary>
+        private void Text_start_TextChanged(object sender, EventArgs e)
+        {
+            float start;
+            if (!float.TryParse(Text_start.Text, out start))
+            {
+                return;
+            }
+            if (CH1_radioButton.Checked)
+            {
+                userControl11.CH1_SetStart(Convert.ToInt32(start * 10));
+            }
+            if (CH2_radioButton.Checked)
+            {
+                userControl11.CH2_SetStart(Convert.ToInt32(start * 10));
+            }
+            if (CH3_radioButton.Checked)
+            {
+                userControl11.CH3_SetStart(Convert.ToInt32(start * 10));
+            }
+            if (CH4_radioButton.Checked)
+            {
+                userControl11.CH4_SetStart(Convert.ToInt32(start * 10));
+            }
+            userControl11.Divide_CH_Struct();
+            userControl11.DEF_Start(0);
+            YChcount();
+            userControl11.paint_function();
+        }
+
+        /// <summary>
+        /// The sampling periods are refilled for the channels now open, and the first is chosen in
+        /// the current mode's box, as Form7_Load does.
+        /// </summary>
+        private void Channel_ComboBox_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            samplingPeriodChange((Channel1_ComboBox.SelectedIndex > 0 ? 1 : 0) + (Channel2_ComboBox.SelectedIndex > 0 ? 1 : 0)
+                + (Channel3_ComboBox.SelectedIndex > 0 ? 1 : 0) + (Channel4_ComboBox.SelectedIndex > 0 ? 1 : 0));
+            if (buttonStatus == 1)
+            {
+                comboBox1.SelectedIndex = 0;
+            }
+            else
+            {
+                comboBox2.SelectedIndex = 0;
+            }
+        }
+
+        /// <summary>
         /// This returns early when can_not_repaint is nonzero. Otherwise the handler does nothing
         /// either.
         /// </summary>

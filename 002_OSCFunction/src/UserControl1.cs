@@ -1846,6 +1846,9 @@ namespace OSC_Function
             if (OscillographOrRecorder == (int)OO_R.OSCILLOHGRAPH)
                 thread3_terminated_flag = true;
             Stop2();
+            // The repaint loop stopped while drawing was off for the load, so the loaded data is
+            // drawn once here on the UI thread; that frame starts the loop again.
+            BeginInvoke(new Null_param_del(paint_function));
             
         }
 

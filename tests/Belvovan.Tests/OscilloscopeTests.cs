@@ -9,6 +9,7 @@ using System.Threading;
 using System.Windows.Forms;
 using OSC_Function;
 using Transmition;
+using WindowsFormsControlLibrary1;
 using Xunit;
 using static Belvovan.Tests.TestSupport;
 
@@ -195,6 +196,11 @@ namespace Belvovan.Tests
                     Assert.Equal(2, ui.Do(() => opened.Count));
                     Assert.Equal(current, ui.Do(() => Samples(ui.Form, 0)));
                     Assert.Equal(torque, ui.Do(() => Samples(ui.Form, 1)));
+                    // drawn at once: the plot shows new frames of the loaded data without another action
+                    var plot = Find<PictureBox>(ui.Form, "pictureBox1");
+                    System.Drawing.Image shown = ui.Do(() => plot.Image);
+                    Thread.Sleep(500);
+                    Assert.NotSame(shown, ui.Do(() => plot.Image));
                 }
                 finally
                 {
@@ -210,6 +216,8 @@ namespace Belvovan.Tests
             {
                 Assert.True(ui.Do(() => Find<Button>(ui.Form, "button13").Visible));
                 ui.Click("button13");
+                // the switch leaves the first period chosen, as Form7_Load does for the mode it opens in
+                Assert.Equal(0, ui.Do(() => Find<ComboBox>(ui.Form, "comboBox2").SelectedIndex));
                 ui.Do(() =>
                 {
                     Channels(ui.Form, 9, 8, 0, 0);
@@ -225,6 +233,47 @@ namespace Belvovan.Tests
                 Assert.Equal(100, ui.Do(() => Samples(ui.Form, 0)).Length);
                 Assert.Equal(100, ui.Do(() => Samples(ui.Form, 1)).Length);
                 Assert.True(ui.Do(() => Samples(ui.Form, 0)).Distinct().Count() > 1);
+            }
+        }
+
+        [Fact]
+        public void Y_scale_and_start_act_on_the_checked_channel_and_its_labels_and_its_radio_brings_them_back()
+        {
+            using (var ui = new Screen(Link(), 0))
+            {
+                // after a capture the Y axis box is open to the user
+                ui.Click("button1");
+                ui.Until(() => Samples(ui.Form, 1).Length > 0);
+                ui.Click("button14");
+                Func<string[]> boxes = () => new[] { Find<ComboBox>(ui.Form, "comboBox7").Text, Find<TextBox>(ui.Form, "Text_start").Text };
+                ui.Do(() =>
+                {
+                    Find<RadioButton>(ui.Form, "CH2_radioButton").Checked = true;
+                    Find<ComboBox>(ui.Form, "comboBox7").SelectedIndex = 5;     // 250 a division
+                    Find<TextBox>(ui.Form, "Text_start").Text = "10";          // start 100
+                });
+
+                // what the plot draws: channel 1 as it was, channel 2 with the new scale and start
+                var drawn = ui.Do(() => F<Dictionary<int, CH>>(Find<UserControl1>(ui.Form, "userControl11"), "All_CH"));
+                Assert.Equal(new[] { 6, 0, 5, 100 }, new[] { drawn[0].MULRIPLE_Y, drawn[0].Y_START, drawn[1].MULRIPLE_Y, drawn[1].Y_START });
+                // channel 2's centre label is -100 px / 0.2 px a unit = -500, its top one five divisions of 250 higher
+                Assert.Equal(new[] { "250", "750", "-500" }, ui.Do(() => new[] { "CH1_Start_lab0", "CH2_start_lab0", "CH2_start_lab5" }.Select(n => Find<Label>(ui.Form, n).Text).ToArray()));
+
+                ui.Do(() => Find<RadioButton>(ui.Form, "CH1_radioButton").Checked = true);
+                Assert.Equal(new[] { "50", "0" }, ui.Do(boxes));
+                ui.Do(() => Find<RadioButton>(ui.Form, "CH2_radioButton").Checked = true);
+                Assert.Equal(new[] { "250", "10" }, ui.Do(boxes));
+            }
+        }
+
+        [Fact]
+        public void Four_open_channels_leave_only_periods_four_channels_can_use()
+        {
+            using (var ui = new Screen(Link(), 0))
+            {
+                ui.Do(() => Channels(ui.Form, 9, 8, 5, 6));
+                // 62.5us a channel; the first period is chosen
+                Assert.Equal("250us", ui.Do(() => Find<ComboBox>(ui.Form, "comboBox1").Text));
             }
         }
 
