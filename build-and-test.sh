@@ -13,11 +13,12 @@ cp stubs/kernel32/libkernel32.so "$out/"
 # The runner runs from the test folder without its own AppDomain, so the program finds its data
 # files in AppDomain.CurrentDomain.BaseDirectory as it does when started.
 cp "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net48/* "$out/"
+log=$(mktemp)
 set +e
-stubs/drive/run xvfb-run -a -s "-screen 0 1280x1024x24" mono "$out/xunit.console.exe" "$out/Belvovan.Tests.dll" -noappdomain "$@" 2>&1 | tee /tmp/belvovan-tests.log
+stubs/drive/run xvfb-run -a -s "-screen 0 1280x1024x24" mono "$out/xunit.console.exe" "$out/Belvovan.Tests.dll" -noappdomain "$@" 2>&1 | tee "$log"
 status=${PIPESTATUS[0]}
 set -e
 # The summary as "N passed, N failed, N skipped".
-grep -o 'Total: [0-9]*, Errors: [0-9]*, Failed: [0-9]*, Skipped: [0-9]*' /tmp/belvovan-tests.log | tail -1 |
+grep -ao 'Total: [0-9]*, Errors: [0-9]*, Failed: [0-9]*, Skipped: [0-9]*' "$log" | tail -1 |
   awk -F'[:,] *' '{ printf "%d passed, %d failed, %d skipped\n", $2-$6-$8, $6+$4, $8 }'
 exit "$status"
