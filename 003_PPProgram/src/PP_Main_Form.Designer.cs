@@ -317,6 +317,7 @@ namespace PP_Program
             // 
             this.toolStripTextBox1.Name = "toolStripTextBox1";
             this.toolStripTextBox1.Size = new System.Drawing.Size(50, 25);
+            this.toolStripTextBox1.TextBox.MinimumSize = new System.Drawing.Size(50, 0);
             this.toolStripTextBox1.Text = "0";
             // 
             // toolStripLabel2
@@ -328,6 +329,7 @@ namespace PP_Program
             // 
             this.PJM_Version.Name = "PJM_Version";
             this.PJM_Version.Size = new System.Drawing.Size(50, 25);
+            this.PJM_Version.TextBox.MinimumSize = new System.Drawing.Size(50, 0);
             this.PJM_Version.Text = "1";
             // 
             // statusStrip1

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -312,6 +313,45 @@ namespace Belvovan.Tests
             {
                 List<string> seen = Answering(() => Click(form, item), null, DialogResult.Yes);
                 Assert.Contains(seen, s => s.Contains("执行" + command + "命令成功"));
+            }
+            finally
+            {
+                Answering(() => form.Close());
+            }
+        }
+
+        [Fact]
+        public void Address_typed_into_its_box_is_used_by_the_next_read()
+        {
+            Form1 form = Open();
+            try
+            {
+                // the user clicks into the box beside 地址 and types an address the drive does not have
+                ToolStripItem label = F<ToolStripItem>(form, "toolStripLabel2");
+                Control box = F<ToolStrip>(form, "toolStrip1").GetChildAtPoint(new Point(label.Bounds.Right + 20, label.Bounds.Top + label.Height / 2));
+                Assert.Equal(DriveAddress.ToString(), box?.Text);
+                box.Text = (DriveAddress + 1).ToString();
+                Assert.Contains(Answering(() => Click(form, "toolStripButton4")), s => s.StartsWith("PA读取数据|"));
+                box.Text = DriveAddress.ToString();
+                Assert.Contains(Answering(() => Click(form, "toolStripButton4")), s => s.Contains("成功"));
+            }
+            finally
+            {
+                Answering(() => form.Close());
+            }
+        }
+
+        [Fact]
+        public void Motor_number_box_is_editable_after_a_double_click()
+        {
+            Form1 form = Open();
+            try
+            {
+                Answering(() => Click(form, "button9"));
+                TextBox box = F<ToolStripTextBox>(form, "toolStripTextBox10").TextBox;
+                // a double-click reaches the hosted text box, as the mouse gives it
+                typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { EventArgs.Empty });
+                Assert.False(box.ReadOnly);
             }
             finally
             {
