@@ -548,6 +548,7 @@ namespace Belvovan
             // The line count is parsed from textBox7 without a guard, so a non-numeric value there
             // throws out of this handler.
             ppop.PPDecompiling(ref tabControl4, Startaddress, Interruption, DgvSuqence, int.Parse(textBox7.Text));
+            updata_pp_undolist_as_line_changed(0);//反编译填入的行记入撤销记录，单元格编辑时与之比较
             textBox1.Text = startaddress;
             textBox2.Text = interruptaddress;
             textBox3.Text = highaddress;

@@ -35,6 +35,15 @@ namespace Belvovan.Tests
             dgv[2, row].Value = value;
         }
 
+        /// <summary>types text into the cell through its editing control and leaves the cell, as the user does</summary>
+        static void Type(DataGridView dgv, int column, int row, string text)
+        {
+            dgv.CurrentCell = dgv[column, row];
+            dgv.BeginEdit(false);
+            dgv.EditingControl.Text = text;
+            dgv.CurrentCell = dgv[column + 1, row];
+        }
+
         [Fact]
         public void Start_shows_the_splash_then_Form1_on_the_PA_screen_and_closing_it_ends_the_program()
         {
@@ -241,6 +250,52 @@ namespace Belvovan.Tests
                 dgv.CurrentCell = dgv[2, 1];
                 Assert.False(dgv.IsCurrentCellInEditMode);
                 Assert.Equal("END", dgv[1, 1].Value);
+            }
+            finally
+            {
+                Answering(() => form.Close());
+            }
+        }
+
+        [Fact]
+        public void PP_undo_after_a_blank_row_insert_gives_back_the_last_typed_operand()
+        {
+            Form1 form = Open();
+            try
+            {
+                Answering(() => Click(form, "button5"));
+                DataGridView dgv = F<DataGridView>(form, "dataGridView19");
+                Type(dgv, 1, 0, "RETI");
+                Type(dgv, 2, 0, "0");
+                dgv.CurrentCell = dgv[0, 0];
+                Answering(() => Click(form, "空白行ToolStripMenuItem1"));
+                Answering(() => Click(form, "Undo_Button"));
+                Assert.Equal(new object[] { "RETI", "0" }, new[] { dgv[1, 0].Value, dgv[2, 0].Value });
+            }
+            finally
+            {
+                Answering(() => form.Close());
+            }
+        }
+
+        [Fact]
+        public void PP_instruction_added_with_AddPPorder_is_kept_on_a_decompiled_page()
+        {
+            Form1 form = Open();
+            try
+            {
+                Answering(() => Click(form, "button6"));
+                Answering(() => Click(form, "从驱动器读取ToolStripMenuItem"));
+                Answering(() => Click(form, "反编译ToolStripMenuItem1"));
+                Answering(() => Click(form, "增加PPToolStripMenuItem"));
+                AddPPorder add = Application.OpenForms.OfType<AddPPorder>().Single();
+                F<TextBox>(add, "textBox1").Text = "MYCMD";
+                Answering(() => Click(add, "button1"));
+                add.Close();
+                DataGridView dgv = Selected(form, "tabControl4");
+                Type(dgv, 1, 5, "MYCMD");
+                Assert.False(dgv.IsCurrentCellInEditMode);
+                Assert.Equal("MYCMD", dgv[1, 5].Value);
             }
             finally
             {
