@@ -11,7 +11,7 @@ namespace WatT_Control
     {
         private Label time_label;
         /// <summary>
-        /// 剩余时间，单位10ms
+        /// 剩余时间，单位ms
         /// </summary>
         private int time_left;
 
@@ -32,7 +32,7 @@ namespace WatT_Control
         }
 
         /// <summary>
-        /// 开始倒计时，time单位10ms
+        /// 开始倒计时，time单位ms
         /// </summary>
         public void Time_Click(int time)
         {
@@ -48,7 +48,7 @@ namespace WatT_Control
         {
             if (Finish)
                 return;
-            time_left -= 10;
+            time_left -= 100;
             if (time_left <= 0)
             {
                 time_left = 0;
@@ -59,7 +59,7 @@ namespace WatT_Control
 
         private void Show_Time()
         {
-            time_label.Text = "等待(WAT_T) " + (time_left / 100.0).ToString("0.0") + " s";
+            time_label.Text = "等待(WAT_T) " + (time_left / 1000.0).ToString("0.0") + " s";
         }
     }
 }

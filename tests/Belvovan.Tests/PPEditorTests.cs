@@ -246,5 +246,61 @@ namespace Belvovan.Tests
                 }
             }
         }
+
+        [Fact]
+        public void Whole_project_save_and_download_with_the_groups_ticked_sends_an_edited_PA127_and_goes_on()
+        {
+            Modbus modbus = new Modbus();
+            string[] starts = { "pa0", "pb0", "pc0", "pd0", "pj0" };
+            short[][] drive = new[] { 128, 128, 50, 128, 31 }.Select(n => new short[n]).ToArray();
+            for (int i = 0; i < 5; i++)
+            {
+                modbus.start = starts[i];
+                Assert.True(modbus.readparam(ref drive[i]), modbus.ModBusStatus);
+            }
+            using (Dialogs d = new Dialogs())
+            {
+                string dir = NewProject(d);
+                using (PP_Main_Form f = OpenProject(d, dir, new[] { new[] { "", "END", "0" } }, modbus))
+                {
+                    DataGridView pa = OpenSet(f, "PA");
+                    pa.CurrentCell = pa[2, 127];
+                    pa.BeginEdit(false);
+                    pa.EditingControl.Text = "127";
+                    pa.NotifyCurrentCellDirty(true);
+                    pa.CurrentCell = pa[2, 126];
+                    OpenSet(f, "PP");
+                    Click(f, "toolStripButton7");
+                    PP_save_form save = Application.OpenForms.OfType<PP_save_form>().Single();
+                    F<RadioButton>(save, "radioButton2").Checked = true;
+                    foreach (string set in new[] { "PA", "PB", "PC", "PD", "PJ" })
+                        F<CheckBox>(save, set + "_checkBox").Checked = true;
+                    try
+                    {
+                        F<Button>(save, "button1").PerformClick();
+                        WaitFor(() => { lock (d.Captions) return d.Captions.Contains("烧写") || d.Captions.Any(c => c.Contains("不成功") || c.Contains("错误")); });
+                        WaitFor(() => !Application.OpenForms.Cast<Form>().Any(o => o.GetType().Name == "MessageBoxForm"));
+                        save.Close();
+                        Assert.Equal(new[] { "", "PP程序", "烧写" }, d.Captions);
+                        XmlDocument upd = new XmlDocument();
+                        upd.Load(Path.Combine(dir, "Release", "UPD-demo.xml"));
+                        Assert.Equal("127", ((XmlElement)upd.SelectSingleNode("root/PANode/index127")).GetAttribute("paramvalue"));
+                        short[] words = new short[128];
+                        modbus.start = "pa0";
+                        Assert.True(modbus.readparam(ref words), modbus.ModBusStatus);
+                        Assert.Equal(127, words[127]);
+                    }
+                    finally
+                    {
+                        // the drive gets its own parameters back (PA2 is its firmware version)
+                        for (int i = 0; i < 5; i++)
+                        {
+                            modbus.start = starts[i];
+                            modbus.writeparam(drive[i]);
+                        }
+                    }
+                }
+            }
+        }
     }
 }

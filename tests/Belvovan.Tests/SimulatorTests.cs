@@ -217,11 +217,11 @@ namespace Belvovan.Tests
         }
 
         [Fact]
-        public void WAT_T_5_waits_five_tenths_of_a_second_then_goes_on()
+        public void WAT_T_50_waits_five_tenths_of_a_second_then_goes_on()
         {
             string[][] program = {
                 Row("", "LDA", "1"),
-                Row("", "WAT_T", "5"),
+                Row("", "WAT_T", "50"),
                 Row("", "LDA", "2"),
                 Row("", "END", "0") };
             using (Dialogs d = new Dialogs())
@@ -233,7 +233,7 @@ namespace Belvovan.Tests
                 Stopwatch w = Stopwatch.StartNew();
                 Assert.Equal(1, Param(f)["A"]);
                 Assert.True(Pump(() => Param(f)["A"] == 2));
-                Assert.InRange(w.ElapsedMilliseconds, 450, 5000);
+                Assert.InRange(w.ElapsedMilliseconds, 450, 2500);
                 Assert.False(countdown.Visible);
                 Assert.True(Pump(() => Run(f).Text == "全速运行"));
             }
