@@ -36,15 +36,6 @@ namespace Belvovan.Tests
             dgv[2, row].Value = value;
         }
 
-        /// <summary>types text into the cell through its editing control and leaves the cell, as the user does</summary>
-        static void Type(DataGridView dgv, int column, int row, string text)
-        {
-            dgv.CurrentCell = dgv[column, row];
-            dgv.BeginEdit(false);
-            dgv.EditingControl.Text = text;
-            dgv.CurrentCell = dgv[column + 1, row];
-        }
-
         [Fact]
         public void Start_shows_the_splash_then_Form1_on_the_PA_screen_and_closing_it_ends_the_program()
         {
@@ -192,11 +183,7 @@ namespace Belvovan.Tests
             {
                 Answering(() => Click(form, "button5"));
                 DataGridView dgv = F<DataGridView>(form, "dataGridView19");
-                dgv.CurrentCell = dgv[2, 0];
-                dgv.BeginEdit(false);
-                dgv.EditingControl.Text = "100";
-                dgv.NotifyCurrentCellDirty(true);
-                dgv.CurrentCell = dgv[3, 0];
+                Type(dgv, 2, 0, "100");
                 Assert.False(dgv.IsCurrentCellInEditMode);
                 Assert.Equal("100", dgv[2, 0].Value);
             }

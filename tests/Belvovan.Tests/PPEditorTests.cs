@@ -264,11 +264,7 @@ namespace Belvovan.Tests
                 using (PP_Main_Form f = OpenProject(d, dir, new[] { new[] { "", "END", "0" } }, modbus))
                 {
                     DataGridView pa = OpenSet(f, "PA");
-                    pa.CurrentCell = pa[2, 127];
-                    pa.BeginEdit(false);
-                    pa.EditingControl.Text = "127";
-                    pa.NotifyCurrentCellDirty(true);
-                    pa.CurrentCell = pa[2, 126];
+                    Type(pa, 2, 127, "127");
                     OpenSet(f, "PP");
                     Click(f, "toolStripButton7");
                     PP_save_form save = Application.OpenForms.OfType<PP_save_form>().Single();

@@ -58,6 +58,16 @@ namespace Belvovan.Tests
             return (DataGridView)F<TabControl>(form, tab).SelectedTab.Controls[0];
         }
 
+        /// <summary>types text into the cell through its editing control and leaves the cell, as the user does</summary>
+        internal static void Type(DataGridView dgv, int column, int row, string text)
+        {
+            dgv.CurrentCell = dgv[column, row];
+            dgv.BeginEdit(false);
+            dgv.EditingControl.Text = text;
+            dgv.NotifyCurrentCellDirty(true);
+            dgv.CurrentCell = dgv[column + 1, row];
+        }
+
         /// <summary>clicks the form's button or tool strip item held in the field item</summary>
         internal static void Click(object form, string item)
         {
