@@ -933,9 +933,8 @@ namespace Belvovan
             PPOperation PO = new PPOperation();
             string responce = string.Empty;
             PO.PPGrammarCheck(tabControl4,ref filesuqence, null, null, null,this.exl_dialog3, false);
-            // The index is read after the insert, when CurrentRow still refers to the original row
-            // that now sits one position lower.
-            updata_pp_undolist_as_line_changed(dgv.CurrentRow.Index);
+            // After the insert CurrentRow is the original row, one position lower; the inserted row is the one above it.
+            updata_pp_undolist_as_line_changed(dgv.CurrentRow.Index - 1);
         }
 
         /// <summary>

@@ -18,6 +18,12 @@ namespace Belvovan
             }
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            // As the Windows Forms host does: an exception left in a handler is shown, and the program ends only on Abort.
+            Application.ThreadException += (sender, e) =>
+            {
+                if (new ThreadExceptionDialog(e.Exception).ShowDialog() == DialogResult.Abort)
+                    Environment.Exit(0);
+            };
             Application.Run(new logo(grade));
         }
     }

@@ -37,34 +37,48 @@ namespace Belvovan.Tests
         }
 
         [Fact]
-        public void Start_shows_the_splash_then_Form1_on_the_PA_screen_and_closing_it_ends_the_program()
+        public void Start_shows_the_splash_then_Form1_on_the_PA_screen_goes_on_after_an_ignored_handler_exception_and_closing_it_ends_the_program()
         {
-            logo splash = new logo(0);
             Form1 main = null;
             bool splashSeen = false;
-            string page = null;
+            string page = null, error = null;
             Timer timer = new Timer { Interval = 200 };
             DateTime end = DateTime.Now.AddSeconds(30);
             timer.Tick += (s, e) =>
             {
-                splashSeen |= splash.Visible;
-                main = main ?? Application.OpenForms.OfType<Form1>().FirstOrDefault(f => f.Visible);
-                if (main != null && F<TabControl>(main, "tabControl1").Visible)
+                splashSeen |= Application.OpenForms.OfType<logo>().Any(f => f.Visible);
+                ThreadExceptionDialog dialog = Application.OpenForms.OfType<ThreadExceptionDialog>().FirstOrDefault(f => f.Visible);
+                if (dialog != null)
+                {
+                    error = dialog.Text;
+                    dialog.DialogResult = DialogResult.Ignore;
+                }
+                else if (main == null && (main = Application.OpenForms.OfType<Form1>().FirstOrDefault(f => f.Visible)) != null)
                 {
                     page = F<TabControl>(main, "tabControl1").SelectedTab.Text;
+                    Click(main, "button10");
+                    // a real click on 启动 before a PP project is open: its handler throws
+                    ToolStripItem start = F<ToolStripItem>(Application.OpenForms.OfType<PP_Program.PP_Main_Form>().Single(), "toolStripButton7");
+                    Pump(500);
+                    Point p = start.Owner.PointToScreen(new Point(start.Bounds.X + 5, start.Bounds.Y + 5));
+                    System.Diagnostics.Process.Start("xdotool", $"mousemove {p.X} {p.Y} sleep 0.3 click 1").WaitForExit();
+                }
+                else if (error != null && main.Visible)
+                {
+                    Application.OpenForms.OfType<PP_Program.PP_Main_Form>().Single().Close();
                     main.Close();
                 }
                 if (DateTime.Now > end)
-                    splash.Close();
+                    Application.OpenForms.Cast<Form>().ToList().ForEach(f => f.Close());
             };
             timer.Start();
-            Application.Run(splash);
+            typeof(logo).Assembly.GetType("Belvovan.Program").GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new string[0] });
             timer.Stop();
 
             Assert.True(splashSeen);
-            Assert.NotNull(main);
-            Assert.True(DateTime.Now < end, "the message loop did not end when Form1 closed");
             Assert.Equal("PA新文件(new file)", page);
+            Assert.NotNull(error);
+            Assert.True(DateTime.Now < end, "the message loop did not end when Form1 closed");
         }
 
         [Theory]
@@ -246,7 +260,7 @@ namespace Belvovan.Tests
         }
 
         [Fact]
-        public void PP_undo_after_a_blank_row_insert_gives_back_the_last_typed_operand()
+        public void PP_undo_redo_undo_of_a_blank_row_insert_at_the_last_row_gives_back_the_last_typed_operand_and_marks_the_inserted_row()
         {
             Form1 form = Open();
             try
@@ -255,10 +269,13 @@ namespace Belvovan.Tests
                 DataGridView dgv = F<DataGridView>(form, "dataGridView19");
                 Type(dgv, 1, 0, "RETI");
                 Type(dgv, 2, 0, "0");
-                dgv.CurrentCell = dgv[0, 0];
+                dgv.CurrentCell = dgv[0, 1];
                 Answering(() => Click(form, "空白行ToolStripMenuItem1"));
                 Answering(() => Click(form, "Undo_Button"));
+                Answering(() => Click(form, "Redo_Button"));
+                Answering(() => Click(form, "Undo_Button"));
                 Assert.Equal(new object[] { "RETI", "0" }, new[] { dgv[1, 0].Value, dgv[2, 0].Value });
+                Assert.Equal(Color.SkyBlue, dgv[0, 1].Style.BackColor);
             }
             finally
             {
