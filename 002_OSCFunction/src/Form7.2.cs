@@ -10,8 +10,8 @@ namespace OSC_Function
     {
         /// <summary>
         /// Loads a saved recording and rebuilds the whole screen from it. Drawing is paused here
-        /// and resumes only when load_file_thread has finished reading the buffer, so the screen is
-        /// never painted from a half-filled buffer.
+        /// and resumes only when the whole file is in the buffer (progressBarFinish), so the screen
+        /// is never painted from a half-filled buffer.
         /// </summary>
         private void 打开OToolStripMenuItem1_Click(object sender, EventArgs e)
         {
@@ -226,14 +226,12 @@ namespace OSC_Function
         }
 
         /// <summary>
-        /// This runs on the worker thread. Drawing is turned back on only after ReadBuffer has
-        /// returned.
+        /// This runs on the worker thread. ReadBuffer's merge thread shows the file once the whole
+        /// of it is in the buffer, and turns drawing back on through progressBarFinish.
         /// </summary>
         private void load_file_thread()
         {
             userControl11.ReadBuffer();
-            userControl11.Start_pain = true;
-            userControl11.Stop2();
         }
 
         /// <summary>
@@ -444,10 +442,17 @@ namespace OSC_Function
 
         /// <summary>
         /// The sampling periods are refilled for the channels now open, and the first is chosen in
-        /// the current mode's box, as Form7_Load does.
+        /// the current mode's box, as Form7_Load does. The changed channel is chosen from its code
+        /// as Form7_Load chooses it, and its zero marker is shown or hidden with it.
         /// </summary>
         private void Channel_ComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
+            Channel_choose(sender == Channel1_ComboBox ? 1 : sender == Channel2_ComboBox ? 2 : sender == Channel3_ComboBox ? 3 : 4);
+            userControl11.CH1_On(VIS1);
+            userControl11.CH2_On(VIS2);
+            userControl11.CH3_On(VIS3);
+            userControl11.CH4_On(VIS4);
+            userControl11.DEF_Start(0);
             samplingPeriodChange((Channel1_ComboBox.SelectedIndex > 0 ? 1 : 0) + (Channel2_ComboBox.SelectedIndex > 0 ? 1 : 0)
                 + (Channel3_ComboBox.SelectedIndex > 0 ? 1 : 0) + (Channel4_ComboBox.SelectedIndex > 0 ? 1 : 0));
             if (buttonStatus == 1)
@@ -504,6 +509,13 @@ namespace OSC_Function
             }
             toolStripProgressBar1.Visible = false;
             toolStripProgressBar1.Value = 0;
+            // ReadBuffer's merge thread calls this once the loaded file is in the screen lists:
+            // drawing resumes, and the axis and cursor boxes can be used as after a capture's Stop.
+            userControl11.Start_pain = true;
+            groupBox3.Enabled = true;
+            groupBox4.Enabled = true;
+            groupBox7.Enabled = true;
+            pb5.Enabled = true;
         }
 
         private void comboBox15_DropDownClosed(object sender, EventArgs e)

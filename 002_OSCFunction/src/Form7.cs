@@ -498,161 +498,10 @@ namespace OSC_Function
           ret = GetPrivateProfileString("Color", "c8", "nop", str, 255, direction);
           button_grid_colour.BackColor = RGB(Convert.ToInt32(str.ToString()));
           userControl11.Grid_color = button_grid_colour.BackColor;
-     bool VIS1 = true;
-     bool VIS2 = true;
-     bool VIS3 = true;
-     bool VIS4 = true;
-          // c1 to c4 count the open channels for samplingPeriodChange, and VIS1 to VIS4 set trace
-          // visibility.
-          if (this.Channel1_ComboBox.SelectedIndex == 0)//使能lable
-          {
-              c1 = 0; VIS1 = false;
-              Ch_start_lab_visible(1, false);//不显示初始值
-              userControl11.CH1_SP(0);
-
-              Ch1_io_high_button.Visible = false;//开出高
-              Ch1_io_low_button.Visible = false;//开出低电平+
-          }
-          else
-          {
-              c1 = 1;
-              VIS1 =true;
-              // Selections 20 and 21 are IO channels. They show the high/low buttons instead of a
-              // colour and scale labels. Selection 17 takes the low-index branch below.
-              if ((Channel1_ComboBox.SelectedIndex > 4) && (Channel1_ComboBox.SelectedIndex != 17) )//开出高低电平控件不显示
-              {
-                  if (Channel1_ComboBox.SelectedIndex == 21 || Channel1_ComboBox.SelectedIndex == 20)
-                  {
-                      Ch_start_lab_visible(1, false);
-                      this.CH1_COLOR.Visible = false;
-                      Ch1_io_high_button.Visible = true;//开出高
-                      Ch1_io_low_button.Visible = true;//开出低电平+
-                      Ch1_io_high_button.BackColor = Color.Red;
-                      Ch1_io_low_button.BackColor = Color.Yellow;
-
-                  }
-                  else
-                  {
-                      this.CH1_COLOR.Visible = true;
-                      Ch_start_lab_visible(1, true);
-                      Ch1_io_high_button.Visible = false;//开出高
-                      Ch1_io_low_button.Visible = false;//开出低电平+
-                  }
-                	userControl11.CH1_SP(Channel1_ComboBox.SelectedIndex);
-                  if (this.CH1_radioButton.Checked == true)
-                  {
-                      this.label27.Text = ShowUnit[Channel1_ComboBox.SelectedIndex - 1];
-                  }
-                  
-              }
-              else
-              {
-                      userControl11.CH1_SP(Channel1_ComboBox.SelectedIndex);
-              // For selections 1, 3 and 17, channel 1 borrows channel 2's colour and hides its
-              // scale labels. Channels 2 and 3 do the same with the next channel for 1 and 3.
-              if ((Channel1_ComboBox.SelectedIndex == 1) || (Channel1_ComboBox.SelectedIndex == 3) || (Channel1_ComboBox.SelectedIndex == 17))
-              {
-                  this.CH1_COLOR.BackColor = this.CH2_COLOR.BackColor;
-                  Ch_start_lab_visible(1, false);
-              }
-                  }
-          }
-          if (this.Channel2_ComboBox.SelectedIndex == 0)
-          {
-              
-              c2 = 0; VIS2=false;
-              userControl11.CH2_SP(Channel2_ComboBox.SelectedIndex);
-              Ch_start_lab_visible(2, false);
-              Ch2_io_high_button.Visible = false;//开出高
-              Ch2_io_low_button.Visible = false;//开出低电平+
-          }
-          else
-          {
-              c2 = 1; VIS2=true;
-              if (Channel2_ComboBox.SelectedIndex > 4)
-              {
-                  if (Channel2_ComboBox.SelectedIndex == 21 || Channel2_ComboBox.SelectedIndex == 20)
-                  {
-                      Ch_start_lab_visible(2, false);
-                      CH2_COLOR.Enabled = true;
-                      Ch2_io_high_button.Visible = true;//开出高
-                      Ch2_io_low_button.Visible = true;//开出低电平+
-                      this.CH2_COLOR.Visible = false;
-                      Ch2_io_high_button.BackColor = Color.Red;
-                      Ch2_io_low_button.BackColor = Color.Yellow;
-
-                  }
-                  else
-                  {
-                      Ch_start_lab_visible(2, true);
-                      Ch2_io_high_button.Visible = false;//开出高
-                      Ch2_io_low_button.Visible = false;//开出低电平+
-                      this.CH2_COLOR.Visible = true;
-                  }
-                  userControl11.CH2_SP(Channel2_ComboBox.SelectedIndex);
-                  // Channel 2 sets the unit label without checking which channel radio button is
-                  // selected, unlike channel 1.
-                  this.label27.Text = ShowUnit[Channel2_ComboBox.SelectedIndex - 1];
-              }
-              else
-              {
-                  userControl11.CH2_SP(Channel2_ComboBox.SelectedIndex);
-                  if ((Channel2_ComboBox.SelectedIndex == 1) || (Channel2_ComboBox.SelectedIndex == 3))
-                  {
-                      this.CH2_COLOR.BackColor = this.CH3_COLOR.BackColor;
-                      Ch_start_lab_visible(2, false);
-
-                  }
-                  else
-                  {
-                      Ch_start_lab_visible(2, true);
-                      this.label27.Text = ShowUnit[Channel2_ComboBox.SelectedIndex - 1];
-                  }
-              }
-          }
-          if (this.Channel3_ComboBox.SelectedIndex == 0)
-          {
-              c3 = 0; VIS3=false;
-              userControl11.CH3_SP(Channel3_ComboBox.SelectedIndex);
-              Ch_start_lab_visible(3, false);
-          }
-          else
-          {
-              VIS3=true;
-              if (Channel3_ComboBox.SelectedIndex > 4)
-              {
-                  c3 =1; 
-                  userControl11.CH3_SP(Channel3_ComboBox.SelectedIndex);
-                  Ch_start_lab_visible(3, true);
-              }
-
-              else
-              {
-                  c3 = 1;
-                  userControl11.CH3_SP(Channel3_ComboBox.SelectedIndex);
-                  if ((Channel3_ComboBox.SelectedIndex == 1) || (Channel3_ComboBox.SelectedIndex == 3))
-                  {
-                      this.CH3_COLOR.BackColor = this.CH4_COLOR.BackColor;
-                      Ch_start_lab_visible(3, false);
-                  }
-                  else
-                  {
-                      Ch_start_lab_visible(3, true);
-                  }
-              }
-          }
-          if (this.Channel4_ComboBox.SelectedIndex == 0)
-          {
-              c4 = 0;VIS4=false;
-              userControl11.CH4_SP(Channel4_ComboBox.SelectedIndex);
-              Ch_start_lab_visible(4, false);
-          }
-          else
-          {
-              c4 = 1;VIS4=true;
-              userControl11.CH4_SP(Channel4_ComboBox.SelectedIndex);
-              Ch_start_lab_visible(4, true);
-          }
+          Channel_choose(1);
+          Channel_choose(2);
+          Channel_choose(3);
+          Channel_choose(4);
 
 
           // The CH objects read the colours after the borrowing above, so a borrowed colour is
@@ -786,6 +635,181 @@ namespace OSC_Function
         }
 
 
+        // c1 to c4 count the open channels for samplingPeriodChange, and VIS1 to VIS4 set trace
+        // visibility.
+        bool VIS1 = true;
+        bool VIS2 = true;
+        bool VIS3 = true;
+        bool VIS4 = true;
+
+        /// <summary>
+        /// Chooses channel ch from its channel box, as Form7_Load does for each channel and a
+        /// channel change does for the one it changes: whether it is open, its special code, its
+        /// scale labels, IO buttons and the colour it borrows.
+        /// </summary>
+        private void Channel_choose(int ch)
+        {
+            switch (ch)
+            {
+                case 1:
+                  if (this.Channel1_ComboBox.SelectedIndex == 0)//使能lable
+                  {
+                      c1 = 0; VIS1 = false;
+                      Ch_start_lab_visible(1, false);//不显示初始值
+                      userControl11.CH1_SP(0);
+
+                      Ch1_io_high_button.Visible = false;//开出高
+                      Ch1_io_low_button.Visible = false;//开出低电平+
+                  }
+                  else
+                  {
+                      c1 = 1;
+                      VIS1 =true;
+                      // Selections 20 and 21 are IO channels. They show the high/low buttons instead of a
+                      // colour and scale labels. Selection 17 takes the low-index branch below.
+                      if ((Channel1_ComboBox.SelectedIndex > 4) && (Channel1_ComboBox.SelectedIndex != 17) )//开出高低电平控件不显示
+                      {
+                          if (Channel1_ComboBox.SelectedIndex == 21 || Channel1_ComboBox.SelectedIndex == 20)
+                          {
+                              Ch_start_lab_visible(1, false);
+                              this.CH1_COLOR.Visible = false;
+                              Ch1_io_high_button.Visible = true;//开出高
+                              Ch1_io_low_button.Visible = true;//开出低电平+
+                              Ch1_io_high_button.BackColor = Color.Red;
+                              Ch1_io_low_button.BackColor = Color.Yellow;
+
+                          }
+                          else
+                          {
+                              this.CH1_COLOR.Visible = true;
+                              Ch_start_lab_visible(1, true);
+                              Ch1_io_high_button.Visible = false;//开出高
+                              Ch1_io_low_button.Visible = false;//开出低电平+
+                          }
+                        	userControl11.CH1_SP(Channel1_ComboBox.SelectedIndex);
+                          if (this.CH1_radioButton.Checked == true)
+                          {
+                              this.label27.Text = ShowUnit[Channel1_ComboBox.SelectedIndex - 1];
+                          }
+                  
+                      }
+                      else
+                      {
+                              userControl11.CH1_SP(Channel1_ComboBox.SelectedIndex);
+                      // For selections 1, 3 and 17, channel 1 borrows channel 2's colour and hides its
+                      // scale labels. Channels 2 and 3 do the same with the next channel for 1 and 3.
+                      if ((Channel1_ComboBox.SelectedIndex == 1) || (Channel1_ComboBox.SelectedIndex == 3) || (Channel1_ComboBox.SelectedIndex == 17))
+                      {
+                          this.CH1_COLOR.BackColor = this.CH2_COLOR.BackColor;
+                          Ch_start_lab_visible(1, false);
+                      }
+                          }
+                  }
+                  break;
+                case 2:
+                  if (this.Channel2_ComboBox.SelectedIndex == 0)
+                  {
+              
+                      c2 = 0; VIS2=false;
+                      userControl11.CH2_SP(Channel2_ComboBox.SelectedIndex);
+                      Ch_start_lab_visible(2, false);
+                      Ch2_io_high_button.Visible = false;//开出高
+                      Ch2_io_low_button.Visible = false;//开出低电平+
+                  }
+                  else
+                  {
+                      c2 = 1; VIS2=true;
+                      if (Channel2_ComboBox.SelectedIndex > 4)
+                      {
+                          if (Channel2_ComboBox.SelectedIndex == 21 || Channel2_ComboBox.SelectedIndex == 20)
+                          {
+                              Ch_start_lab_visible(2, false);
+                              CH2_COLOR.Enabled = true;
+                              Ch2_io_high_button.Visible = true;//开出高
+                              Ch2_io_low_button.Visible = true;//开出低电平+
+                              this.CH2_COLOR.Visible = false;
+                              Ch2_io_high_button.BackColor = Color.Red;
+                              Ch2_io_low_button.BackColor = Color.Yellow;
+
+                          }
+                          else
+                          {
+                              Ch_start_lab_visible(2, true);
+                              Ch2_io_high_button.Visible = false;//开出高
+                              Ch2_io_low_button.Visible = false;//开出低电平+
+                              this.CH2_COLOR.Visible = true;
+                          }
+                          userControl11.CH2_SP(Channel2_ComboBox.SelectedIndex);
+                          // Channel 2 sets the unit label without checking which channel radio button is
+                          // selected, unlike channel 1.
+                          this.label27.Text = ShowUnit[Channel2_ComboBox.SelectedIndex - 1];
+                      }
+                      else
+                      {
+                          userControl11.CH2_SP(Channel2_ComboBox.SelectedIndex);
+                          if ((Channel2_ComboBox.SelectedIndex == 1) || (Channel2_ComboBox.SelectedIndex == 3))
+                          {
+                              this.CH2_COLOR.BackColor = this.CH3_COLOR.BackColor;
+                              Ch_start_lab_visible(2, false);
+
+                          }
+                          else
+                          {
+                              Ch_start_lab_visible(2, true);
+                              this.label27.Text = ShowUnit[Channel2_ComboBox.SelectedIndex - 1];
+                          }
+                      }
+                  }
+                  break;
+                case 3:
+                  if (this.Channel3_ComboBox.SelectedIndex == 0)
+                  {
+                      c3 = 0; VIS3=false;
+                      userControl11.CH3_SP(Channel3_ComboBox.SelectedIndex);
+                      Ch_start_lab_visible(3, false);
+                  }
+                  else
+                  {
+                      VIS3=true;
+                      if (Channel3_ComboBox.SelectedIndex > 4)
+                      {
+                          c3 =1; 
+                          userControl11.CH3_SP(Channel3_ComboBox.SelectedIndex);
+                          Ch_start_lab_visible(3, true);
+                      }
+
+                      else
+                      {
+                          c3 = 1;
+                          userControl11.CH3_SP(Channel3_ComboBox.SelectedIndex);
+                          if ((Channel3_ComboBox.SelectedIndex == 1) || (Channel3_ComboBox.SelectedIndex == 3))
+                          {
+                              this.CH3_COLOR.BackColor = this.CH4_COLOR.BackColor;
+                              Ch_start_lab_visible(3, false);
+                          }
+                          else
+                          {
+                              Ch_start_lab_visible(3, true);
+                          }
+                      }
+                  }
+                  break;
+                case 4:
+                  if (this.Channel4_ComboBox.SelectedIndex == 0)
+                  {
+                      c4 = 0;VIS4=false;
+                      userControl11.CH4_SP(Channel4_ComboBox.SelectedIndex);
+                      Ch_start_lab_visible(4, false);
+                  }
+                  else
+                  {
+                      c4 = 1;VIS4=true;
+                      userControl11.CH4_SP(Channel4_ComboBox.SelectedIndex);
+                      Ch_start_lab_visible(4, true);
+                  }
+                  break;
+            }
+        }
      }
 
 }

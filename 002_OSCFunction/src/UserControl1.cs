@@ -1846,8 +1846,10 @@ namespace OSC_Function
             if (OscillographOrRecorder == (int)OO_R.OSCILLOHGRAPH)
                 thread3_terminated_flag = true;
             Stop2();
-            // The repaint loop stopped while drawing was off for the load, so the loaded data is
-            // drawn once here on the UI thread; that frame starts the loop again.
+            // The form turns drawing back on, which was off for the load; the repaint loop stopped
+            // meanwhile, so the loaded data is drawn once here on the UI thread and that frame
+            // starts the loop again.
+            PBFinish();
             BeginInvoke(new Null_param_del(paint_function));
             
         }

@@ -278,6 +278,53 @@ namespace Belvovan.Tests
         }
 
         [Fact]
+        public void A_small_opened_recording_is_drawn_whole_every_time_and_the_axis_and_cursor_boxes_are_enabled()
+        {
+            // a recording of channels 6 and 8, 500 samples each, at the drive's baud rate
+            string file = Path.Combine(Path.GetTempPath(), "osc-" + Guid.NewGuid() + ".xml");
+            string samples = string.Concat(Enumerable.Range(0, 500).Select(i => "<index" + i + " paramvalue=\"" + i % 100 + "\" />"));
+            File.WriteAllText(file, "<root><struct filestruct=\"ChannelValues\" /><Chcount count=\"2\" /><XUnit unit=\"" + DriveBaud
+                + "\" /><YUnit1 unit=\"1\" /><YUnit2 unit=\"1\" /><YUnit3 unit=\"1\" /><YUnit4 unit=\"1\" /><Y1SP sp=\"6\" /><Y2SP sp=\"8\" /><Y3SP sp=\"0\" />"
+                + "<Y4SP sp=\"0\" /><CH1>" + samples + "</CH1><CH2>" + samples + "</CH2><CH3 /><CH4 /></root>");
+            using (var ui = new Screen(Link(), 0))
+            {
+                try
+                {
+                    var plot = Find<UserControl1>(ui.Form, "userControl11");
+                    for (int n = 0; n < 5; n++)
+                    {
+                        ui.Do(() => Answer(FileName(file), Press(DialogResult.Yes)));
+                        ui.Do(() => Menu(ui.Form, 0).PerformClick());
+                        ui.Until(() => Samples(ui.Form, 1).Length == 500);
+                        Thread.Sleep(500);
+                        // the screen holds all 500 points of both channels
+                        Assert.Equal(new[] { 500, 500, 500 }, ui.Do(() => new[] { F<float[]>(plot, "Screen_X").Length,
+                            F<Dictionary<int, ArrayList>>(plot, "SBuffer")[0].Count, F<Dictionary<int, ArrayList>>(plot, "SBuffer")[1].Count }));
+                        // the window had no capture: the Y axis, X axis and cursor boxes are open as after Stop
+                        Assert.Equal(new[] { true, true, true, true }, ui.Do(() => new[] { "groupBox3", "groupBox4", "groupBox7", "pb5" }.Select(b => Find<Control>(ui.Form, b).Enabled).ToArray()));
+                    }
+                }
+                finally
+                {
+                    File.Delete(file);
+                }
+            }
+        }
+
+        [Fact]
+        public void A_channel_change_shows_or_hides_that_channels_scale_labels_and_zero_marker_as_the_window_opens_them()
+        {
+            using (var ui = new Screen(Link(), 0))
+            {
+                // the window opens with channels 6, 8, 0, 0; channel 2 is turned off and channel 3 on
+                ui.Do(() => Channels(ui.Form, 6, 0, 5, 0));
+                var plot = Find<UserControl1>(ui.Form, "userControl11");
+                Assert.Equal(new[] { true, false, true, false, true }, ui.Do(() => new[] { "CH1_Start_lab0", "CH2_start_lab0", "CH3_start_lab0" }
+                    .Select(n => Find<Label>(ui.Form, n).Visible).Concat(new[] { F<Label>(plot, "label2").Visible, F<Label>(plot, "label3").Visible }).ToArray()));
+            }
+        }
+
+        [Fact]
         public void Start_with_every_channel_off_is_refused_and_sends_nothing()
         {
             Modbus link = Link();
