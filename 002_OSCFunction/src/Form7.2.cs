@@ -333,44 +333,31 @@ namespace OSC_Function
         /// </summary>
         private void CH1_radioButton_CheckedChanged(object sender, EventArgs e)
         {
-            DrawY(pb1, CH1_COLOR.BackColor, CH1_radioButton.Checked);
-            if (CH1_radioButton.Checked)
-            {
-                comboBox7.SelectedIndex = muy1;
-                Text_start.Text = (userControl11.CH1.Y_START / 10f).ToString();
-                YUnitChange();
-            }
+            Y_radioButton_CheckedChanged(CH1_radioButton, pb1, CH1_COLOR, muy1, userControl11.CH1.Y_START);
         }
 
         private void CH2_radioButton_CheckedChanged(object sender, EventArgs e)
         {
-            DrawY(pb2, CH2_COLOR.BackColor, CH2_radioButton.Checked);
-            if (CH2_radioButton.Checked)
-            {
-                comboBox7.SelectedIndex = muy2;
-                Text_start.Text = (userControl11.CH2.Y_START / 10f).ToString();
-                YUnitChange();
-            }
+            Y_radioButton_CheckedChanged(CH2_radioButton, pb2, CH2_COLOR, muy2, userControl11.CH2.Y_START);
         }
 
         private void CH3_radioButton_CheckedChanged(object sender, EventArgs e)
         {
-            DrawY(pb3, CH3_COLOR.BackColor, CH3_radioButton.Checked);
-            if (CH3_radioButton.Checked)
-            {
-                comboBox7.SelectedIndex = muy3;
-                Text_start.Text = (userControl11.CH3.Y_START / 10f).ToString();
-                YUnitChange();
-            }
+            Y_radioButton_CheckedChanged(CH3_radioButton, pb3, CH3_COLOR, muy3, userControl11.CH3.Y_START);
         }
 
         private void CH4_radioButton_CheckedChanged(object sender, EventArgs e)
         {
-            DrawY(pb4, CH4_COLOR.BackColor, CH4_radioButton.Checked);
-            if (CH4_radioButton.Checked)
+            Y_radioButton_CheckedChanged(CH4_radioButton, pb4, CH4_COLOR, muy4, userControl11.CH4.Y_START);
+        }
+
+        private void Y_radioButton_CheckedChanged(RadioButton radio, PictureBox pb, Button colour, int muy, int start)
+        {
+            DrawY(pb, colour.BackColor, radio.Checked);
+            if (radio.Checked)
             {
-                comboBox7.SelectedIndex = muy4;
-                Text_start.Text = (userControl11.CH4.Y_START / 10f).ToString();
+                comboBox7.SelectedIndex = muy;
+                Text_start.Text = (start / 10f).ToString();
                 YUnitChange();
             }
         }
