@@ -14,8 +14,11 @@ cp stubs/kernel32/libkernel32.so "$out/"
 # files in AppDomain.CurrentDomain.BaseDirectory as it does when started.
 cp "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net48/* "$out/"
 log=$(mktemp)
+# Mono's file dialogs keep their last folder in ~/.mono; a folder since removed makes them stop on
+# a message box that no test answers, so the tests run with a home of their own.
+home=$(mktemp -d)
 set +e
-stubs/drive/run xvfb-run -a -s "-screen 0 1280x1024x24" mono "$out/xunit.console.exe" "$out/Belvovan.Tests.dll" -noappdomain "$@" 2>&1 | tee "$log"
+HOME="$home" stubs/drive/run xvfb-run -a -s "-screen 0 1280x1024x24" mono "$out/xunit.console.exe" "$out/Belvovan.Tests.dll" -noappdomain "$@" 2>&1 | tee "$log"
 status=${PIPESTATUS[0]}
 set -e
 # The summary as "N passed, N failed, N skipped".
