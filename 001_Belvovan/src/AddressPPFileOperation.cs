@@ -34,9 +34,9 @@ namespace Belvovan
             if (bb)
             {
                 TabPage tabpage = new TabPage();//创建选项卡
-                // Tab names are keyed into filesuqence, so they are built from the page count
-                // offset by 24.
-                tabpage.Name = "tabpage" + (24 + tab.TabPages.Count).ToString();
+                // Tab names are keyed into filesuqence and pp, so each new tab takes the first of
+                // tabpage24..tabpage29 that no open tab uses.
+                tabpage.Name = UniqueTabName(tab);
                 tabpage.Text = "PP程序源代码新文件(new file)";
                 tab.TabPages.Add(tabpage);
                 DataGridView dgvPPInt = new DataGridView();
@@ -181,7 +181,7 @@ namespace Belvovan
             text3 = ppOrder[702].ToString();
             v = ppOrder[703].ToString();
             TabPage tp = new TabPage();//创建选项卡
-            tp.Name = "tabpage" + (24 + tab.TabPages.Count).ToString();
+            tp.Name = UniqueTabName(tab);
             tp.Text = "PP程序源代码新读取文件(new file)" + tabpagecount.ToString();
             tab.TabPages.Add(tp);
             DataGridView dgvPPInt = new DataGridView();
@@ -265,6 +265,17 @@ namespace Belvovan
                 Version = paraRES[0];
             }
             return true;
+        }
+
+        private string UniqueTabName(TabControl tab)
+        {
+            // Form1 refuses a seventh tab, so one of tabpage24..tabpage29 (the pp keys) is free.
+            int n = 24;
+            while (tab.TabPages.ContainsKey("tabpage" + n.ToString()))
+            {
+                n++;
+            }
+            return "tabpage" + n.ToString();
         }
 
         private void SetINTInDgv(short[] INTvalue, ref DataGridView dgv)
