@@ -210,8 +210,16 @@ namespace Belvovan
             doc.XmlResolver = null;
             doc.Load(baseUrl + "OrderTranslate.xml");
             XmlNode rootele = doc.SelectSingleNode("root");
-            XmlNode orderele = rootele.SelectSingleNode(order);
-            if ((orderele as XmlElement).GetAttribute(operatorType + "Operator").Equals("0"))
+            XmlNode orderele;
+            try
+            {
+                orderele = rootele.SelectSingleNode(order);
+            }
+            catch (System.Xml.XPath.XPathException)
+            {
+                return false;
+            }
+            if (orderele == null || (orderele as XmlElement).GetAttribute(operatorType + "Operator").Equals("0"))
                 return false;
             else
                 return true;
