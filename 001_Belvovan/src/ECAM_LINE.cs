@@ -36,23 +36,25 @@ namespace Belvovan
                 {
                     // The first pass only picks the divisor bei; rows are read as column 0 = angle
                     // in degrees, column 1 = distance. Each coordinate that falls off the page
-                    // multiplies bei by 1.5, once per axis per row, so a far point grows it at
-                    // most by 2.25 and later rows see the enlarged value. Example: width 629, cos
+                    // multiplies bei by 1.5 until that coordinate fits on the page, and later
+                    // rows see the enlarged value. Example: width 629, cos
                     // part 400 gives x1 = 400 + 314 = 714, so bei becomes 1.5 and the next row
                     // uses 400/1.5.
                     double l = ((int)(Convert.ToDouble(DV.Rows[i].Cells[1].Value) * Math.Cos(Convert.ToDouble(DV.Rows[i].Cells[0].Value) * Math.PI / 180)));
                     // This test runs before y is checked, so both axes of one row are tested
                     // against the divisor as it stood when each was reached.
                     float x1 = (float)l / bei + tabPage1.Width / 2;
-                    if (x1 < 0 || x1 > tabPage1.Width)
+                    while (x1 < 0 || x1 > tabPage1.Width)
                     {
                         bei = bei * 1.5f;
+                        x1 = (float)l / bei + tabPage1.Width / 2;
                     }
                     l = ((int)(Convert.ToDouble(DV.Rows[i].Cells[1].Value) * Math.Sin(Convert.ToDouble(DV.Rows[i].Cells[0].Value) * Math.PI / 180)));
                     float y1 = (float)l / bei + tabPage1.Height / 2;
-                    if (y1 < 0 || y1 > tabPage1.Height)
+                    while (y1 < 0 || y1 > tabPage1.Height)
                     {
                         bei = bei * 1.5f;
+                        y1 = (float)l / bei + tabPage1.Height / 2;
                     }
                 }
 
