@@ -46,9 +46,9 @@ namespace Belvovan
             for (int i = 0; i < tab.TabPages.Count; i++)
             {
                 // Reuses the first page whose title still carries the new-file prefix. Its rows
-                // are emptied before the file is loaded into it, so only unsaved pages get
-                // overwritten.
-                if (tab.TabPages[i].Text.Contains("电子凸轮新文件"))
+                // are emptied before the file is loaded into it, so only pages without unsaved
+                // edits get overwritten.
+                if (tab.TabPages[i].Text.Contains("电子凸轮新文件") && !tab.TabPages[i].Text.Contains("*"))
                 {
                     tab.SelectedIndex = i;
                     DataGridView electronicGrid = (DataGridView)((SplitContainer)tab.SelectedTab.Controls[0]).Panel1.Controls[0];
@@ -57,7 +57,8 @@ namespace Belvovan
                     return;
                 }
             }
-            tab.TabPages.Add(ini_electronic_cam_page("电子凸轮新文件"));
+            tab.TabPages.Add(ini_electronic_cam_page("电子凸轮新文件" + newpage_Count + "(new file)"));
+            newpage_Count++;
             tab.SelectedTab = tab.TabPages[tab.TabCount - 1];
 
             pmoi.ECOpenFile(ref tab, ref filesuqence);
@@ -120,7 +121,15 @@ namespace Belvovan
         public void SaveAsFile(ref TabControl tab, ref Dictionary<string, string> filesuqence)
         {
             ParametreFile csf = new ParametreFile();
-            csf.ECSaveAs(ref tab, ref filesuqence, ec_version);
+            // ECSaveAs keys and titles the page by the new file name; the old name's entry is
+            // dropped so that file can be opened again.
+            string old = tab.SelectedTab == null ? string.Empty : tab.SelectedTab.Text;
+            if (old.Contains("*")) old = old.Remove(old.IndexOf('*'));
+            string s = csf.ECSaveAs(ref tab, ref filesuqence, ec_version);
+            if (!s.Equals(string.Empty) && !old.Equals(tab.SelectedTab.Text))
+            {
+                filesuqence.Remove(old);
+            }
         }
         /// <summary>
         /// 关闭当前打开的选项卡
@@ -480,7 +489,8 @@ namespace Belvovan
                 }
             }
             // A start address beyond the new row count is reset to 0.
-            if (exampleGrid.Rows.Count < short.Parse(prevalue.Text))
+            short start;
+            if (short.TryParse(prevalue.Text, out start) && exampleGrid.Rows.Count < start)
             {
                 prevalue.Text = "0";
             }
