@@ -82,8 +82,10 @@ namespace Belvovan
                 }
                 catch
                 {
-                    // A value that does not parse returns here, so the undo list is not cleared
-                    // and pp_cell_skip_validate and PP_Open_flag stay as they were set above.
+                    // A value that does not parse returns here, so the undo list is not cleared;
+                    // pp_cell_skip_validate and PP_Open_flag are set back before returning.
+                    PP_Open_flag = true;
+                    pp_cell_skip_validate = false;
                     return;
                 }
                 int index_temp = 0;
@@ -263,9 +265,9 @@ namespace Belvovan
                 PPFileOperation PPFileOper = new PPFileOperation();
                 PPFileOper.CloseFile(0, ref tabControl4, ref this.filesuqence);
                 int index_temp = 0;
-                // This switch runs after CloseFile, so index_temp follows the tab that is selected
-                // after closing, not the one that was closed.
-                switch (tabControl4.SelectedTab.Controls[0].Name)
+                // This switch uses the name saved before CloseFile, so index_temp follows the tab
+                // that was closed, not the one selected after closing.
+                switch (temp)
                 {
                     case "dataGridView19":
                         index_temp = 0;
