@@ -112,6 +112,7 @@ namespace Belvovan
         {
             // The case labels name different tables than the prefixes used when reading, so index
             // and table name do not line up.
+            int entry;
             switch (toolStripComboBox2.SelectedIndex)
             {
                 case 0://2700
@@ -151,9 +152,9 @@ namespace Belvovan
                     }
                     break;
                 case 2://2702
-                    // From here on there is no try/catch, so a non-numeric entry throws instead of
-                    // being reset.
-                    if (int.Parse(toolStripTextBox10.Text) > 59 || int.Parse(toolStripTextBox10.Text) < 1)
+                    // From here on there is no try/catch; a non-numeric entry fails the parse and
+                    // is reset.
+                    if (!int.TryParse(toolStripTextBox10.Text, out entry) || entry > 59 || entry < 1)
                     {
                         MessageBox.Show("2702电机表范围为1~59", "电机范围", MessageBoxButtons.OK);
                         this.toolStripTextBox10.Text = this.Drvalue.ToString();
@@ -161,7 +162,7 @@ namespace Belvovan
                     }
                     break;
                 case 3://2703
-                    if (int.Parse(toolStripTextBox10.Text) > 59 || int.Parse(toolStripTextBox10.Text) < 1)
+                    if (!int.TryParse(toolStripTextBox10.Text, out entry) || entry > 59 || entry < 1)
                     {
                         MessageBox.Show("2703电机表范围为1~59", "电机范围", MessageBoxButtons.OK);
                         this.toolStripTextBox10.Text = this.Drvalue.ToString();
@@ -169,11 +170,10 @@ namespace Belvovan
                     }
                     break;
                 case 4://2906
-                    // Only this index accepts 0 as the lowest entry, but the read still computes
-                    // (entry - 1) * 26, which would be -26.
-                    if (int.Parse(toolStripTextBox10.Text) > 59 || int.Parse(toolStripTextBox10.Text) < 0)
+                    // The lowest entry is 1, matching the (entry - 1) * 26 offset used by the read.
+                    if (!int.TryParse(toolStripTextBox10.Text, out entry) || entry > 59 || entry < 1)
                     {
-                        MessageBox.Show("2906电机表范围为0~59", "电机范围", MessageBoxButtons.OK);
+                        MessageBox.Show("2906电机表范围为1~59", "电机范围", MessageBoxButtons.OK);
                         this.toolStripTextBox10.Text = this.Drvalue.ToString();
                         toolStripTextBox10.ReadOnly = true;
                     }
