@@ -139,32 +139,38 @@ namespace Belvovan
         private void Undo_Button_Click(object sender, EventArgs e)
         {
             // The flag stays set for the whole rebuild so that pp_updata_function ignores the row
-            // adds. If an exception escapes, the flag remains true.
+            // adds. It is cleared again even if an exception escapes.
             pp_cell_skip_validate = true;
-            switch (tabControl4.SelectedTab.Controls[0].Name)
+            try
             {
-                case "dataGridView19":
-                    dgv_undo_function(ref dataGridView19, ref dgv19_index, D_dgv19_undo_list);
-                    break;
-                case "dataGridView20":
-                    dgv_undo_function(ref dataGridView20, ref dgv20_index, D_dgv20_undo_list);
-                    break;
-                case "dataGridView21":
-                    dgv_undo_function(ref dataGridView21, ref dgv21_index, D_dgv21_undo_list);
-                    break;
-                case "dataGridView22":
-                    dgv_undo_function(ref dataGridView22, ref dgv22_index, D_dgv22_undo_list);
-                    break;
-                case "dataGridView23":
-                    dgv_undo_function(ref dataGridView23, ref dgv23_index, D_dgv23_undo_list);
-                    break;
-                case "dataGridView24":
-                    dgv_undo_function(ref dataGridView24, ref dgv24_index, D_dgv24_undo_list);
-                    break;
-                default:
-                    break;
+                switch (tabControl4.SelectedTab.Controls[0].Name)
+                {
+                    case "dataGridView19":
+                        dgv_undo_function(ref dataGridView19, ref dgv19_index, D_dgv19_undo_list);
+                        break;
+                    case "dataGridView20":
+                        dgv_undo_function(ref dataGridView20, ref dgv20_index, D_dgv20_undo_list);
+                        break;
+                    case "dataGridView21":
+                        dgv_undo_function(ref dataGridView21, ref dgv21_index, D_dgv21_undo_list);
+                        break;
+                    case "dataGridView22":
+                        dgv_undo_function(ref dataGridView22, ref dgv22_index, D_dgv22_undo_list);
+                        break;
+                    case "dataGridView23":
+                        dgv_undo_function(ref dataGridView23, ref dgv23_index, D_dgv23_undo_list);
+                        break;
+                    case "dataGridView24":
+                        dgv_undo_function(ref dataGridView24, ref dgv24_index, D_dgv24_undo_list);
+                        break;
+                    default:
+                        break;
+                }
             }
-            pp_cell_skip_validate = false;
+            finally
+            {
+                pp_cell_skip_validate = false;
+            }
         }
 
 
