@@ -130,43 +130,46 @@ namespace Belvovan
             exl_doalog_load_proc("PB属性", exl_dialog2);
             searchUserControl1.Visible = false;
             #region 主窗口数据表编辑
-            DataGridView dgv;
-            // Unlike the later guard, this lookup runs before tabControl2.SelectedIndex is checked
-            // for -1.
-            dgv = (DataGridView)tabControl2.TabPages[tabControl2.SelectedIndex].Controls[0];
+            if (tabControl2.SelectedIndex != -1)
+            {
+                DataGridView dgv;
+                // Like the later guard, this lookup runs only when tabControl2.SelectedIndex is not
+                // -1.
+                dgv = (DataGridView)tabControl2.TabPages[tabControl2.SelectedIndex].Controls[0];
 
-            for (int j = 0; j < dgv.Rows.Count; j++)
-            {
-                for (int i = 0; i < dgv.Columns.Count; i++)
+                for (int j = 0; j < dgv.Rows.Count; j++)
                 {
-                    dgv.Rows[j].Cells[i].Style.BackColor = Color.White;
+                    for (int i = 0; i < dgv.Columns.Count; i++)
+                    {
+                        dgv.Rows[j].Cells[i].Style.BackColor = Color.White;
+                    }
                 }
-            }
             
-            #region 128/127写不可编辑
-            // Row 127 is locked only when the larger of pb.canRead and pb.canWrite is exactly 128;
-            // row 5 is locked whenever that value is 128 or less.
-            if (Max(pb.canRead, pb.canWrite) == 128)
-            {
-                for (int i = 0; i < dgv.Columns.Count; i++)
+                #region 128/127写不可编辑
+                // Row 127 is locked only when the larger of pb.canRead and pb.canWrite is exactly 128;
+                // row 5 is locked whenever that value is 128 or less.
+                if (Max(pb.canRead, pb.canWrite) == 128)
                 {
-                    dgv.Rows[5].Cells[i].Style.BackColor = Color.LightGray;
-                    // Row 127 is indexed directly, so the grid needs at least 128 rows when this
-                    // branch runs.
-                    dgv.Rows[127].Cells[i].Style.BackColor = Color.LightGray;
+                    for (int i = 0; i < dgv.Columns.Count; i++)
+                    {
+                        dgv.Rows[5].Cells[i].Style.BackColor = Color.LightGray;
+                        // Row 127 is indexed directly, so the grid needs at least 128 rows when this
+                        // branch runs.
+                        dgv.Rows[127].Cells[i].Style.BackColor = Color.LightGray;
+                    }
+                       dgv.Rows[5].ReadOnly = true;
+                       dgv.Rows[127].ReadOnly = true;
                 }
-                   dgv.Rows[5].ReadOnly = true;
-                   dgv.Rows[127].ReadOnly = true;
-            }
-            if (Max(pb.canRead, pb.canWrite) < 128)
-            {
-                for (int i = 0; i < dgv.Columns.Count; i++)
+                if (Max(pb.canRead, pb.canWrite) < 128)
                 {
-                    dgv.Rows[5].Cells[i].Style.BackColor = Color.LightGray;
+                    for (int i = 0; i < dgv.Columns.Count; i++)
+                    {
+                        dgv.Rows[5].Cells[i].Style.BackColor = Color.LightGray;
+                    }
+                    dgv.Rows[5].ReadOnly = true;
                 }
-                dgv.Rows[5].ReadOnly = true;
+                #endregion
             }
-            #endregion
             #endregion
             新建toolStripMenuItem.Enabled = true;
             toolStripButton5.Visible = true;
@@ -245,13 +248,16 @@ namespace Belvovan
             // exl_doalog_load_proc.
             exl_dialog2.Control_Name = "PJ属性";
             searchUserControl1.Visible = false;
-            DataGridView dataStore;
-            dataStore = (DataGridView)tabControl3.TabPages[tabControl3.SelectedIndex].Controls[0];
-            for (int j = 0; j < dataStore.Rows.Count; j++)
+            if (tabControl3.SelectedIndex != -1)
             {
-                for (int i = 0; i < dataStore.Columns.Count; i++)
+                DataGridView dataStore;
+                dataStore = (DataGridView)tabControl3.TabPages[tabControl3.SelectedIndex].Controls[0];
+                for (int j = 0; j < dataStore.Rows.Count; j++)
                 {
-                    dataStore.Rows[j].Cells[i].Style.BackColor = Color.White;
+                    for (int i = 0; i < dataStore.Columns.Count; i++)
+                    {
+                        dataStore.Rows[j].Cells[i].Style.BackColor = Color.White;
+                    }
                 }
             }
 
