@@ -44,7 +44,7 @@ namespace Belvovan
                 case "dataGridView23": table_index = 4; break;
                 case "dataGridView24": table_index = 5; break;
             }
-            Dictionary<string, int> exLabel = new Dictionary<string, int>();
+            Dictionary<string, int> exLabel = new Dictionary<string, int>(StringComparer.OrdinalIgnoreCase);
 
             // When if_save is false, the save prompts are skipped.
             if (true==if_save)//是为了软件运行时，如果已经有保存文件，就不重新提醒
@@ -147,9 +147,8 @@ namespace Belvovan
                 {
                     string sTrueValue = dgv.Rows[row].Cells[2].Value.ToString();
                     string sOper = dgv.Rows[row].Cells[2].Value.ToString().ToUpper().Trim();
-                    // The instruction cell may be null here. ToString on it then throws, and
-                    // nothing in this method catches that.
-                    string sOrder = dgv.Rows[row].Cells[1].Value.ToString();
+                    // The instruction cell may be null here; it then reads as an empty string.
+                    string sOrder = Convert.ToString(dgv.Rows[row].Cells[1].Value);
                     // -1 means the operand has CJK characters and must be a label as typed. 0
                     // means no Latin capitals, so it is a number. 1 means it has capitals and is a
                     // PJ/M name or a label.
@@ -163,6 +162,13 @@ namespace Belvovan
                                 errorMessage = errorMessage + "行号" + tRowLable_index.ToString() + ":" + error + "\n";
 
 
+                                exl.Row_add_or_replace(error, table_index, tRowLable_index, 2);
+                            }
+                            else if (!CheckIfOrderDefined(sOrder))
+                            {
+                                int tRowLable_index = int.Parse(dgv[4, row].Value.ToString());
+                                string error = "该行指令未定义！";
+                                errorMessage = errorMessage + "行号" + tRowLable_index.ToString() + ":" + error + "\n";
                                 exl.Row_add_or_replace(error, table_index, tRowLable_index, 2);
                             }
                             else
@@ -258,13 +264,20 @@ namespace Belvovan
                             else
                             {
                                 // Labels are looked up with the operand exactly as typed, not the
-                                // upper-cased form. A label is matched case-sensitively.
+                                // upper-cased form. A label is matched without regard to case.
                                 if (!LabelCheck.ContainsKey(sTrueValue))
                                 {
                                     int tRowLable_index = int.Parse(dgv[4, row].Value.ToString());
                                     string error = "该行操作数并非定义的Label，也不是PJ或M操作数！";
                                     errorMessage = errorMessage + "行号" + tRowLable_index.ToString() + ":" + error + "\n";
 
+                                    exl.Row_add_or_replace(error, table_index, tRowLable_index, 2);
+                                }
+                                else if (!CheckIfOrderDefined(sOrder))
+                                {
+                                    int tRowLable_index = int.Parse(dgv[4, row].Value.ToString());
+                                    string error = "该行指令未定义！";
+                                    errorMessage = errorMessage + "行号" + tRowLable_index.ToString() + ":" + error + "\n";
                                     exl.Row_add_or_replace(error, table_index, tRowLable_index, 2);
                                 }
                                 else
@@ -869,16 +882,42 @@ namespace Belvovan
             XmlDocument xmlDoc = new XmlDocument();
             xmlDoc.Load(startupPath + "OrderTranslate.xml");
             XmlNode root = xmlDoc.SelectSingleNode("root");
-            XmlNode nodeElement = root.SelectSingleNode(order);
+            XmlNode nodeElement;
+            try
+            {
+                nodeElement = order.Equals(string.Empty) ? null : root.SelectSingleNode(order);
+            }
+            catch (System.Xml.XPath.XPathException)
+            {
+                nodeElement = null;
+            }
             // An instruction allows PJ or M operands unless its attribute is exactly "0". A
-            // missing attribute reads as empty, which counts as allowed.
-            if ((nodeElement as XmlElement).GetAttribute(operatorType + "Operator").Equals("0"))
+            // missing attribute reads as empty, which counts as allowed. An unknown or empty
+            // instruction allows neither.
+            if (nodeElement == null || (nodeElement as XmlElement).GetAttribute(operatorType + "Operator").Equals("0"))
             {
                 return false;
             }
             else
             {
                 return true;
+            }
+        }
+        private bool CheckIfOrderDefined(string order)
+        {
+            if (order.Equals(string.Empty))
+                return true;
+            string startupPath = AppDomain.CurrentDomain.BaseDirectory;
+            XmlDocument xmlDoc = new XmlDocument();
+            xmlDoc.Load(startupPath + "OrderTranslate.xml");
+            XmlNode root = xmlDoc.SelectSingleNode("root");
+            try
+            {
+                return root.SelectSingleNode(order) != null;
+            }
+            catch (System.Xml.XPath.XPathException)
+            {
+                return false;
             }
         }
         private bool CheckdgvErrorColumn(DataGridView dgv)
