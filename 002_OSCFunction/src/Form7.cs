@@ -10,9 +10,10 @@ namespace OSC_Function
     {
         /// <summary>
         /// Sets the scale factors in unit from drive parameters read over Modbus. Entries 0 to 3
-        /// are always 1; entries 4 to 19 are written only when the first read of pa73 succeeds,
-        /// otherwise they keep the caller's values. The array is handed to the plot control at the
-        /// end in either case.
+        /// are always 1; entries 4 and 5 are written only when pa73 is read within five attempts,
+        /// and entries 6 to 19 only when pa75, pa86 and pa113 are then read in one pass within
+        /// five passes; otherwise they keep the caller's values. The array is handed to the plot
+        /// control in every case.
         /// </summary>
         public void Initialize(ref float[] unit)
         {
@@ -93,11 +94,17 @@ namespace OSC_Function
 
                 unit[5] = unit[5] / (32768 + 32767);
                 long param75, param86, param113;
-                // Unlike pa73, this loop has no attempt limit. A failed read of any of the three
-                // parameters restarts from pa75, so all three values come from one uninterrupted
-                // pass.
+                // Like pa73, this loop gives up after five attempts and hands the array over as it
+                // stands. A failed read of any of the three parameters restarts from pa75, so all
+                // three values come from one uninterrupted pass.
+                i = 0;
                 while (true)
                 {
+                    if (i++ > 4)
+                    {
+                        userControl11.UNIT = unit;
+                        return;
+                    }
                     modbus.start = "pa75";
                     if (!modbus.readparam(ref x))
                         continue;
@@ -563,7 +570,7 @@ namespace OSC_Function
           else
               userControl11.out_visible(false);
           // Runs after the channels are set up and before the port and buffers are prepared. A
-          // silent drive can block here in the unlimited retry loop.
+          // silent drive can delay it here through the limited retry loops.
           Initialize(ref unit);
           groupBox3.Enabled = false;
           groupBox7.Enabled = false;
