@@ -45,8 +45,9 @@ namespace OSC_Function
                     string getvalue = child_V.GetAttribute("paramvalue");
                     // float.Parse uses the current culture's number format.
                     value.Add(float.Parse(getvalue));
-                    child_Value = child_Value.NextSibling;
                 }
+                if (child_Value != null)
+                    child_Value = child_Value.NextSibling;
 
             }
             // Set only after the whole slice is read. If parsing throws, this stays false.
