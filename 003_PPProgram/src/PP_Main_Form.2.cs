@@ -343,11 +343,31 @@ namespace PP_Program
                     OUTs[i].Panel1.Controls.Add(OutB[i * 2]);
                     OUTs[i].Panel2.Controls.Add(OutB[i * 2 + 1]);
                 }
+                SplitContainer[] OUT_r = new SplitContainer[OUTs.Length / 2];
+                for (int i = 0; i < OUT_r.Length; i++)
+                {
+                    OUT_r[i] = new SplitContainer();
+                    OUT_r[i].Dock = DockStyle.Fill;
+                    OUT_r[i].SplitterDistance = OUT_r[i].Width / 2;
+                    OUT_r[i].Panel1.Controls.Add(OUTs[i * 2]);
+                    OUT_r[i].Panel2.Controls.Add(OUTs[i * 2 + 1]);
+                }
+                SplitContainer[] OUT_4 = new SplitContainer[OUT_r.Length / 2];
+                for (int i = 0; i < OUT_4.Length; i++)
+                {
+                    OUT_4[i] = new SplitContainer();
+                    OUT_4[i].Dock = DockStyle.Fill;
+                    OUT_4[i].Orientation = Orientation.Horizontal;
+                    OUT_4[i].SplitterDistance = OUT_4[i].Height / 2;
+                    OUT_4[i].Panel1.Controls.Add(OUT_r[i * 2]);
+                    OUT_4[i].Panel2.Controls.Add(OUT_r[i * 2 + 1]);
+                }
                 SplitContainer OUT_l = new SplitContainer();
                 OUT_l.Dock = DockStyle.Fill;
-                OUT_l.SplitterDistance = OUT_l.Width / 2;
-                OUT_l.Panel1.Controls.Add(OUTs[0]);
-                OUT_l.Panel2.Controls.Add(OUTs[1]);
+                OUT_l.Orientation = Orientation.Horizontal;
+                OUT_l.SplitterDistance = OUT_l.Height / 2;
+                OUT_l.Panel1.Controls.Add(OUT_4[0]);
+                OUT_l.Panel2.Controls.Add(OUT_4[1]);
                 SplitContainer[] IO = new SplitContainer[8];
                 //输入IO
                 for (int i = 0; i < 8; i++)
@@ -411,12 +431,22 @@ namespace PP_Program
                     IO_4[i].Panel1.Controls.Add(IO[i * 2]);
                     IO_4[i].Panel2.Controls.Add(IO[i * 2 + 1]);
                 }
+                SplitContainer[] IO_2 = new SplitContainer[IO_4.Length / 2];
+                for (int i = 0; i < IO_2.Length; i++)
+                {
+                    IO_2[i] = new SplitContainer();
+                    IO_2[i].Dock = DockStyle.Fill;
+                    IO_2[i].Orientation = Orientation.Horizontal;
+                    IO_2[i].SplitterDistance = IO_2[i].Height / 2;
+                    IO_2[i].Panel1.Controls.Add(IO_4[i * 2]);
+                    IO_2[i].Panel2.Controls.Add(IO_4[i * 2 + 1]);
+                }
                 SplitContainer IO_l = new SplitContainer();
                 IO_l.SplitterDistance = IO_l.Height / 2;
                 IO_l.Orientation = Orientation.Horizontal;
                 IO_l.Dock = DockStyle.Fill;
-                IO_l.Panel1.Controls.Add(IO_4[0]);
-                IO_l.Panel2.Controls.Add(IO_4[1]);
+                IO_l.Panel1.Controls.Add(IO_2[0]);
+                IO_l.Panel2.Controls.Add(IO_2[1]);
                 SplitContainer context = new SplitContainer();
                 context.Orientation = Orientation.Horizontal;
                 context.SplitterDistance = 1000;
@@ -439,7 +469,7 @@ namespace PP_Program
                 debug_INOUT.TopMost = true;
                 debug_INOUT.Show();
                 debug_INOUT.Width = 380;
-                debug_INOUT.Height = 300;
+                debug_INOUT.Height = 600;
                 debug_INOUT.Location = new Point(this.Width - debug_INOUT.Width, 0);
                 // This handler saves the lamp states into the masks so the next opening can
                 // restore them.
