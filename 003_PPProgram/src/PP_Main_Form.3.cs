@@ -292,7 +292,17 @@ namespace PP_Program
             doc.XmlResolver = null;
             doc.Load(path + @"OrderTranslate.xml");
             XmlNode root = doc.SelectSingleNode("root");
-            XmlNode node = root.SelectSingleNode(order);
+            XmlNode node;
+            try
+            {
+                node = root.SelectSingleNode(order);
+            }
+            catch (System.Xml.XPath.XPathException)
+            {
+                return false;
+            }
+            if (node == null)
+                return false;
             // The attribute is PJOperator or MOperator; only the exact value "0" forbids the
             // operand, and a missing attribute reads as "" and allows it.
             if ((node as XmlElement).GetAttribute(operatorType + "Operator").Equals("0"))
@@ -522,9 +532,13 @@ namespace PP_Program
                             dgv.Rows.Insert(dgv.SelectedRows[0].Index, Row_temp);
                         }
                     }
-                    // One insert call leaves the grid one row longer per pasted row, but only the
-                    // row at index 350 is removed here.
-                    dgv.Rows.RemoveAt(350);//删除多余的行
+                    // One insert call leaves the grid one row longer per pasted row, and every row
+                    // from index 350 on, except the new-row placeholder, is removed here.
+                    for (int k = dgv.Rows.Count - 1; k >= 350; k--)//删除多余的行
+                    {
+                        if (!dgv.Rows[k].IsNewRow)
+                            dgv.Rows.RemoveAt(k);
+                    }
                     if (!Forms["PP" + pjt_name].Text.Contains("*"))//结尾处没有*时
                     {
                         Forms[dgv.Name + pjt_name].Text += "*";
@@ -730,12 +744,11 @@ namespace PP_Program
                                     {
                                         for (int j = 0; j < 4; j++)
                                         {
-                                            // The slot index does not depend on i, so every extra
-                                            // inserted row repeats the first row past the
-                                            // selection.
-                                            s[j] = Row_Saved[dgv.SelectedRows.Count * 4 + j];
+                                            // Each extra inserted row takes the next saved row past
+                                            // the selection.
+                                            s[j] = Row_Saved[(dgv.SelectedRows.Count + i) * 4 + j];
                                         }
-                                        dgv.Rows.Insert(dgv.SelectedRows[0].Index + 1, s);
+                                        dgv.Rows.Insert(dgv.SelectedRows[0].Index + 1 + i, s);
                                     }
                                 }
 
@@ -750,14 +763,15 @@ namespace PP_Program
                                     {
                                         for (int j = 0; j < 4; j++)
                                         {
-                                            s[j] = Row_Saved[dgv.SelectedRows.Count * 4 + j];
+                                            s[j] = Row_Saved[(dgv.SelectedRows.Count + i) * 4 + j];
                                         }
-                                        dgv.Rows.Insert(dgv.SelectedRows[dgv.SelectedRows.Count - 1].Index + 1, s);
+                                        dgv.Rows.Insert(dgv.SelectedRows[dgv.SelectedRows.Count - 1].Index + 1 + i, s);
                                     }
                                 }
-                                for (int i = 350; i < dgv.Rows.Count; i++)//删除表内多余数据
+                                for (int i = dgv.Rows.Count - 1; i >= 350; i--)//删除表内多余数据
                                 {
-                                    dgv.Rows.RemoveAt(i);
+                                    if (!dgv.Rows[i].IsNewRow)
+                                        dgv.Rows.RemoveAt(i);
                                 }
                             }
                             else//复制行不多于选中行
