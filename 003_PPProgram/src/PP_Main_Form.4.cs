@@ -253,6 +253,8 @@ namespace PP_Program
         }
         private void 保存当前文件ToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            if (tab_mid.SelectedTab == null)
+                return;
             save_xml(tab_mid.SelectedTab.Controls[0] as Child_form);            
         }
 
