@@ -466,6 +466,10 @@ namespace PP_Program
 			SaveFileDialog save_to_file = new SaveFileDialog();
 			// The selected middle tab must hold a Child_form as its first control, and its Name
 			// must be a key of pjt_S.Param.
+			if (tab_mid.SelectedIndex < 0)
+			{
+				return;
+			}
 			Child_form current_form = (Child_form)tab_mid.TabPages[tab_mid.SelectedIndex].Controls[0];//获取目前选择的页面中存的子窗口
             if (save_to_file.ShowDialog() == DialogResult.OK)
             {
@@ -577,6 +581,16 @@ namespace PP_Program
                     }
                     else
                     {
+                        // Each Undo_list entry is a rows-by-4 table, so Length / 4 is the row
+                        // count; a table of 4 columns and 30 rows gives 120 / 4 = 30 values to
+                        // read. Column 2 holds the value read from the drive.
+                        short[] temp_values = new short[pjt_S.Param[parameter_group[i]].Undo_list[0].Length / 4];//另辟数组存储原始数据
+                        modbus.start = parameter_group_e[i];
+                        if (!modbus.readparam(ref temp_values))
+                        {
+                            Error_text.Text = "读取" + parameter_group[i] + "参数时,485通讯发生错误。";
+                            continue;
+                        }
                         // The first undo entry is kept as the base table that the drive values are
                         // written into, so the loop starts at 1 and Undo_index goes back to 0.
                         for (int remove_i = 1; remove_i < pjt_S.Param[parameter_group[i]].Undo_list.Count; remove_i++)
@@ -589,12 +603,6 @@ namespace PP_Program
                         pjt_tree_value[2 + i * 2] = parameter_group[i];
                         pjt_tree.Nodes[0].Nodes[parameter_group[i]].Nodes.Clear();
                         pjt_tree.Nodes[0].Nodes[parameter_group[i]].Nodes.Add("Servo" + parameter_group[i]);
-                        // Each Undo_list entry is a rows-by-4 table, so Length / 4 is the row
-                        // count; a table of 4 columns and 30 rows gives 120 / 4 = 30 values to
-                        // read. Column 2 holds the value read from the drive.
-                        short[] temp_values = new short[pjt_S.Param[parameter_group[i]].Undo_list[0].Length / 4];//另辟数组存储原始数据
-                        modbus.start = parameter_group_e[i];
-                        modbus.readparam(ref temp_values);
                         for (int j = 0; j < pjt_S.Param[parameter_group[i]].Undo_list[0].Length / 4; j++)
                         {
                             pjt_S.Param[parameter_group[i]].Undo_list[0][j, 2] = temp_values[j];
@@ -800,8 +808,9 @@ namespace PP_Program
 			TabControl temp = (TabControl)Forms["PP" + pjt_name].Controls[0];//制作副本
 			DataGridView dgv = (DataGridView)temp.TabPages[0].Controls[0];
 			int current_row_index = dgv.CurrentRow.Index;//获取当前行
-			string raw_param_string = dgv.Rows[current_row_index].Cells[1].Value.ToString();//获取其中的参数名称
-			// This check follows ToString, so an empty cell throws before it is reached.
+			object raw_param_value = dgv.Rows[current_row_index].Cells[1].Value;
+			string raw_param_string = raw_param_value == null ? null : raw_param_value.ToString();//获取其中的参数名称
+			// An empty cell gives a null name, which this check skips.
 			if (raw_param_string != null)
 			{
 				if (Monitored_param.Keys.Contains(raw_param_string))//检测要不要添加
