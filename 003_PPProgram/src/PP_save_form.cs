@@ -420,11 +420,11 @@ namespace PP_Program
             }
             string[] axis = new String[] { "PA", "PB", "PC", "PD","PJ" };
             string[] axis_pp = new string[] {"pa0","pb0","pc0","pd0","pj0"};
-            // Groups are sent only when their box is checked. Each write starts at the group's
-            // first register, for example "pa0".
+            // Groups are sent only when their box is checked and the PP-only choice (radioButton1)
+            // is off. Each write starts at the group's first register, for example "pa0".
             for (int l = 0; l < 5; l++)
             {
-                if (checkBox[l].Checked)
+                if (checkBox[l].Checked && !radioButton1.Checked)
                 {
                     modbus.start = axis_pp[l];
                     int length = (pjt_S.Param[axis[l]].Undo_list[pjt_S.Param[axis[l]].Undo_index].Length) / 4 - 1;
@@ -453,7 +453,11 @@ namespace PP_Program
                             case 115200: value[52] = 5; break;
                         }
                     }
-                    modbus.writeparam(value);
+                    if (!modbus.writeparam(value))
+                    {
+                        MessageBox.Show("参数下载失败", "编译完下载错误", MessageBoxButtons.OK);
+                        return;
+                    }
                 }
             }
             // PPOrderAndOper must have at least 704 entries. These four trailer values are set
