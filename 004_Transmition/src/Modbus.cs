@@ -738,16 +738,16 @@ namespace Transmition
             int k = value.Length / read_length;
             ushort j=0;
             
-            // j is nonzero for any non-empty array, so the tail batch always runs; for a length
-            // that is a multiple of 22, its count is 0. An empty array skips every transfer but
-            // still opens and closes the port.
+            // j is nonzero only when a tail is left, so a length that is a multiple of 22 sends no
+            // empty tail batch. An empty array skips every transfer but still opens and closes
+            // the port.
             if(k==0) //byte
             {
                 j=(ushort)value.Length;
             }
             else
             {
-                j = (ushort)(k*read_length);
+                j = (ushort)(value.Length%read_length);
             }
             
 
@@ -899,7 +899,7 @@ namespace Transmition
             //清空modbus状态列表
             modbusStatus = string.Empty;
             // Same batching as readparam, with write_length (20): 45 values give batches at 0 and
-            // 20 and a tail of 5 at 40.
+            // 20 and a tail of 5 at 40; 40 values give no tail.
             int k = param.Length / write_length;
             ushort i=0;
             
@@ -910,7 +910,7 @@ namespace Transmition
             }
             else
             {
-                i = (ushort)(k*write_length);
+                i = (ushort)(param.Length%write_length);
             }
 
             //如果尝试打开串口成功
@@ -1069,7 +1069,7 @@ namespace Transmition
             }
             else
             {
-                i = (ushort)(k1 * read_length);
+                i = (ushort)(value.Length % read_length);
             }
 
             
@@ -1378,8 +1378,8 @@ namespace Transmition
         /// <returns>0 表示为0 1 表示为1 -1 表示未检测成功</returns>
         private int check_dps_system_flag(byte[] message, int index)
         {
-            //判断的当前秒数
-            int i = System.DateTime.Now.Second;
+            //开始轮询的时刻
+            System.DateTime t0 = System.DateTime.Now;
 
             // Polls the flag register for about ten seconds; bits count from the least
             // significant. Returns 1 once the bit is in the awaited state: clear for bit 0, set
@@ -1391,8 +1391,8 @@ namespace Transmition
 
             // The frame is already built, so this only leaves register at 1 for the caller.
             this.register = 1;//读取一个Flag
-            // The window is measured on the clock's seconds field.
-            while (10>Math.Abs(System.DateTime.Now.Second-i ))
+            // The window is measured as time elapsed since the poll began.
+            while ((System.DateTime.Now - t0).TotalSeconds < 10)
             { 
                 //判断是否读取出错
                 if (!Transmit_Function(message, ref temp,0, true))
@@ -1505,7 +1505,7 @@ namespace Transmition
             }
             else
             {
-                i = (ushort)(k * write_length);
+                i = (ushort)(value.Length % write_length);
             }
 
             // Versions above 2920 check the flag before and after each batch. Below 7050 the
@@ -1760,7 +1760,7 @@ namespace Transmition
         /// <returns>成功为true,失败为false</returns>
         public bool EEoperation(string operation)
         {
-            // Counts failed flag checks in the loop below.
+            // Marks a failed flag check in the current pass of the loop below.
             int j=0;
 
             //check whose version (2000--7049)
@@ -1882,6 +1882,7 @@ namespace Transmition
 
                     if (two_compare)
                     {
+                        j = 0;
                         int i2 = check_dsp_system_flag(message_temp_read, 1);
                         if (i2 == -1)
                         {
