@@ -566,14 +566,13 @@ namespace WindowsFormsControlLibrary1
                 if ((i % 22) == 0 && i != (num_22))
                 {
 
-                    int second = System.DateTime.Now.Second;
+                    System.DateTime t0 = System.DateTime.Now;
                     string err = string.Empty;
                     string err1 = string.Empty;
-                    // The wait compares second-of-minute values, not elapsed time. Crossing a
-                    // minute changes the result: a start at 55 and a now of 3 give 52, which ends
-                    // the wait at once. The loop also ends as soon as CheckEEPR leaves err unset,
+                    // The wait measures the time elapsed since it began. The loop also ends as
+                    // soon as CheckEEPR leaves err unset,
                     // including when every status read fails.
-                    while ((10) > System.Math.Abs(System.DateTime.Now.Second - second))
+                    while ((10) > (System.DateTime.Now - t0).TotalSeconds)
                     {
                         this.CheckEEPR(mb, ref err, ref err1);
                         if (err != "err")
@@ -628,10 +627,10 @@ namespace WindowsFormsControlLibrary1
                 else if (i == (num_22))
                 {
 
-                    int second = System.DateTime.Now.Second;
+                    System.DateTime t0 = System.DateTime.Now;
                     string err = string.Empty;
                     string err1 = string.Empty;
-                    while ((10) > System.Math.Abs(System.DateTime.Now.Second - second))
+                    while ((10) > (System.DateTime.Now - t0).TotalSeconds)
                     {
                         this.CheckEEPR(mb, ref err, ref err1);
 
@@ -687,10 +686,10 @@ namespace WindowsFormsControlLibrary1
                 if ((i % 22) == 0 && i != (num_22))
                 {
 
-                    int second = System.DateTime.Now.Second;
+                    System.DateTime t0 = System.DateTime.Now;
                     string err = string.Empty;
                     string err1 = string.Empty;
-                    while (20 > System.Math.Abs(System.DateTime.Now.Second - second))
+                    while (20 > (System.DateTime.Now - t0).TotalSeconds)
                     {
                         this.CheckEEPR(mb, ref err, ref err1);
                         if (err != "err")
@@ -770,14 +769,14 @@ namespace WindowsFormsControlLibrary1
                 {
 
 
-                    int second = System.DateTime.Now.Second;
+                    System.DateTime t0 = System.DateTime.Now;
                     string err = string.Empty;
                     string err1 = string.Empty;
 
-                    // This wait has no time limit. It repeats only while CheckEEPR keeps reporting
+                    // This wait lasts up to 20 seconds. It repeats only while CheckEEPR keeps reporting
                     // the fault bit, and it stops as soon as a check reads the bit clear or the
                     // reads fail.
-                    while (true)
+                    while (20 > (System.DateTime.Now - t0).TotalSeconds)
                     {
                         this.CheckEEPR(mb, ref err, ref err1);
                         if (err != "err")
@@ -890,10 +889,10 @@ namespace WindowsFormsControlLibrary1
 
 
 
-                    int second = System.DateTime.Now.Second;
+                    System.DateTime t0 = System.DateTime.Now;
                     string err = string.Empty;
                     string err1 = string.Empty;
-                    while ((10) > System.Math.Abs(System.DateTime.Now.Second - second))
+                    while ((10) > (System.DateTime.Now - t0).TotalSeconds)
                     {
                         this.CheckEEPR(mb, ref err, ref err1);
                         if (err != "err")
@@ -945,10 +944,10 @@ namespace WindowsFormsControlLibrary1
                 else if ((i) == (num_22))
                 {
 
-                    int second = System.DateTime.Now.Second;
+                    System.DateTime t0 = System.DateTime.Now;
                     string err = string.Empty;
                     string err1 = string.Empty;
-                    while ((10) > System.Math.Abs(System.DateTime.Now.Second - second))
+                    while ((10) > (System.DateTime.Now - t0).TotalSeconds)
                     {
                         this.CheckEEPR(mb, ref err, ref err1);
 
@@ -1001,10 +1000,10 @@ namespace WindowsFormsControlLibrary1
                 if ((i) % 22 == 0 && i != (num_22))
                 {
 
-                    int second = System.DateTime.Now.Second;
+                    System.DateTime t0 = System.DateTime.Now;
                     string err = string.Empty;
                     string err1 = string.Empty;
-                    while (20 > System.Math.Abs(System.DateTime.Now.Second - second))
+                    while (20 > (System.DateTime.Now - t0).TotalSeconds)
                     {
                         this.CheckEEPR(mb, ref err, ref err1);
                         if (err != "err")
@@ -1079,13 +1078,13 @@ namespace WindowsFormsControlLibrary1
                 {
 
 
-                    int second = System.DateTime.Now.Second;
+                    System.DateTime t0 = System.DateTime.Now;
                     string err = string.Empty;
                     string err1 = string.Empty;
 
-                    // This wait has no time limit. It repeats only while the fault bit keeps
+                    // This wait lasts up to 20 seconds. It repeats only while the fault bit keeps
                     // reading as set.
-                    while (true)
+                    while (20 > (System.DateTime.Now - t0).TotalSeconds)
                     {
                         this.CheckEEPR(mb, ref err, ref err1);
                         if (err != "err")
@@ -1200,10 +1199,10 @@ namespace WindowsFormsControlLibrary1
                 {
 
 
-                    int second = System.DateTime.Now.Second;
+                    System.DateTime t0 = System.DateTime.Now;
                     string err = string.Empty;
                     string err1 = string.Empty;
-                    while ((10) > System.Math.Abs(System.DateTime.Now.Second - second))
+                    while ((10) > (System.DateTime.Now - t0).TotalSeconds)
                     {
                         this.CheckEEPR(mb, ref err, ref err1);
                         if (err != "err")
@@ -1256,10 +1255,10 @@ namespace WindowsFormsControlLibrary1
 
                     // The wait timer and flags are reset so the post-write check does not reuse
                     // the pre-write result.
-                    second = System.DateTime.Now.Second;
+                    t0 = System.DateTime.Now;
                     err = string.Empty;
                     err1 = string.Empty;
-                    while (20 > System.Math.Abs(System.DateTime.Now.Second - second))
+                    while (20 > (System.DateTime.Now - t0).TotalSeconds)
                     {
                         this.CheckEEPR(mb, ref err, ref err1);
                         if (err != "err")
@@ -1311,10 +1310,10 @@ namespace WindowsFormsControlLibrary1
                 // % 20 words, second fault wait, alarm prompt.
                 if (i == (num_20))
                 {
-                    int second = System.DateTime.Now.Second;
+                    System.DateTime t0 = System.DateTime.Now;
                     string err = string.Empty;
                     string err1 = string.Empty;
-                    while ((10) > System.Math.Abs(System.DateTime.Now.Second - second))
+                    while ((10) > (System.DateTime.Now - t0).TotalSeconds)
                     {
                         this.CheckEEPR(mb, ref err, ref err1);
                         if (err != "err")
@@ -1362,10 +1361,10 @@ namespace WindowsFormsControlLibrary1
                         readStatus = readStatus + err;
                     }
 
-                    second = System.DateTime.Now.Second;
+                    t0 = System.DateTime.Now;
                     err = string.Empty;
                     err1 = string.Empty;
-                    while (20 > System.Math.Abs(System.DateTime.Now.Second - second))
+                    while (20 > (System.DateTime.Now - t0).TotalSeconds)
                     {
                         this.CheckEEPR(mb, ref err, ref err1);
                         if (err != "err")
@@ -1443,7 +1442,7 @@ namespace WindowsFormsControlLibrary1
                 readStatus = "通讯端口出错";
                 return;
             }
-            else if (!mb.Open(portname, 9600, 8, System.IO.Ports.Parity.None, System.IO.Ports.StopBits.One))
+            else if (!mb.Open(portname, baudrate, 8, System.IO.Ports.Parity.None, System.IO.Ports.StopBits.One))
             {
                 readStatus = readStatus + mb.modbusStatus;
                 return;
@@ -1583,11 +1582,11 @@ namespace WindowsFormsControlLibrary1
                 return;
             }
 
-            int second = System.DateTime.Now.Second;
+            System.DateTime t0 = System.DateTime.Now;
             string err = string.Empty;
             string err1 = string.Empty;
 
-            while (10 > System.Math.Abs(System.DateTime.Now.Second - second))
+            while (10 > (System.DateTime.Now - t0).TotalSeconds)
             {
                 this.CheckEEPR(mb, ref err, ref err1);
                 if (err != "err")
@@ -1668,11 +1667,11 @@ namespace WindowsFormsControlLibrary1
 
             // The fault check is repeated after the command, because the drive may raise a fault
             // or alarm while storing.
-            second = System.DateTime.Now.Second;
+            t0 = System.DateTime.Now;
             err = string.Empty;
             err1 = string.Empty;
 
-            while (10 > System.Math.Abs(System.DateTime.Now.Second - second))
+            while (10 > (System.DateTime.Now - t0).TotalSeconds)
             {
                 this.CheckEEPR(mb, ref err, ref err1);
                 if (err != "err")
