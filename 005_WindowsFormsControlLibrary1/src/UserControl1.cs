@@ -985,7 +985,8 @@ namespace WindowsFormsControlLibrary1
                 if (t1 != null)//NULL是指向地址为0的指针
                 {
                     t1.Abort();
-                    t2.Abort();
+                    if (t2 != null)
+                        t2.Abort();
                 }
             }
             else
@@ -1003,6 +1004,8 @@ namespace WindowsFormsControlLibrary1
                     {
                         t1.Abort();
                     }
+                    if (t2 != null)
+                        t2.Abort();
                     return;
                 }
                 else
@@ -1707,7 +1710,7 @@ namespace WindowsFormsControlLibrary1
                         this.YUnitCount(All_CH[j % DBuffer.Count].CH_SPECIAL, ref my, my);
                         
                         if (indexer == index)
-                            Dbuffer_trigger_index = j % DBuffer.Count;
+                            Dbuffer_trigger_index = DBuffer[j % DBuffer.Count].Count;
                         DBuffer[j % DBuffer.Count].Add(my);
                         Last_Y_Value[j % DBuffer.Count] = my;
                     }
@@ -1759,9 +1762,9 @@ namespace WindowsFormsControlLibrary1
 
                 }
 
-                // Waits while every entry up to transmit_register × buffer_count has been
-                // consumed. buffer_count counts the blocks already plotted.
-                if (test1.Count - transmit_register * buffer_count <= 0)
+                // Waits until a whole block past transmit_register × buffer_count is available.
+                // buffer_count counts the blocks already plotted.
+                if (test1.Count - transmit_register * buffer_count < transmit_register)
                     Thread.Sleep(15);
                 else
                 {
@@ -1794,7 +1797,7 @@ namespace WindowsFormsControlLibrary1
                             int register2=0;
                             float my=0;
                             if(All_CH[i % DBuffer.Count].CH_SPECIAL==14)
-                                register2 =register1*100+ Value_Flash;
+                                my = register2 =register1*100+ Value_Flash;
                             else
                             {
                                 // The high word is taken unsigned and joined with the low word
@@ -1858,9 +1861,12 @@ namespace WindowsFormsControlLibrary1
 
                     }
                     if (parse_failed)
+                    {
+                        buffer_count = buffer_count + 1;
                         continue;
-                    // buffer_count advances only after a whole block has been handled. A block
-                    // that stops on a parse error is not counted.
+                    }
+                    // buffer_count advances once per block. A block that stops on a parse error
+                    // is skipped.
                     xb += 1;
                     buffer_count = buffer_count + 1;
                     
