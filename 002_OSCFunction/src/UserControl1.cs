@@ -1485,8 +1485,8 @@ namespace OSC_Function
             this.FClose();
             if (OscillographOrRecorder == (int)OO_R.OSCILLOHGRAPH)
             {
-                // If the capture thread is still running, the stop command is sent and the thread
-                // aborted, and the method returns without updating the view.
+                // If the capture thread is still running, the stop command is sent, the capture
+                // and drawing threads are aborted, and the method returns without updating the view.
                 if (!thread3_terminated_flag)
                 {
                     for (int i = 0; i < 4; i++)
@@ -1494,6 +1494,8 @@ namespace OSC_Function
                         if (ClStop())
                             break;
                     }
+                    if (t2 != null)
+                        t2.Abort();
                     if (t1 == null)
 						return;
 					t1.Abort();
@@ -1514,7 +1516,8 @@ namespace OSC_Function
                 if (t1 != null)
                 {
 					t1.Abort();
-                    t2.Abort();
+                    if (t2 != null)
+                        t2.Abort();
                 }
 
             }
@@ -2212,7 +2215,7 @@ namespace OSC_Function
                         // trigger position. That row's place in DBuffer becomes the trigger index
                         // used for the on-screen marker.
                         if (look_for_index == index)
-                            Dbuffer_trigger_index = j % DBuffer.Count;
+                            Dbuffer_trigger_index = DBuffer[j % DBuffer.Count].Count;
                         DBuffer[j % DBuffer.Count].Add(Value_O);
                         Last_Y_Value[j % DBuffer.Count] = Value_O;
                     }
@@ -2269,7 +2272,7 @@ namespace OSC_Function
                     xb = 0;
                     this.drawLine(50);
                 }
-                if (test1.Count - transmit_register * buffer_count > 0)
+                if (test1.Count - transmit_register * buffer_count >= transmit_register)
                 {
                     bool read_failed = false;
                     for (int i = 0; i < transmit_register; i++)
@@ -2398,7 +2401,10 @@ namespace OSC_Function
 
                     }
                     if (read_failed)
+                    {
+                        buffer_count++;
                         continue;
+                    }
                     xb = xb + 1;
                     buffer_count++;
                 }
