@@ -82,8 +82,8 @@ namespace Belvovan
             foreach (TabPage tabPage in tab.TabPages)
             {
                 // Titles set here and by ReadFromDriver contain "PB新", so a page read from the
-                // drive can also be overwritten by this branch.
-                if (tabPage.Text.Contains("PB新"))
+                // drive can also be overwritten by this branch, unless it carries "*" (edited).
+                if (tabPage.Text.Contains("PB新") && !tabPage.Text.Contains("*"))
                 {
                     tab.SelectedTab = tabPage;
                     parameteFile.OpenFile("PB", tab, DgvSuqence[tabPage.Name], paramLength, ref filesuqence);

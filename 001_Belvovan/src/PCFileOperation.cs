@@ -82,8 +82,8 @@ namespace Belvovan
                 // An existing blank page, whose title contains "PC新", is reused for the file
                 // before any new tab is made, so opening never adds a tab while a blank one
                 // exists. This also matches the read-from-drive title "PC新读取参数", so a page of
-                // values read from the drive can be overwritten.
-                if (tp.Text.Contains("PC新"))
+                // values read from the drive can be overwritten, unless it carries "*" (edited).
+                if (tp.Text.Contains("PC新") && !tp.Text.Contains("*"))
                 {
                     
                     tab.SelectedTab = tp;
