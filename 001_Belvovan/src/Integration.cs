@@ -241,14 +241,15 @@ namespace Belvovan
         {
             for (int i = 0; i < dgv.Rows.Count; i++)
             {
-                // Rows with no variable name are skipped; a duplicate name makes Dictionary.Add
-                // throw.
+                // Rows with no variable name are skipped; a name repeated in any letter case
+                // keeps its first row.
                 if (dgv.Rows[i].Cells[0].Value == null) continue;
                 if (!dgv.Rows[i].Cells[0].Value.ToString().Equals(string.Empty))
                 {
                     string varName = (dgv.Rows[i].Cells[0].Value.ToString()).ToUpper();
                     // A variable's address is its row index in the PP grid.
-                    address.Add(varName, i.ToString());
+                    if (!address.ContainsKey(varName))
+                        address.Add(varName, i.ToString());
                 }
             }
             for (int i = 0; i < 16; i++)
