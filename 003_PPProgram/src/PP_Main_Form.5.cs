@@ -552,8 +552,6 @@ namespace PP_Program
                     
                     if (parameter_group[i] == "PP")
                     {
-                        pjt_S.Param["PP"].Undo_list.Clear();//清除下该指令历次操作
-                        pjt_S.Param["PP"].Undo_index = 0;
                         string pjm_txt = string.Empty;
                         // 17 entries are read, but AddLabel labels only the first 16 (indexes
                         // 0..15). An entry of 0 means that interrupt level has no entry point.
@@ -567,12 +565,16 @@ namespace PP_Program
                         if (!modbus.readparam(ref PP))
                         {
                             Error_text.Text = "读取PP程序时,485通讯发生错误。";
+                            continue;
                         }
                         modbus.start = "中断入口地址表(PP功能16级中断)";
                         if (!modbus.readparam(ref INTAddress))
                         {
                             Error_text.Text = "读取PP程序时,485通讯发生错误。";
+                            continue;
                         }
+                        pjt_S.Param["PP"].Undo_list.Clear();//清除下该指令历次操作
+                        pjt_S.Param["PP"].Undo_index = 0;
                         if (PPDecompiling(INTAddress, PP))
                         {
                             pjt_tree.Nodes[0].Nodes["PP"].Nodes.Clear();
