@@ -617,7 +617,7 @@ namespace PP_Program
             DataGridView dgv = (DataGridView)tab.SelectedTab.Controls[0];
             string Error_localtion = null;
             int hang_shu = 0;
-            Dictionary<string, int> point_hang = new Dictionary<string, int>();
+            Dictionary<string, int> point_hang = new Dictionary<string, int>(StringComparer.OrdinalIgnoreCase);
             // The result table is cleared before checking, with the row count starting at 0.
             exl.datatale_clear(hang_shu);
             DataGridView d = new DataGridView();

@@ -65,7 +65,7 @@ namespace PP_Program
                     string oper = dgv.Rows[i].Cells[2].Value.ToString();
                     // The upper-cased, trimmed copy drives classification and the PJ/M lookups,
                     // while the raw text in oper is used for label lookups, which are therefore
-                    // case- and space-sensitive.
+                    // space-sensitive; labels are matched without regard to case, as compile does.
                     string oper_result = (dgv.Rows[i].Cells[2].Value.ToString().ToUpper()).Trim();
                     // This throws if the instruction cell is null; the throw is caught only inside
                     // the numeric case below, not in the other cases.
@@ -80,6 +80,10 @@ namespace PP_Program
                             if (!LabelCheck.ContainsKey(oper))
                             {
                                 errorMessage += error_catch_message(ref exl, "该行操作数并非定义的Label，也不是PJ或M操作数！", i, table_index);
+                            }
+                            else if (order != string.Empty && !pjt_S.Property["PP"].ContainsKey(order))
+                            {
+                                errorMessage += error_catch_message(ref exl, "该行指令未定义！", i, table_index);
                             }
                             break;
                         case 0:
@@ -167,11 +171,15 @@ namespace PP_Program
                                 }
                                 else//LBL操作数和错误操作数
                                 {
-                                    // The lookup uses the untrimmed, original-case text, so "loop"
-                                    // does not match a label "LOOP".
+                                    // The lookup uses the untrimmed text without regard to case,
+                                    // so "loop" matches a label "LOOP".
                                     if (!LabelCheck.ContainsKey(oper))
                                     {
                                         errorMessage += error_catch_message(ref exl, "该行操作数并非定义的Label，也不是PJ或M操作数！", i, table_index);
+                                    }
+                                    else if (order != string.Empty && !pjt_S.Property["PP"].ContainsKey(order))
+                                    {
+                                        errorMessage += error_catch_message(ref exl, "该行指令未定义！", i, table_index);
                                     }
                                 }
                             }
