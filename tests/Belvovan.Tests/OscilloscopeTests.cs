@@ -210,7 +210,7 @@ namespace Belvovan.Tests
         }
 
         [Fact]
-        public void Recorder_with_a_pre_trigger_stops_by_itself_at_the_set_depth()
+        public void Recorder_with_a_pre_trigger_stops_by_itself_at_the_set_depth_and_a_stop_in_the_oscilloscope_after_it_does_not_throw()
         {
             using (var ui = new Screen(Link(), 4))
             {
@@ -233,6 +233,32 @@ namespace Belvovan.Tests
                 Assert.Equal(100, ui.Do(() => Samples(ui.Form, 0)).Length);
                 Assert.Equal(100, ui.Do(() => Samples(ui.Form, 1)).Length);
                 Assert.True(ui.Do(() => Samples(ui.Form, 0)).Distinct().Count() > 1);
+
+                // a negative pre-trigger ran no drawing thread; Stop in the oscilloscope must not need one
+                ui.Click("button12");
+                ui.Click("button14");
+                Assert.True(ui.Do(() => Find<Button>(ui.Form, "button1").Enabled));
+            }
+        }
+
+        [Fact]
+        public void Stopping_the_recorder_before_its_depth_also_ends_its_drawing_thread()
+        {
+            using (var ui = new Screen(Link(), 4))
+            {
+                ui.Click("button13");
+                ui.Do(() =>
+                {
+                    Channels(ui.Form, 9, 8, 0, 0);
+                    Find<ComboBox>(ui.Form, "comboBox11").Text = "50000";
+                    Find<TrackBar>(ui.Form, "trackBar1").Value = 0;
+                });
+                ui.Click("button1");
+                ui.Until(() => Samples(ui.Form, 0).Length > 0);
+                ui.Click("button14");
+
+                Thread drawing = ui.Do(() => F<Thread>(Find<UserControl1>(ui.Form, "userControl11"), "t2"));
+                Assert.True(drawing.Join(5000), "the drawing thread still runs after Stop");
             }
         }
 
