@@ -27,9 +27,17 @@ namespace Belvovan.Tests
             short[] read = new short[128];
             modbus.start = "pa0";
             Assert.True(modbus.readparam(ref read), modbus.ModBusStatus);
+            // exactly 20 words go out as one batch, with no empty tail batch after it
+            var progress = new System.Collections.Generic.List<int>();
+            modbus.Processbarruning = (i, n) => progress.Add(i);
+            modbus.start = "pa0";
+            bool twenty = modbus.writeparam(original.Take(20).ToArray());
+            modbus.Processbarruning = null;
             modbus.start = "pa0";
             modbus.writeparam(original);
             Assert.Equal(written, read);
+            Assert.True(twenty);
+            Assert.Equal(new[] { 0 }, progress);
         }
 
         [Theory]

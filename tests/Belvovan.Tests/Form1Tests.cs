@@ -284,6 +284,26 @@ namespace Belvovan.Tests
         }
 
         [Fact]
+        public void PP_open_refused_keeps_edits_recorded_for_undo()
+        {
+            Form1 form = Open();
+            try
+            {
+                Answering(() => Click(form, "button5"));
+                // a PA file is not a PP source: the open is refused
+                Answering(() => Click(form, "打开OToolStripMenuItem"), Base + "PAConfig.xml");
+                DataGridView dgv = Selected(form, "tabControl4");
+                Type(dgv, 1, 0, "RETI");
+                Type(dgv, 2, 0, "0");
+                Assert.True(F<ToolStripButton>(form, "Undo_Button").Enabled);
+            }
+            finally
+            {
+                Answering(() => form.Close());
+            }
+        }
+
+        [Fact]
         public void PP_instruction_added_with_AddPPorder_is_kept_on_a_decompiled_page()
         {
             Form1 form = Open();
@@ -334,6 +354,37 @@ namespace Belvovan.Tests
                 Answering(() => form.Close());
                 modbus.start = "pp360";
                 modbus.writeparam(new short[11]);
+            }
+        }
+
+        [Fact]
+        public void EC_open_of_a_second_file_adds_its_own_page_and_keeps_an_edited_new_page()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "ec-" + Guid.NewGuid());
+            Directory.CreateDirectory(dir);
+            File.Copy(Base + "ECConfig.xml", Path.Combine(dir, "a.xml"));
+            File.Copy(Base + "ECConfig.xml", Path.Combine(dir, "b.xml"));
+            Form1 form = Open();
+            try
+            {
+                Answering(() => Click(form, "button11"));
+                TabControl tab = F<TabControl>(form, "tabControl9");
+                Answering(() => Click(form, "新建toolStripMenuItem"));
+                DataGridView dgv = (DataGridView)((SplitContainer)tab.SelectedTab.Controls[0]).Panel1.Controls[0];
+                dgv.Rows.Add(0, "5", "*", null);
+                dgv[1, 0].Value = "7";
+                Assert.Contains("*", tab.SelectedTab.Text);
+
+                Answering(() => Click(form, "打开OToolStripMenuItem"), Path.Combine(dir, "a.xml"));
+                Answering(() => Click(form, "打开OToolStripMenuItem"), Path.Combine(dir, "b.xml"));
+                // the edited page keeps its value, and each file gets a page of its own
+                Assert.Equal("7", dgv[1, 0].Value);
+                Assert.Equal(new[] { "a.xml", "b.xml" }, tab.TabPages.Cast<TabPage>().Skip(1).Select(p => p.Text.TrimEnd('*')));
+            }
+            finally
+            {
+                Answering(() => form.Close());
+                Directory.Delete(dir, true);
             }
         }
 
