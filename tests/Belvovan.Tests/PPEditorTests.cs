@@ -148,6 +148,40 @@ namespace Belvovan.Tests
                     dgv.Rows[3].Selected = true;
                     Click(f, "copypasetToolStripMenuItem1");
                     Assert.Equal(new[] { before[0], before[1], before[2], before[0], before[1], before[3], before[4] }, Rows(dgv, 7));
+                    // the program keeps its 350 rows (and the new-row placeholder)
+                    Assert.Equal(351, dgv.Rows.Count);
+                    Assert.Equal("", F<ToolStripStatusLabel>(f, "Error_text").Text ?? "");
+                }
+            }
+        }
+
+        [Fact]
+        public void Paste_of_four_rows_on_two_selected_rows_keeps_their_order_and_350_rows()
+        {
+            using (Dialogs d = new Dialogs())
+            {
+                string dir = NewProject(d);
+                string[][] program = {
+                    new[] { "", "SPD", "100" }, new[] { "L1", "POS_L", "200" }, new[] { "", "JUMP", "L1" }, new[] { "", "END", "0" },
+                    new[] { "", "SPD", "5" }, new[] { "", "SPD", "6" }, new[] { "", "SPD", "7" } };
+                using (PP_Main_Form f = OpenProject(d, dir, program))
+                {
+                    DataGridView dgv = OpenSet(f, "PP");
+                    string[] before = Rows(dgv, 7);
+
+                    dgv.ClearSelection();
+                    for (int i = 0; i < 4; i++)
+                        dgv.Rows[i].Selected = true;
+                    Click(f, "copyToolStripMenuItem");
+                    dgv.CurrentCell = dgv[1, 4];
+                    dgv.ClearSelection();
+                    dgv.Rows[4].Selected = true;
+                    dgv.Rows[5].Selected = true;
+                    Click(f, "pasteToolStripMenuItem1");
+                    // rows 4 and 5 take the first two copied rows, the other two follow, then SPD 7
+                    Assert.Equal(new[] { before[0], before[1], before[2], before[3], before[6] }, Rows(dgv, 9).Skip(4));
+                    Assert.Equal(351, dgv.Rows.Count);
+                    Assert.Equal("", F<ToolStripStatusLabel>(f, "Error_text").Text ?? "");
                 }
             }
         }
@@ -176,6 +210,21 @@ namespace Belvovan.Tests
                     Assert.Equal("编译发生错误，请检查", status.Text);
                     Assert.Contains(ErrorWindow(f), s => s.EndsWith(",程序没有END指令"));
 
+                    // labels that differ only in letter case are one label defined twice
+                    SetRow(dgv, 0, "loop", "SPD", "100");
+                    SetRow(dgv, 1, "LOOP", "JUMP", "loop");
+                    SetRow(dgv, 2, "", "END", "0");
+                    Click(f, "toolStripButton7");
+                    Assert.Equal("编译发生错误，请检查", status.Text);
+                    Assert.Contains("0,0,LOOP已在0行定义；", ErrorWindow(f));
+
+                    // an instruction that is not defined, with a label operand
+                    SetRow(dgv, 1, "", "MYCMD", "loop");
+                    Click(f, "toolStripButton7");
+                    Assert.Equal("编译发生错误，请检查", status.Text);
+                    Assert.Contains("1,2,该行指令未定义！", ErrorWindow(f));
+
+                    SetRow(dgv, 2, "", "", "");
                     SetRow(dgv, 1, "", "END", "0");
                     Click(f, "toolStripButton7");
                     Assert.Equal("", status.Text);
@@ -243,6 +292,47 @@ namespace Belvovan.Tests
                     Assert.Equal("", back[orders.Length, 1]);
                     // the uploaded program opens from the tree
                     Assert.Equal("SPD", OpenSet(f, "PP")[1, 0].Value);
+                }
+            }
+        }
+
+        [Fact]
+        public void PP_only_download_leaves_ticked_parameter_groups_on_the_drive()
+        {
+            Modbus modbus = new Modbus();
+            short[] drive = new short[128];
+            modbus.start = "pa0";
+            Assert.True(modbus.readparam(ref drive), modbus.ModBusStatus);
+            using (Dialogs d = new Dialogs())
+            {
+                string dir = NewProject(d);
+                using (PP_Main_Form f = OpenProject(d, dir, new[] { new[] { "", "END", "0" } }, modbus))
+                {
+                    DataGridView pa = OpenSet(f, "PA");
+                    Type(pa, 2, 127, "127");
+                    OpenSet(f, "PP");
+                    Click(f, "toolStripButton7");
+                    PP_save_form save = Application.OpenForms.OfType<PP_save_form>().Single();
+                    // PA ticked, then the PP-only choice, which greys the boxes and keeps the tick
+                    F<CheckBox>(save, "PA_checkBox").Checked = true;
+                    F<RadioButton>(save, "radioButton1").Checked = true;
+                    try
+                    {
+                        F<Button>(save, "button1").PerformClick();
+                        WaitFor(() => { lock (d.Captions) return d.Captions.Contains("烧写") || d.Captions.Any(c => c.Contains("不成功") || c.Contains("错误")); });
+                        WaitFor(() => !Application.OpenForms.Cast<Form>().Any(o => o.GetType().Name == "MessageBoxForm"));
+                        save.Close();
+                        Assert.Equal(new[] { "", "PP程序", "烧写" }, d.Captions);
+                        short[] words = new short[128];
+                        modbus.start = "pa0";
+                        Assert.True(modbus.readparam(ref words), modbus.ModBusStatus);
+                        Assert.Equal(drive, words);
+                    }
+                    finally
+                    {
+                        modbus.start = "pa0";
+                        modbus.writeparam(drive);
+                    }
                 }
             }
         }

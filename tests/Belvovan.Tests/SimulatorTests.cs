@@ -217,6 +217,25 @@ namespace Belvovan.Tests
         }
 
         [Fact]
+        public void IO_keyboard_shows_all_16_inputs_and_outputs()
+        {
+            using (Dialogs d = new Dialogs())
+            using (PP_Main_Form f = Debug(d, new[] { Row("", "END", "0") }))
+            {
+                Press(F<Button>(f, "B_in_out_show"));
+                Pump(() => false, 300);
+                Form keyboard = F<Form>(f, "debug_INOUT");
+                foreach (Control key in F<IN_B_Sed[]>(f, "InB").Concat<Control>(F<Out_B[]>(f, "OutB")))
+                {
+                    string name = key.GetType().Name + " " + key.Name;
+                    Assert.True(key.FindForm() == keyboard, name + " is not in the keyboard");
+                    Assert.True(key.Height > 0, name + " has no height");
+                }
+                Press(F<Button>(f, "B_in_out_show"));
+            }
+        }
+
+        [Fact]
         public void WAT_T_50_waits_five_tenths_of_a_second_then_goes_on()
         {
             string[][] program = {
