@@ -237,6 +237,47 @@ namespace Belvovan.Tests
             File.Delete(file);
         }
 
+        [Fact]
+        public void Compile_menu_reports_case_twin_labels_an_unknown_instruction_and_a_bare_PJ_operand_instead_of_throwing()
+        {
+            Form1 form = Open();
+            try
+            {
+                Answering(() => TestSupport.Click(form, "button5"));
+                // The user adds MYCMD to the instruction lists with 增加PP指令; OrderTranslate.xml has no MYCMD.
+                Answering(() => TestSupport.Click(form, "增加PPToolStripMenuItem"));
+                AddPPorder add = Application.OpenForms.OfType<AddPPorder>().Single();
+                F<TextBox>(add, "textBox1").Text = "MYCMD";
+                Answering(() => TestSupport.Click(add, "button1"));
+                add.Close();
+                DataGridView dgv = F<DataGridView>(form, "dataGridView19");
+                DataGridView errors = (DataGridView)F<Control>(form, "exl_dialog3").Controls[0];
+                string[][][] programs =
+                {
+                    // labels that differ only in case: compile upper-cases them into one key
+                    new[] { new[] { "loop", "POS_L", "2000" }, new[] { "LOOP", "POS_L", "100" }, new[] { "", "JUMP", "LOOP" }, new[] { "", "END", "0" } },
+                    // a label operand after an instruction compile cannot translate
+                    new[] { new[] { "L1", "POS_L", "2000" }, new[] { "", "MYCMD", "L1" }, new[] { "", "END", "0" } },
+                    // an operand with no instruction
+                    new[] { new[] { "", null, "PJ1" }, new[] { "", "END", "0" } },
+                };
+                string[] expected = { "LOOP已在0行定义", "该行指令未定义！", "该行指令后不允许加PJ操作数！" };
+                for (int i = 0; i < programs.Length; i++)
+                {
+                    dgv.Rows.Clear();
+                    foreach (string[] row in programs[i]) dgv.Rows.Add(row[0], row[1], row[2]);
+                    // 编译当前程序; No to the offer to save first
+                    List<string> seen = Answering(() => TestSupport.Click(form, "toolStripMenuItem9"), yesNo: DialogResult.No);
+                    Assert.Contains("PP语法检查|编译发生错误，请检查", seen);
+                    Assert.Contains(errors.Rows.Cast<DataGridViewRow>(), r => Convert.ToString(r.Cells[2].Value).Contains(expected[i]));
+                }
+            }
+            finally
+            {
+                Answering(() => form.Close());
+            }
+        }
+
         [Theory]
         [InlineData("1", "2", "3", "65535", 1, null)]
         [InlineData("1", "2", "3", "4", 0, "密码错误")]
@@ -404,6 +445,28 @@ namespace Belvovan.Tests
             Assert.Equal(table.Take(16), ints);
             Assert.Equal(program.Take(700), words.Take(700));
             Assert.Equal(new[] { program[700], program[701], program[702], program[703] }.Select(w => w.ToString()), new[] { t1, t2, t3, v });
+        }
+
+        [Fact]
+        public void Upload_names_a_new_page_within_tabpage24_to_29_apart_from_open_ones()
+        {
+            I_Transmit modbus = new Modbus();
+            TabControl tab = new TabControl();
+            Dictionary<string, string> files = new Dictionary<string, string>();
+            string t1 = null, t2 = null, t3 = null, v = null;
+            AddressPPFileOperation op = new AddressPPFileOperation();
+            using (User user = new User())
+            {
+                for (int i = 0; i < 3; i++) op.ReadFromDrive(ref tab, modbus, ref t1, ref t2, ref t3, ref v);
+                // The first upload's page is closed, then the drive is read again.
+                tab.SelectedTab = tab.TabPages["tabpage24"];
+                op.CloseFile(ref tab, ref files);
+                op.ReadFromDrive(ref tab, modbus, ref t1, ref t2, ref t3, ref v);
+                Assert.Equal(4, user.Seen.Count(s => s.Contains("Upload successfully")));
+            }
+            // Names key the page's file and its pp words (tabpage24..tabpage29), so no two pages share one.
+            Assert.Equal(new[] { "tabpage25", "tabpage26", "tabpage24" }, tab.TabPages.Cast<TabPage>().Select(p => p.Name));
+            Assert.Equal("tabpage24", tab.SelectedTab.Name);
         }
     }
 }
