@@ -65,7 +65,7 @@ namespace PP_Program
                     string oper = dgv.Rows[i].Cells[2].Value.ToString();
                     // The upper-cased, trimmed copy drives classification and the PJ/M lookups,
                     // while the raw text in oper is used for label lookups, which are therefore
-                    // case- and space-sensitive.
+                    // space-sensitive; labels are matched without regard to case, as compile does.
                     string oper_result = (dgv.Rows[i].Cells[2].Value.ToString().ToUpper()).Trim();
                     // This throws if the instruction cell is null; the throw is caught only inside
                     // the numeric case below, not in the other cases.
@@ -80,6 +80,10 @@ namespace PP_Program
                             if (!LabelCheck.ContainsKey(oper))
                             {
                                 errorMessage += error_catch_message(ref exl, "该行操作数并非定义的Label，也不是PJ或M操作数！", i, table_index);
+                            }
+                            else if (order != string.Empty && !pjt_S.Property["PP"].ContainsKey(order))
+                            {
+                                errorMessage += error_catch_message(ref exl, "该行指令未定义！", i, table_index);
                             }
                             break;
                         case 0:
@@ -167,11 +171,15 @@ namespace PP_Program
                                 }
                                 else//LBL操作数和错误操作数
                                 {
-                                    // The lookup uses the untrimmed, original-case text, so "loop"
-                                    // does not match a label "LOOP".
+                                    // The lookup uses the untrimmed text without regard to case,
+                                    // so "loop" matches a label "LOOP".
                                     if (!LabelCheck.ContainsKey(oper))
                                     {
                                         errorMessage += error_catch_message(ref exl, "该行操作数并非定义的Label，也不是PJ或M操作数！", i, table_index);
+                                    }
+                                    else if (order != string.Empty && !pjt_S.Property["PP"].ContainsKey(order))
+                                    {
+                                        errorMessage += error_catch_message(ref exl, "该行指令未定义！", i, table_index);
                                     }
                                 }
                             }
@@ -292,7 +300,17 @@ namespace PP_Program
             doc.XmlResolver = null;
             doc.Load(path + @"OrderTranslate.xml");
             XmlNode root = doc.SelectSingleNode("root");
-            XmlNode node = root.SelectSingleNode(order);
+            XmlNode node;
+            try
+            {
+                node = root.SelectSingleNode(order);
+            }
+            catch (System.Xml.XPath.XPathException)
+            {
+                return false;
+            }
+            if (node == null)
+                return false;
             // The attribute is PJOperator or MOperator; only the exact value "0" forbids the
             // operand, and a missing attribute reads as "" and allows it.
             if ((node as XmlElement).GetAttribute(operatorType + "Operator").Equals("0"))
@@ -522,9 +540,13 @@ namespace PP_Program
                             dgv.Rows.Insert(dgv.SelectedRows[0].Index, Row_temp);
                         }
                     }
-                    // One insert call leaves the grid one row longer per pasted row, but only the
-                    // row at index 350 is removed here.
-                    dgv.Rows.RemoveAt(350);//删除多余的行
+                    // One insert call leaves the grid one row longer per pasted row, and every row
+                    // from index 350 on, except the new-row placeholder, is removed here.
+                    for (int k = dgv.Rows.Count - 1; k >= 350; k--)//删除多余的行
+                    {
+                        if (!dgv.Rows[k].IsNewRow)
+                            dgv.Rows.RemoveAt(k);
+                    }
                     if (!Forms["PP" + pjt_name].Text.Contains("*"))//结尾处没有*时
                     {
                         Forms[dgv.Name + pjt_name].Text += "*";
@@ -730,12 +752,11 @@ namespace PP_Program
                                     {
                                         for (int j = 0; j < 4; j++)
                                         {
-                                            // The slot index does not depend on i, so every extra
-                                            // inserted row repeats the first row past the
-                                            // selection.
-                                            s[j] = Row_Saved[dgv.SelectedRows.Count * 4 + j];
+                                            // Each extra inserted row takes the next saved row past
+                                            // the selection.
+                                            s[j] = Row_Saved[(dgv.SelectedRows.Count + i) * 4 + j];
                                         }
-                                        dgv.Rows.Insert(dgv.SelectedRows[0].Index + 1, s);
+                                        dgv.Rows.Insert(dgv.SelectedRows[0].Index + 1 + i, s);
                                     }
                                 }
 
@@ -750,14 +771,15 @@ namespace PP_Program
                                     {
                                         for (int j = 0; j < 4; j++)
                                         {
-                                            s[j] = Row_Saved[dgv.SelectedRows.Count * 4 + j];
+                                            s[j] = Row_Saved[(dgv.SelectedRows.Count + i) * 4 + j];
                                         }
-                                        dgv.Rows.Insert(dgv.SelectedRows[dgv.SelectedRows.Count - 1].Index + 1, s);
+                                        dgv.Rows.Insert(dgv.SelectedRows[dgv.SelectedRows.Count - 1].Index + 1 + i, s);
                                     }
                                 }
-                                for (int i = 350; i < dgv.Rows.Count; i++)//删除表内多余数据
+                                for (int i = dgv.Rows.Count - 1; i >= 350; i--)//删除表内多余数据
                                 {
-                                    dgv.Rows.RemoveAt(i);
+                                    if (!dgv.Rows[i].IsNewRow)
+                                        dgv.Rows.RemoveAt(i);
                                 }
                             }
                             else//复制行不多于选中行
