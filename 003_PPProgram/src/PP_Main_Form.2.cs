@@ -140,7 +140,7 @@ namespace PP_Program
                 OutB[i * 2 + 1].Name = (i * 2 + 1).ToString();
                 OutB[i * 2].L_Text = "OUT" + (2 * i).ToString();
                 OutB[i * 2 + 1].L_Text = "OUT" + (2 * i + 1).ToString();
-                if (((out_onpff_status >> i * 2) & 1) != 0)
+                if (((out_onoff_status >> i * 2) & 1) != 0)
                 {
                     OutB[i * 2].light_on();
                 }
@@ -323,7 +323,7 @@ namespace PP_Program
                     OutB[i * 2 + 1].Name = (2 * i + 1).ToString();
                     OutB[i * 2].L_Text = "OUT" + (2 * i).ToString();
                     OutB[i * 2 + 1].L_Text = "OUT" + (2 * i + 1).ToString();
-                    if (((out_onpff_status >> i * 2) & 1) != 0)
+                    if (((out_onoff_status >> i * 2) & 1) != 0)
                     {
                         OutB[i * 2].light_on();
                     }
@@ -332,7 +332,7 @@ namespace PP_Program
                         OutB[i * 2].light_off();
                     }
                     // The odd-numbered lamp of each pair reads the next bit, (i * 2 + 1).
-                    if (((out_onpff_status >> (i * 2 + 1)) & 1) != 0)
+                    if (((out_onoff_status >> (i * 2 + 1)) & 1) != 0)
                     {
                         OutB[i * 2 + 1].light_on();
                     }
@@ -484,7 +484,7 @@ namespace PP_Program
             B_in_out_show.Text = "输入输出键盘显示";
             // All three masks are cleared first and then rebuilt bit by bit, so a lamp that is off
             // leaves its bit at 0. For example, only IN3 locked gives in_lock_status = 8.
-            in_lock_status = in_onoff_status = out_onpff_status = 0;
+            in_lock_status = in_onoff_status = out_onoff_status = 0;
             for (int i = 0; i < 16; i++)
             {
                 if (InB[i].Lock)
@@ -500,7 +500,7 @@ namespace PP_Program
             {
                 if (OutB[i].Bool_On)
                 {
-                    out_onpff_status |= 1 << i;
+                    out_onoff_status |= 1 << i;
                 }
             }
         }

@@ -35,7 +35,7 @@ namespace PP_Program
         private int Stak_pos, Stak_increase_time, Timer_Count, last_res;
         private long pulse_restore_coml;
         //IO键盘状态（按位）
-        private int in_lock_status, in_onoff_status, out_onpff_status;
+        private int in_lock_status, in_onoff_status, out_onoff_status;
         private bool[] Start_Signal = new bool[16];
         private bool debug_start, Pos_On_Run;
         //中断
