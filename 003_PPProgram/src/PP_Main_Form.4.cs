@@ -508,10 +508,10 @@ namespace PP_Program
                 // The other sets keep their XML rows and only rewrite paramvalue. Row n in the
                 // file takes column 2 of row n in the current snapshot, so the two row orders must
                 // match.
-                for (int sterp = 0; sterp < temp_Node01.Count; sterp++)
+                for (int j = 0; j < temp_Node01.Count; j++)
                 {
-                    XmlElement temp_Element = temp_Node01[sterp] as XmlElement;
-                    temp_Element.SetAttribute("paramvalue", pjt_S.Param[temp_chi.Name].Undo_list[pjt_S.Param[temp_chi.Name].Undo_index][sterp, 2].ToString());
+                    XmlElement temp_Element = temp_Node01[j] as XmlElement;
+                    temp_Element.SetAttribute("paramvalue", pjt_S.Param[temp_chi.Name].Undo_list[pjt_S.Param[temp_chi.Name].Undo_index][j, 2].ToString());
                 }
             }
             paraXmlDoc.Save(file_path + "/Source/" + temp_chi.Name + "/" + pjt_S.Param[temp_chi.Name].Name + ".xml");
