@@ -777,9 +777,9 @@ namespace PP_Program
 		/// 添加标签
 		/// </summary>
 		/// <param name="INTAddress"></param>
-		/// <param name="temp_ojb"></param>
+		/// <param name="temp_obj"></param>
 		/// <returns></returns>
-		private bool AddLabel(short[] INTAddress, ref object[,] temp_ojb)
+		private bool AddLabel(short[] INTAddress, ref object[,] temp_obj)
 		{
 			for (int i = 0; i < INTAddress.Length - 1; i++)
 			{
@@ -789,7 +789,7 @@ namespace PP_Program
 					{
 						// An interrupt label overwrites any J/C label already set on the same row,
 						// because labels are added after translation.
-						temp_ojb[INTAddress[i], 0] = "INT" + i.ToString();
+						temp_obj[INTAddress[i], 0] = "INT" + i.ToString();
 					}
 					catch (Exception)
 					{
