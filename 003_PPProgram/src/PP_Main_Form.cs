@@ -667,7 +667,7 @@ namespace PP_Program
                     else
                     {
                         //整理成Dictionary方便查询关键字的值
-                        Dictionary<string, short> t_Dectionary = new Dictionary<string, short>();
+                        Dictionary<string, short> label_rows = new Dictionary<string, short>();
                         //存储INT指令索引
                         short[] flag_int = new short[17];
                         //获取暂存区的索引和值
@@ -684,16 +684,16 @@ namespace PP_Program
                                 // Dictionary.Add throw, so labels must be unique in the program.
                                 // The stored index is the row position in t, which counts only the
                                 // rows that are not greyed out, not the row position in the grid.
-                                t_Dectionary.Add(key, i);
+                                label_rows.Add(key, i);
                             }
                         }
                         //获取INT0-INT16的索引值
                         for (int i = 0; i < 16; i++)
                         {
                             flag_int[i] = 0;
-                            if (t_Dectionary.ContainsKey("INT" + i.ToString()))
+                            if (label_rows.ContainsKey("INT" + i.ToString()))
                             {
-                                flag_int[i] = t_Dectionary["INT" + i.ToString()];
+                                flag_int[i] = label_rows["INT" + i.ToString()];
                             }
                         }
 
@@ -746,9 +746,9 @@ namespace PP_Program
                                     // replaced by the row index where that label is defined in
                                     // column 0. Only text that is neither a label nor a PJ/M name
                                     // is parsed as a number.
-                                    if (t_Dectionary.ContainsKey(value_cell))
+                                    if (label_rows.ContainsKey(value_cell))
                                     {
-                                        value_int[i * 2 + 1] = t_Dectionary[value_cell];
+                                        value_int[i * 2 + 1] = label_rows[value_cell];
                                     }
                                     else
                                     {
