@@ -111,8 +111,8 @@ namespace PP_Program
             }
 
             TreeView tree = (TreeView)pjt_form.N_control;
-            string pos = tree.Nodes[0].Nodes[5].Nodes[0].Text;
-            TabControl childform = (TabControl)Forms["PP" + pos].N_control;
+            string program_name = tree.Nodes[0].Nodes[5].Nodes[0].Text;
+            TabControl childform = (TabControl)Forms["PP" + program_name].N_control;
             DataGridView dgv = (DataGridView)childform.TabPages[0].Controls[0];
             // The highlighted row is stored as the entrance, the row to resume from after the
             // interrupt.
@@ -227,8 +227,8 @@ namespace PP_Program
         private void 此行设置断点ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             TreeView tree = (TreeView)pjt_form.N_control;
-            string pos = tree.Nodes[0].Nodes[5].Nodes[0].Text;
-            TabControl childform = (TabControl)Forms["PP" + pos].N_control;
+            string program_name = tree.Nodes[0].Nodes[5].Nodes[0].Text;
+            TabControl childform = (TabControl)Forms["PP" + program_name].N_control;
             DataGridView dgv = (DataGridView)childform.TabPages[0].Controls[0];
             int sel_row = dgv.CurrentRow.Index;
             // A red label cell marks a breakpoint, and clicking again toggles it off.
@@ -246,8 +246,8 @@ namespace PP_Program
         private void 从此行开始运行ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             TreeView tree = (TreeView)pjt_form.N_control;
-            string pos = tree.Nodes[0].Nodes[5].Nodes[0].Text;
-            TabControl childform = (TabControl)Forms["PP" + pos].N_control;
+            string program_name = tree.Nodes[0].Nodes[5].Nodes[0].Text;
+            TabControl childform = (TabControl)Forms["PP" + program_name].N_control;
             DataGridView dgv = (DataGridView)childform.TabPages[0].Controls[0];
             // Kept one row before the selected row, which is the one highlighted below.
             PP_Point = dgv.CurrentRow.Index - 1;
