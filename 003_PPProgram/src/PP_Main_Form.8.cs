@@ -112,8 +112,8 @@ namespace PP_Program
 
             TreeView tree = (TreeView)pjt_form.N_control;
             string program_name = tree.Nodes[0].Nodes[5].Nodes[0].Text;
-            TabControl childform = (TabControl)Forms["PP" + program_name].N_control;
-            DataGridView dgv = (DataGridView)childform.TabPages[0].Controls[0];
+            TabControl tab = (TabControl)Forms["PP" + program_name].N_control;
+            DataGridView dgv = (DataGridView)tab.TabPages[0].Controls[0];
             // The highlighted row is stored as the entrance, the row to resume from after the
             // interrupt.
             foreach (DataGridViewRow row in dgv.Rows)
@@ -228,8 +228,8 @@ namespace PP_Program
         {
             TreeView tree = (TreeView)pjt_form.N_control;
             string program_name = tree.Nodes[0].Nodes[5].Nodes[0].Text;
-            TabControl childform = (TabControl)Forms["PP" + program_name].N_control;
-            DataGridView dgv = (DataGridView)childform.TabPages[0].Controls[0];
+            TabControl tab = (TabControl)Forms["PP" + program_name].N_control;
+            DataGridView dgv = (DataGridView)tab.TabPages[0].Controls[0];
             int sel_row = dgv.CurrentRow.Index;
             // A red label cell marks a breakpoint, and clicking again toggles it off.
             if (dgv.Rows[sel_row].Cells[0].Style.BackColor == Color.Red)
@@ -247,8 +247,8 @@ namespace PP_Program
         {
             TreeView tree = (TreeView)pjt_form.N_control;
             string program_name = tree.Nodes[0].Nodes[5].Nodes[0].Text;
-            TabControl childform = (TabControl)Forms["PP" + program_name].N_control;
-            DataGridView dgv = (DataGridView)childform.TabPages[0].Controls[0];
+            TabControl tab = (TabControl)Forms["PP" + program_name].N_control;
+            DataGridView dgv = (DataGridView)tab.TabPages[0].Controls[0];
             // Kept one row before the selected row, which is the one highlighted below.
             PP_Point = dgv.CurrentRow.Index - 1;
             foreach (DataGridViewRow row in dgv.Rows)
