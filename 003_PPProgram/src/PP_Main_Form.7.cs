@@ -269,7 +269,7 @@ namespace PP_Program
 
                                     vm.Set_opacity = 1;
                                     vm.SPD = 0;
-                                    vm.arrow_no_show = false;
+                                    vm.Arrow_show = false;
                                 }
                                 else
                                 {

@@ -81,7 +81,7 @@ namespace motor_control
         /// <summary>
         /// 设为false时不画转向箭头
         /// </summary>
-        public bool arrow_no_show
+        public bool Arrow_show
         {
             set
             {
