@@ -209,7 +209,7 @@ namespace PP_Program
                             else
                             {
                                 //指针和电机画图必须同步
-                                double odel_arc = Math.Abs(fdel_pos * (int)vm.Cycle_index / (int.Parse(pjt_S["PA", 89, 2]) * 4));
+                                double odel_arc = Math.Abs(fdel_pos * vm.Cycle_index / (int.Parse(pjt_S["PA", 89, 2]) * 4));
                                 // Opacity shrinks with the fraction of a revolution covered during
                                 // one tick. The pointer and the motor drawing must move in step
                                 // with each other.
