@@ -225,10 +225,7 @@ namespace PP_Program
                                     pos_decimals = fdel_pos + pos_decimals - (int)(fdel_pos + pos_decimals);
                                     Stak_pos += (int)(fdel_pos + pos_decimals);
 
-                                    Dictionary<String, int> temp_dic;
-
-                                    temp_dic = Monitored_param;
-                                    temp_dic["COM_POS"] -= Math.Abs((int)(fdel_pos + pos_decimals));
+                                    Monitored_param["COM_POS"] -= Math.Abs((int)(fdel_pos + pos_decimals));
 
                                     Monitored_param["POS"] = Stak_pos;
 
@@ -713,10 +710,7 @@ namespace PP_Program
                         int index1 = number / 16;
                         int index2 = number % 16;
 
-                        Dictionary<String, int> temp_dic;
-                        temp_dic = Monitored_param;
-                        String temp_s = "M" + index1;
-                        temp_dic["M" + index1] = temp_dic[temp_s] & (~(1 << index2));
+                        Monitored_param["M" + index1] = Monitored_param["M" + index1] & (~(1 << index2));
                     }; break;
                 case "LDB_M":
                     {
@@ -744,9 +738,7 @@ namespace PP_Program
                 case "ADDC":
                 case "ADD":
                     {
-                        Dictionary<String, int> temp_dic;
-                        temp_dic = Monitored_param;
-                        temp_dic["A"] = temp_dic["A"] + Get_Instruction_Value(dgv1);
+                        Monitored_param["A"] = Monitored_param["A"] + Get_Instruction_Value(dgv1);
 
                         // Carry is set when the magnitude of A exceeds 16 bits. A itself is kept
                         // as a full int, not truncated.
@@ -779,9 +771,7 @@ namespace PP_Program
                     }; break;
                 case "SUB":
                     {
-                        Dictionary<String, int> temp_dic;
-                        temp_dic = Monitored_param;
-                        temp_dic["A"] = temp_dic["A"] - Get_Instruction_Value(dgv1);
+                        Monitored_param["A"] = Monitored_param["A"] - Get_Instruction_Value(dgv1);
 
                         if (Math.Abs(Monitored_param["A"]) > 0xFFFF)
                         {
