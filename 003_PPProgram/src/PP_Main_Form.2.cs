@@ -518,12 +518,11 @@ namespace PP_Program
             string name = tree.Nodes[0].Nodes[5].Nodes[0].Text;
             TabControl tab = (TabControl)Forms["PP" + name].N_control;
             DataGridView dgv = (DataGridView)tab.TabPages[0].Controls[0];
-            string ss;
             // PP_Point of -1 means there is no current program line, so the button simply toggles
             // between run and pause.
             if (PP_Point == -1)
             {
-                switch (ss = Run.Text)
+                switch (Run.Text)
                 {//全速运行，暂停
                     case "全速运行":
                         Run.Text = "暂停";
@@ -556,7 +555,7 @@ namespace PP_Program
                 }
                 else
                 {
-                    switch (ss = Run.Text)
+                    switch (Run.Text)
                     {//全速运行，暂停
                         case "全速运行":
                             Run.Text = "暂停";
