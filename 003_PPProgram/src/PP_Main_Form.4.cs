@@ -333,8 +333,6 @@ namespace PP_Program
 
                 // The history of every set is cut back to key 0 for the new project, and the
                 // position is reset to 0.
-                int index_temp = pjt_S.Param["PP"].Undo_index;
-                
                 int undo_count = pjt_S.Param["PP"].Undo_list.Count;
                 for (int k = 1; k < undo_count; k++)
                 {
@@ -342,7 +340,6 @@ namespace PP_Program
                 }
                 pjt_S.Param["PP"].Undo_index = 0;
 
-                index_temp = pjt_S.Param["PA"].Undo_index;            
                 undo_count = pjt_S.Param["PA"].Undo_list.Count;
                 for (int k = 1; k < undo_count; k++)
                 {
@@ -350,7 +347,6 @@ namespace PP_Program
                 }
                 pjt_S.Param["PA"].Undo_index = 0;
 
-                index_temp = pjt_S.Param["PB"].Undo_index;
                 undo_count = pjt_S.Param["PB"].Undo_list.Count;
                 for (int k = 1; k < undo_count; k++)
                 {
@@ -358,7 +354,6 @@ namespace PP_Program
                 }
                 pjt_S.Param["PB"].Undo_index = 0;
 
-                index_temp = pjt_S.Param["PC"].Undo_index;
                 undo_count = pjt_S.Param["PC"].Undo_list.Count;
                 for (int k = 1; k < undo_count; k++)
                 {
@@ -366,7 +361,6 @@ namespace PP_Program
                 }
                 pjt_S.Param["PC"].Undo_index = 0;
 
-                index_temp = pjt_S.Param["PD"].Undo_index;
                 undo_count = pjt_S.Param["PD"].Undo_list.Count;
                 for (int k = 1; k < undo_count; k++)
                 {
@@ -374,7 +368,6 @@ namespace PP_Program
                 }
                 pjt_S.Param["PD"].Undo_index = 0;
 
-                index_temp = pjt_S.Param["PJ"].Undo_index;
                 undo_count = pjt_S.Param["PJ"].Undo_list.Count;
                 for (int k = 1; k < undo_count; k++)
                 {
