@@ -200,8 +200,7 @@ namespace PP_Program
             {
                 // Every open child window except the one named "pjt" is closed before the new
                 // project loads.
-                Form[] temp_d = MdiChildren;
-                foreach (Form temp_a in temp_d)
+                foreach (Form temp_a in MdiChildren)
                 {
                     if (temp_a.Name != "pjt")
                         temp_a.Close();
