@@ -162,7 +162,7 @@ namespace PP_Program
                                 {
                                     if (oper.Trim().ToUpper().Contains("IN"))
                                     {
-                                        string Num = oper.Remove(0, 2);
+                                        // An operand that contains IN passes as it is.
                                     }
                                     else
                                     {
