@@ -754,8 +754,6 @@ namespace PP_Program
 		/// <returns></returns>
 		private string FindPJMValue(short Value, int version)
 		{
-			XmlDocument xml = new XmlDocument();
-			string exe_path = AppDomain.CurrentDomain.BaseDirectory;//读取exe目录
 			if (version != 0)
 			{
 				foreach (string operater in SpecialOperater.Keys)//对Operater中的所有参数键遍历
