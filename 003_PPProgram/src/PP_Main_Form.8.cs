@@ -159,8 +159,7 @@ namespace PP_Program
                 undo = pjt_S.Param["PJ"].Undo_list[pjt_S.Param["PJ"].Undo_index];
                 // The text after "PJ" must be a row number in the current PJ undo snapshot. Column
                 // 2 holds the value.
-                int j = int.Parse(undo[int.Parse(str), 2].ToString());
-                return j;
+                return int.Parse(undo[int.Parse(str), 2].ToString());
             }
             else
             {
