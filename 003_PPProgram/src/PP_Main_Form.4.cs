@@ -200,8 +200,7 @@ namespace PP_Program
             {
                 // Every open child window except the one named "pjt" is closed before the new
                 // project loads.
-                Form[] temp_d = MdiChildren;
-                foreach (Form temp_a in temp_d)
+                foreach (Form temp_a in MdiChildren)
                 {
                     if (temp_a.Name != "pjt")
                         temp_a.Close();
@@ -333,8 +332,6 @@ namespace PP_Program
 
                 // The history of every set is cut back to key 0 for the new project, and the
                 // position is reset to 0.
-                int index_temp = pjt_S.Param["PP"].Undo_index;
-                
                 int undo_count = pjt_S.Param["PP"].Undo_list.Count;
                 for (int k = 1; k < undo_count; k++)
                 {
@@ -342,7 +339,6 @@ namespace PP_Program
                 }
                 pjt_S.Param["PP"].Undo_index = 0;
 
-                index_temp = pjt_S.Param["PA"].Undo_index;            
                 undo_count = pjt_S.Param["PA"].Undo_list.Count;
                 for (int k = 1; k < undo_count; k++)
                 {
@@ -350,7 +346,6 @@ namespace PP_Program
                 }
                 pjt_S.Param["PA"].Undo_index = 0;
 
-                index_temp = pjt_S.Param["PB"].Undo_index;
                 undo_count = pjt_S.Param["PB"].Undo_list.Count;
                 for (int k = 1; k < undo_count; k++)
                 {
@@ -358,7 +353,6 @@ namespace PP_Program
                 }
                 pjt_S.Param["PB"].Undo_index = 0;
 
-                index_temp = pjt_S.Param["PC"].Undo_index;
                 undo_count = pjt_S.Param["PC"].Undo_list.Count;
                 for (int k = 1; k < undo_count; k++)
                 {
@@ -366,7 +360,6 @@ namespace PP_Program
                 }
                 pjt_S.Param["PC"].Undo_index = 0;
 
-                index_temp = pjt_S.Param["PD"].Undo_index;
                 undo_count = pjt_S.Param["PD"].Undo_list.Count;
                 for (int k = 1; k < undo_count; k++)
                 {
@@ -374,7 +367,6 @@ namespace PP_Program
                 }
                 pjt_S.Param["PD"].Undo_index = 0;
 
-                index_temp = pjt_S.Param["PJ"].Undo_index;
                 undo_count = pjt_S.Param["PJ"].Undo_list.Count;
                 for (int k = 1; k < undo_count; k++)
                 {
@@ -508,10 +500,10 @@ namespace PP_Program
                 // The other sets keep their XML rows and only rewrite paramvalue. Row n in the
                 // file takes column 2 of row n in the current snapshot, so the two row orders must
                 // match.
-                for (int sterp = 0; sterp < temp_Node01.Count; sterp++)
+                for (int j = 0; j < temp_Node01.Count; j++)
                 {
-                    XmlElement temp_Element = temp_Node01[sterp] as XmlElement;
-                    temp_Element.SetAttribute("paramvalue", pjt_S.Param[temp_chi.Name].Undo_list[pjt_S.Param[temp_chi.Name].Undo_index][sterp, 2].ToString());
+                    XmlElement temp_Element = temp_Node01[j] as XmlElement;
+                    temp_Element.SetAttribute("paramvalue", pjt_S.Param[temp_chi.Name].Undo_list[pjt_S.Param[temp_chi.Name].Undo_index][j, 2].ToString());
                 }
             }
             paraXmlDoc.Save(file_path + "/Source/" + temp_chi.Name + "/" + pjt_S.Param[temp_chi.Name].Name + ".xml");

@@ -111,9 +111,9 @@ namespace PP_Program
             }
 
             TreeView tree = (TreeView)pjt_form.N_control;
-            string pos = tree.Nodes[0].Nodes[5].Nodes[0].Text;
-            TabControl childform = (TabControl)Forms["PP" + pos].N_control;
-            DataGridView dgv = (DataGridView)childform.TabPages[0].Controls[0];
+            string program_name = tree.Nodes[0].Nodes[5].Nodes[0].Text;
+            TabControl tab = (TabControl)Forms["PP" + program_name].N_control;
+            DataGridView dgv = (DataGridView)tab.TabPages[0].Controls[0];
             // The highlighted row is stored as the entrance, the row to resume from after the
             // interrupt.
             foreach (DataGridViewRow row in dgv.Rows)
@@ -159,8 +159,7 @@ namespace PP_Program
                 undo = pjt_S.Param["PJ"].Undo_list[pjt_S.Param["PJ"].Undo_index];
                 // The text after "PJ" must be a row number in the current PJ undo snapshot. Column
                 // 2 holds the value.
-                int j = int.Parse(undo[int.Parse(str), 2].ToString());
-                return j;
+                return int.Parse(undo[int.Parse(str), 2].ToString());
             }
             else
             {
@@ -227,9 +226,9 @@ namespace PP_Program
         private void 此行设置断点ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             TreeView tree = (TreeView)pjt_form.N_control;
-            string pos = tree.Nodes[0].Nodes[5].Nodes[0].Text;
-            TabControl childform = (TabControl)Forms["PP" + pos].N_control;
-            DataGridView dgv = (DataGridView)childform.TabPages[0].Controls[0];
+            string program_name = tree.Nodes[0].Nodes[5].Nodes[0].Text;
+            TabControl tab = (TabControl)Forms["PP" + program_name].N_control;
+            DataGridView dgv = (DataGridView)tab.TabPages[0].Controls[0];
             int sel_row = dgv.CurrentRow.Index;
             // A red label cell marks a breakpoint, and clicking again toggles it off.
             if (dgv.Rows[sel_row].Cells[0].Style.BackColor == Color.Red)
@@ -246,9 +245,9 @@ namespace PP_Program
         private void 从此行开始运行ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             TreeView tree = (TreeView)pjt_form.N_control;
-            string pos = tree.Nodes[0].Nodes[5].Nodes[0].Text;
-            TabControl childform = (TabControl)Forms["PP" + pos].N_control;
-            DataGridView dgv = (DataGridView)childform.TabPages[0].Controls[0];
+            string program_name = tree.Nodes[0].Nodes[5].Nodes[0].Text;
+            TabControl tab = (TabControl)Forms["PP" + program_name].N_control;
+            DataGridView dgv = (DataGridView)tab.TabPages[0].Controls[0];
             // Kept one row before the selected row, which is the one highlighted below.
             PP_Point = dgv.CurrentRow.Index - 1;
             foreach (DataGridViewRow row in dgv.Rows)
