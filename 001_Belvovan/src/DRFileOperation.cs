@@ -96,11 +96,11 @@ namespace Belvovan
             }
             else
             {
-                string propater = pf.SaveAs("电机参数", ref tab, ref filesuqence, paramLength);
-                if (!propater.Equals(string.Empty))
+                string path = pf.SaveAs("电机参数", ref tab, ref filesuqence, paramLength);
+                if (!path.Equals(string.Empty))
                 {
-                    filesuqence[tab.TabPages[tab.SelectedIndex].Name] = propater;
-                    FileInfo f = new FileInfo(propater);
+                    filesuqence[tab.TabPages[tab.SelectedIndex].Name] = path;
+                    FileInfo f = new FileInfo(path);
                     tab.TabPages[tab.SelectedIndex].Text = f.Name;
                 }
             }

@@ -159,21 +159,21 @@ namespace Belvovan
             }
             else
             {
-                string propater = pf.SaveAs("PC", ref tab, ref filesuqence, paramLength);
+                string path = pf.SaveAs("PC", ref tab, ref filesuqence, paramLength);
                 // An empty string from SaveAs means no path was chosen, and the page keeps its old
                 // title and mapping.
-                if (!propater.Equals(string.Empty))
+                if (!path.Equals(string.Empty))
                 {
                     try
                     {
                         // If the page name is already mapped, Add throws, and the old entry is
                         // replaced instead.
-                        filesuqence.Add(tab.TabPages[tab.SelectedIndex].Name, propater);
+                        filesuqence.Add(tab.TabPages[tab.SelectedIndex].Name, path);
                     }
                     catch (Exception)
                     {
                         filesuqence.Remove(tab.TabPages[tab.SelectedIndex].Name);
-                        filesuqence.Add(tab.TabPages[tab.SelectedIndex].Name, propater);
+                        filesuqence.Add(tab.TabPages[tab.SelectedIndex].Name, path);
                     }
 
                 }
