@@ -42,7 +42,7 @@ namespace Belvovan
         //打开一个已经保存好的参数文件
         public void OpenFile(ref TabControl tab,ref Dictionary<string,string> filesuqence)
         {
-            ParametreFile pmoi = new ParametreFile();
+            ParametreFile parametreFile = new ParametreFile();
             for (int i = 0; i < tab.TabPages.Count; i++)
             {
                 // Reuses the first page whose title still carries the new-file prefix. Its rows
@@ -53,7 +53,7 @@ namespace Belvovan
                     tab.SelectedIndex = i;
                     DataGridView electronicGrid = (DataGridView)((SplitContainer)tab.SelectedTab.Controls[0]).Panel1.Controls[0];
                     electronicGrid.Rows.Clear();
-                    pmoi.ECOpenFile(ref tab, ref filesuqence);
+                    parametreFile.ECOpenFile(ref tab, ref filesuqence);
                     return;
                 }
             }
@@ -61,7 +61,7 @@ namespace Belvovan
             newpage_Count++;
             tab.SelectedTab = tab.TabPages[tab.TabCount - 1];
 
-            pmoi.ECOpenFile(ref tab, ref filesuqence);
+            parametreFile.ECOpenFile(ref tab, ref filesuqence);
         }
 
         //在当前页面中保存电子凸轮的参数，如果有路径信息就直接保存，没有就激活另存为函数
