@@ -133,9 +133,8 @@ namespace Belvovan
 
                     if (filesuqence.ContainsKey(tab.TabPages[tab.SelectedIndex].Name))
                     {
-                        FileInfo FilePP86 = new System.IO.FileInfo(filesuqence[tab.TabPages[tab.SelectedIndex].Name]);
                         // The tab title becomes the bare file name of the saved path.
-                        tab.TabPages[tab.SelectedIndex].Text = FilePP86.Name;
+                        tab.TabPages[tab.SelectedIndex].Text = new System.IO.FileInfo(filesuqence[tab.TabPages[tab.SelectedIndex].Name]).Name;
                     }
                 }
             }
