@@ -829,8 +829,7 @@ namespace Belvovan
         {
             // The range 一-龥 covers common CJK ideographs. An operand with any of them is treated
             // as a Chinese label.
-            bool blean = System.Text.RegularExpressions.Regex.IsMatch(OperValue, "[一-龥]");
-            if (blean)
+            if (System.Text.RegularExpressions.Regex.IsMatch(OperValue, "[一-龥]"))
             {
                 return -1;
             }
