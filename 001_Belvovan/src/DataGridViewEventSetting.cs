@@ -83,20 +83,20 @@ namespace Belvovan
             // Labels are gathered from every row except the last, which also counts the edited row
             // and rows below it.
             dgvCheckLabel(ref dgv, ref dicForLabel);
-            //AA是操作数的英文部分（操作数格式应该为AA+num),num是数值部分，在后续条件中用到是，需要去除额外的空格，因为不应该存在
-            string num, AA, orderValue;
-            // num keeps the original case and is used for label matching; AA is the upper-case
-            // form used for type checks and the PJ/M lookup.
-            num = e.FormattedValue.ToString().Trim();
-            AA = e.FormattedValue.ToString().ToUpper().Trim();
+            //operand是输入的整个操作数，upperOperand是它的大写形式，两者都去除了首尾额外的空格，因为不应该存在
+            string operand, upperOperand, orderValue;
+            // operand keeps the original case and is used for label matching; upperOperand is the
+            // upper-case form used for type checks and the PJ/M lookup.
+            operand = e.FormattedValue.ToString().Trim();
+            upperOperand = e.FormattedValue.ToString().ToUpper().Trim();
             orderValue = dgv.Rows[e.RowIndex].Cells[1].Value.ToString();
             //区分操作数类型并分别检查操作数输入是否出错
-            switch (CheckIfOperatorHasLetter(AA))
+            switch (CheckIfOperatorHasLetter(upperOperand))
             {
                 //当是ABCDEF时说明是label，end，point
                 case -1:
                     //如果没有label标识符则判错
-                    if (!dicForLabel.ContainsKey(num))
+                    if (!dicForLabel.ContainsKey(operand))
                         error = "该行操作数并非定义的Label，也不是PJ或M操作数！";
                     // Case -1 is any text that contains a CJK ideograph; it passes only when it
                     // matches an existing label.
@@ -111,7 +111,7 @@ namespace Belvovan
                     {
                         // Any parse failure, such as a value too large for int, shows the
                         // exception message as the error.
-                        int i = int.Parse(AA);
+                        int i = int.Parse(upperOperand);
                         if (!CheckIfOperInRange(i, orderValue))
                             error = "该行操作数数值超出范围！";
                     }
@@ -123,9 +123,9 @@ namespace Belvovan
                     break;
                 //操作数有字母情况下,但是不是ABCDEF操作数
                 case 1:
-                    if ((AA.StartsWith("PJ") || AA.StartsWith("M")))
+                    if ((upperOperand.StartsWith("PJ") || upperOperand.StartsWith("M")))
                     {
-                        if (AA.StartsWith("PJ"))
+                        if (upperOperand.StartsWith("PJ"))
                         {
                             if (!CheckIfOrderHasPJMOperator(orderValue, "PJ"))
                                 error = "该行指令后不允许加PJ操作数！";
@@ -133,22 +133,22 @@ namespace Belvovan
                             {
                                 // For an operand like "PJ0", both length 3 and a "0" are needed,
                                 // so "PJ10" passes this check.
-                                if (num.Contains("0") && num.Length == 3)
+                                if (operand.Contains("0") && operand.Length == 3)
                                     error = "指令后不能使用PJ0参数!";
                             }
                         }
-                        if (AA.StartsWith("M"))
+                        if (upperOperand.StartsWith("M"))
                         {
                             if (!CheckIfOrderHasPJMOperator(orderValue, "M"))
                                 error = "该行指令后不允许加M操作数！";
                         }
                         // The PJ/M name has to be listed in PPOperNumTranslate.xml; this check
                         // runs last and so overrides any earlier PJ/M error.
-                        if (!Labelnumber.ContainsKey(AA))
+                        if (!Labelnumber.ContainsKey(upperOperand))
                             error = "该行操作数定义错误，PJ操作数为PJ0~PJ29，M操作数为M0~M7！";
                     }
-                    if (!(AA.StartsWith("PJ") || AA.StartsWith("M")))
-                        if (!dicForLabel.ContainsKey(num))
+                    if (!(upperOperand.StartsWith("PJ") || upperOperand.StartsWith("M")))
+                        if (!dicForLabel.ContainsKey(operand))
                             error = "该行操作数并非定义的Label，也不是PJ或M操作数！";
                     break;
 
