@@ -160,8 +160,7 @@ namespace Belvovan
         /// </summary>
         private int CheckIfOperatorHasLetter(string OperValue)
         {
-            bool bo = System.Text.RegularExpressions.Regex.IsMatch(OperValue, @"[\u4e00-\u9fa5]");
-            if (bo) return -1;
+            if (System.Text.RegularExpressions.Regex.IsMatch(OperValue, @"[\u4e00-\u9fa5]")) return -1;
             else
             {
                 char[] cha = new char[26];
