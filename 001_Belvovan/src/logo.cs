@@ -63,12 +63,12 @@ namespace Belvovan
         #endregion
 
         private IContainer components = null;
-        private int temp_key = 0;
+        private int grade = 0;
 
-        public logo(int temp)
+        public logo(int grade)
         {
             InitializeComponent();
-            temp_key = temp;
+            this.grade = grade;
         }
 
         private void logo_Load(object sender, EventArgs e)
@@ -82,7 +82,7 @@ namespace Belvovan
             // later ticks create no second Form1.
             if (this.Visible)
             {
-                Form1 f1 = new Form1(temp_key);
+                Form1 f1 = new Form1(grade);
                 this.Visible = false;
                 // Owning the hidden splash by Form1 keeps it tied to the main window instead of
                 // leaving it ownerless.
