@@ -53,7 +53,7 @@ namespace Belvovan
                 if (DgvSuqence[myKey].Tag.ToString()=="")     //界面中还有空位
                 {
                     tab.TabPages.Add(myKey, "PA新建文件(new file)");
-                    DataGridView newDgv = (DataGridView)DgvSuqence[myKey];
+                    DataGridView newDgv = DgvSuqence[myKey];
                     tab.TabPages[myKey].Controls.Add(newDgv);
                     newDgv.Tag = myKey;
                     newDgv.Visible = true;
@@ -99,7 +99,7 @@ namespace Belvovan
                 if (DgvSuqence[myKey].Tag==null || DgvSuqence[myKey].Tag.ToString().Equals(string.Empty))     //界面中还有空位
                 {
                     tab.TabPages.Add(myKey, "PA新文件(new file)");
-                    DataGridView newDgv = (DataGridView)DgvSuqence[myKey];
+                    DataGridView newDgv = DgvSuqence[myKey];
                     tab.TabPages[myKey].Controls.Add(newDgv);
                     newDgv.Tag = myKey;
                    
@@ -272,7 +272,7 @@ namespace Belvovan
                 if (DgvSuqence[myKey].Tag.ToString() == "")     //界面中还有空位
                 {
                     tab.TabPages.Add(myKey, newPaName);
-                    newDgv = (DataGridView)DgvSuqence[myKey];
+                    newDgv = DgvSuqence[myKey];
                     DataTable dt = (DataTable)newDgv.DataSource;
                     for (int j = 0; j < read.Length; j++)
                     {
