@@ -32,7 +32,7 @@ namespace Belvovan
                 if (DgvSuqence[myKey].Tag == null)     //界面中还有空位
                 {
                     tab.TabPages.Add(myKey, "PJ新建文件");
-                    DataGridView newDgv = (DataGridView)DgvSuqence[myKey];
+                    DataGridView newDgv = DgvSuqence[myKey];
                     tab.TabPages[myKey].Controls.Add(newDgv);
                     newDgv.Tag = myKey;
                     newDgv.Visible = true;
@@ -78,7 +78,7 @@ namespace Belvovan
                 if (DgvSuqence[myKey].Tag == null || DgvSuqence[myKey].Tag.ToString().Equals(string.Empty))     //界面中还有空位
                 {
                     tab.TabPages.Add(myKey, "PJ新文件");
-                    DataGridView newDgv = (DataGridView)DgvSuqence[myKey];
+                    DataGridView newDgv = DgvSuqence[myKey];
                     tab.TabPages[myKey].Controls.Add(newDgv);
                     newDgv.Tag = myKey;
                     newDgv.Visible = true;
@@ -258,7 +258,7 @@ namespace Belvovan
                 if (DgvSuqence[myKey].Tag == null || DgvSuqence[myKey].Tag.ToString().Equals(string.Empty))     //界面中还有空位
                 {
                     tab.TabPages.Add(myKey, newPaName);
-                    newDgv = (DataGridView)DgvSuqence[myKey];
+                    newDgv = DgvSuqence[myKey];
                     DataTable dt = (DataTable)newDgv.DataSource;
                     for (int j = 0; j < read.Length; j++)
                     {
