@@ -96,7 +96,7 @@ namespace Belvovan
 
                 // Assigning the bitmap as background makes the tab show it without handling its
                 // own paint.
-                tabPage1.BackgroundImage = (Image)bitmap;
+                tabPage1.BackgroundImage = bitmap;
 
                 bitmap = new Bitmap(tabPage2.Width, tabPage2.Height);
                 graphics = Graphics.FromImage(bitmap);
@@ -122,7 +122,7 @@ namespace Belvovan
                 graphics.DrawLine(new Pen(Color.Red, 1), new Point(tabPage2.Width / 2, 0), new Point(tabPage2.Width / 2, tabPage2.Height));
                 graphics.DrawLine(new Pen(Color.Red, 1), new Point(tabPage2.Width / 2, 0), new Point((int)((double)(tabPage2.Width / 2) + 10.0 * Math.Cos(3.9269908169872414)), (int)(10.0 * Math.Sin(3.9269908169872414))));
                 graphics.DrawLine(new Pen(Color.Red, 1), new Point(tabPage2.Width / 2, 0), new Point((int)((double)(tabPage2.Width / 2) + 10.0 * Math.Cos(5.497787143782138)), (int)(10.0 * Math.Sin(5.497787143782138))));
-                tabPage2.BackgroundImage = (Image)bitmap;
+                tabPage2.BackgroundImage = bitmap;
             }
             catch
             {
