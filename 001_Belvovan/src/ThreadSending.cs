@@ -64,11 +64,9 @@ namespace Belvovan
                 // Burning is only offered when verification found no differences.
                 if (DialogResult.Yes == MessageBox.Show("是否烧写", "烧写", MessageBoxButtons.YesNo))
                 {
-                    string strErrorResult = string.Empty;
                     if (!modbus.EEoperation("set"))
                     {
-                        strErrorResult = strErrorResult + modbus.ModBusStatus;
-                        MessageBox.Show(strErrorResult, "执行内部命令", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        MessageBox.Show(modbus.ModBusStatus, "执行内部命令", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         return;
                     }
                     else
