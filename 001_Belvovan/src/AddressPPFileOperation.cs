@@ -139,7 +139,6 @@ namespace Belvovan
             (ref TabControl tab, Transmition.I_Transmit modbus,
              ref string text1, ref string text2,ref string text3, ref string v)
         {
-            string errormessage = string.Empty;//错误信息
             // 17 interrupt-table words and 704 program words; the sizes must match what
             // ThreadSending writes and verifies.
             short[] PPInt = new short[17];
@@ -149,16 +148,14 @@ namespace Belvovan
             // half-filled page appears.
             if (!modbus.readparam(ref ppOrder))
             {
-                errormessage += modbus.ModBusStatus;
-                MessageBox.Show(errormessage, "从驱动器中读取PP程序参数(Upload PP program from servo)",
+                MessageBox.Show(modbus.ModBusStatus, "从驱动器中读取PP程序参数(Upload PP program from servo)",
                     MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
             modbus.start = "中断入口地址表(PP功能16级中断)";
             if (!modbus.readparam(ref PPInt))
             {
-                errormessage += modbus.ModBusStatus;
-                MessageBox.Show(errormessage, "从驱动器中读取PP程序参数(Upload PP program from servo)",
+                MessageBox.Show(modbus.ModBusStatus, "从驱动器中读取PP程序参数(Upload PP program from servo)",
                     MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
