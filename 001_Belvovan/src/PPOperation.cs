@@ -435,7 +435,7 @@ namespace Belvovan
                     {
                         PPinAddress[i] = 0;
                     }
-                    for (int i = 0; i < 704; i++)
+                    for (int i = 0; i < PPOrderLength; i++)
                     {
                         PPOrder[i] = 0;
                     }
