@@ -601,7 +601,7 @@ namespace Belvovan
                     {
                         ifPJM = true;
                     }
-                    return (tx as XmlElement).GetAttribute("OrderValue").ToString();
+                    return (tx as XmlElement).GetAttribute("OrderValue");
                 }
             }
             return string.Empty;
@@ -628,7 +628,7 @@ namespace Belvovan
                 string readValue = (tx as XmlElement).GetAttribute("Value");
                 if (Value == short.Parse(readValue))
                 {
-                    return (tx as XmlElement).GetAttribute("OperName").ToString();
+                    return (tx as XmlElement).GetAttribute("OperName");
                 }
             }
             return string.Empty;
