@@ -77,7 +77,7 @@ namespace Belvovan
             {
                 // GetAttribute gives an empty string when the attribute is missing, so an unmarked
                 // file and a file with no "struct" node both read as empty.
-                return ((XmlElement)xmlNode).GetAttribute("filestruct").ToString();
+                return ((XmlElement)xmlNode).GetAttribute("filestruct");
             }
             else
             {
