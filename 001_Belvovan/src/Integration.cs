@@ -191,7 +191,7 @@ namespace Belvovan
                 // the combo box; any other operand goes through the address map.
                 if (value.StartsWith("PJ")||value.StartsWith("M"))
                 {
-                    PPOrder[i * 2 + 1] = FindPJMValue(value, cb).ToString();
+                    PPOrder[i * 2 + 1] = FindPJMValue(value, cb);
                 }
                 else
                 {
