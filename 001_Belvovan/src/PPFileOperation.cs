@@ -105,7 +105,7 @@ namespace Belvovan
                 pparafile.PPSaveFile("PP", ref tab, ref filesuqence, text1, text2, text3);
                 if (tab.TabPages[tab.SelectedIndex].Text.Contains("*"))
                 {
-                    string strnew = tab.TabPages[tab.SelectedIndex].Text.ToString();
+                    string strnew = tab.TabPages[tab.SelectedIndex].Text;
                     // The title is cut at the first '*', which drops the unsaved-changes mark and
                     // anything after it.
                     strnew = strnew.Remove(strnew.IndexOf('*'));
