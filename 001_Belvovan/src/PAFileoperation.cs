@@ -127,7 +127,7 @@ namespace Belvovan
                 pf.SaveFile("PA", ref tab, paramLength, ref filesuqence);
                 if (tab.TabPages[tab.SelectedIndex].Text.Contains("*"))
                 {
-                    string p = tab.TabPages[tab.SelectedIndex].Text.ToString();
+                    string p = tab.TabPages[tab.SelectedIndex].Text;
                     p = p.Remove(p.IndexOf('*'));
                     tab.TabPages[tab.SelectedIndex].Text = p;
                 }
