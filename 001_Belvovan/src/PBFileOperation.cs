@@ -146,7 +146,7 @@ namespace Belvovan
                 // 修改页名称
                 if (tab.TabPages[tab.SelectedIndex].Text.Contains("*"))
                 {
-                    string aa = tab.TabPages[tab.SelectedIndex].Text.ToString();
+                    string aa = tab.TabPages[tab.SelectedIndex].Text;
                     // Everything from the first "*" onward is cut from the title, so "a.pb*"
                     // becomes "a.pb".
                     aa = aa.Remove(aa.IndexOf('*'));
