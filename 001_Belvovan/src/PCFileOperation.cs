@@ -152,7 +152,7 @@ namespace Belvovan
                 pf.SaveFile("PC", ref tab, paramLength, ref filesuqence);
                 if (tab.TabPages[tab.SelectedIndex].Text.Contains("*"))
                 {
-                    string txt = tab.TabPages[tab.SelectedIndex].Text.ToString();
+                    string txt = tab.TabPages[tab.SelectedIndex].Text;
                     txt = txt.Remove(txt.IndexOf('*'));
                     tab.TabPages[tab.SelectedIndex].Text = txt;
                 }
