@@ -138,7 +138,7 @@ namespace Belvovan
                 //判断修该后的文件是否保存，存在“*”标志
                 if (tab.TabPages[tab.SelectedIndex].Text.Contains("*"))
                 {
-                    string helptabtext = tab.TabPages[tab.SelectedIndex].Text.ToString();
+                    string helptabtext = tab.TabPages[tab.SelectedIndex].Text;
                     // The "*" marks unsaved changes. Everything from the "*" to the end of the
                     // text is cut off, which leaves only the file name.
                     helptabtext = helptabtext.Remove(helptabtext.IndexOf('*'));
