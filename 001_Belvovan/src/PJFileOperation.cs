@@ -107,7 +107,7 @@ namespace Belvovan
                 pf.SaveFile("PJ", ref tab, paramLength, ref filesuqence);
                 if (tab.TabPages[tab.SelectedIndex].Text.Contains("*"))
                 {
-                    string p=tab.TabPages[tab.SelectedIndex].Text.ToString();
+                    string p=tab.TabPages[tab.SelectedIndex].Text;
                     // Drops everything from the first '*' on, for example "a.pj*" becomes "a.pj".
                     p=p.Remove(p.IndexOf('*'));
                     tab.TabPages[tab.SelectedIndex].Text =p;
