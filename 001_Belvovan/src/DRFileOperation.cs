@@ -89,7 +89,7 @@ namespace Belvovan
                 pf.SaveFile("电机参数", ref tab, paramLength, ref filesuqence);
                 if (tab.TabPages[tab.SelectedIndex].Text.Contains("*"))
                 {
-                    string txt = tab.TabPages[tab.SelectedIndex].Text.ToString();
+                    string txt = tab.TabPages[tab.SelectedIndex].Text;
                     txt = txt.Remove(txt.IndexOf('*'));
                     tab.TabPages[tab.SelectedIndex].Text = txt;
                 }
