@@ -69,7 +69,7 @@ namespace Belvovan
         {
             ParametreFile csf = new ParametreFile();
             //如果当前界面含有没保存的则‘*’删除
-            string temp = tab.TabPages[tab.SelectedIndex].Text.ToString();
+            string temp = tab.TabPages[tab.SelectedIndex].Text;
             // Remove cuts off everything from the first '*', so "cam.ecp*" becomes the key
             // "cam.ecp".
             if (temp.Contains("*"))
