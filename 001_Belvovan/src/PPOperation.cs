@@ -858,7 +858,7 @@ namespace Belvovan
         {
             string startupPath = AppDomain.CurrentDomain.BaseDirectory;
             XmlDocument xmlDoc = new XmlDocument();
-            xmlDoc.Load(startupPath + "OrderTranslate.xml");
+            xmlDoc.Load(startupPath + PPTranslateReference);
             XmlNode root = xmlDoc.SelectSingleNode("root");
             // The limits come from the instruction's own element in OrderTranslate.xml. An
             // instruction with no element, or a missing ValueMax or ValueMin, throws.
@@ -879,7 +879,7 @@ namespace Belvovan
 
             string startupPath = AppDomain.CurrentDomain.BaseDirectory;
             XmlDocument xmlDoc = new XmlDocument();
-            xmlDoc.Load(startupPath + "OrderTranslate.xml");
+            xmlDoc.Load(startupPath + PPTranslateReference);
             XmlNode root = xmlDoc.SelectSingleNode("root");
             XmlNode nodeElement;
             try
@@ -908,7 +908,7 @@ namespace Belvovan
                 return true;
             string startupPath = AppDomain.CurrentDomain.BaseDirectory;
             XmlDocument xmlDoc = new XmlDocument();
-            xmlDoc.Load(startupPath + "OrderTranslate.xml");
+            xmlDoc.Load(startupPath + PPTranslateReference);
             XmlNode root = xmlDoc.SelectSingleNode("root");
             try
             {
@@ -969,7 +969,7 @@ namespace Belvovan
         {
             XmlDocument xmlDoc = new XmlDocument();
             string startupPath = AppDomain.CurrentDomain.BaseDirectory;
-            xmlDoc.Load(startupPath + "OrderTranslate.xml");
+            xmlDoc.Load(startupPath + PPTranslateReference);
             XmlNode root = xmlDoc.SelectSingleNode("root");
             for (int row = 0; row < dgv.Rows.Count - 1; row++)
             {
