@@ -89,18 +89,18 @@ namespace Belvovan
                 pf.SaveFile("电机参数", ref tab, paramLength, ref filesuqence);
                 if (tab.TabPages[tab.SelectedIndex].Text.Contains("*"))
                 {
-                    string txt = tab.TabPages[tab.SelectedIndex].Text.ToString();
+                    string txt = tab.TabPages[tab.SelectedIndex].Text;
                     txt = txt.Remove(txt.IndexOf('*'));
                     tab.TabPages[tab.SelectedIndex].Text = txt;
                 }
             }
             else
             {
-                string propater = pf.SaveAs("电机参数", ref tab, ref filesuqence, paramLength);
-                if (!propater.Equals(string.Empty))
+                string path = pf.SaveAs("电机参数", ref tab, ref filesuqence, paramLength);
+                if (!path.Equals(string.Empty))
                 {
-                    filesuqence[tab.TabPages[tab.SelectedIndex].Name] = propater;
-                    FileInfo f = new FileInfo(propater);
+                    filesuqence[tab.TabPages[tab.SelectedIndex].Name] = path;
+                    FileInfo f = new FileInfo(path);
                     tab.TabPages[tab.SelectedIndex].Text = f.Name;
                 }
             }

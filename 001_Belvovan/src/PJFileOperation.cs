@@ -32,7 +32,7 @@ namespace Belvovan
                 if (DgvSuqence[myKey].Tag == null)     //界面中还有空位
                 {
                     tab.TabPages.Add(myKey, "PJ新建文件");
-                    DataGridView newDgv = (DataGridView)DgvSuqence[myKey];
+                    DataGridView newDgv = DgvSuqence[myKey];
                     tab.TabPages[myKey].Controls.Add(newDgv);
                     newDgv.Tag = myKey;
                     newDgv.Visible = true;
@@ -78,7 +78,7 @@ namespace Belvovan
                 if (DgvSuqence[myKey].Tag == null || DgvSuqence[myKey].Tag.ToString().Equals(string.Empty))     //界面中还有空位
                 {
                     tab.TabPages.Add(myKey, "PJ新文件");
-                    DataGridView newDgv = (DataGridView)DgvSuqence[myKey];
+                    DataGridView newDgv = DgvSuqence[myKey];
                     tab.TabPages[myKey].Controls.Add(newDgv);
                     newDgv.Tag = myKey;
                     newDgv.Visible = true;
@@ -107,7 +107,7 @@ namespace Belvovan
                 pf.SaveFile("PJ", ref tab, paramLength, ref filesuqence);
                 if (tab.TabPages[tab.SelectedIndex].Text.Contains("*"))
                 {
-                    string p=tab.TabPages[tab.SelectedIndex].Text.ToString();
+                    string p=tab.TabPages[tab.SelectedIndex].Text;
                     // Drops everything from the first '*' on, for example "a.pj*" becomes "a.pj".
                     p=p.Remove(p.IndexOf('*'));
                     tab.TabPages[tab.SelectedIndex].Text =p;
@@ -258,7 +258,7 @@ namespace Belvovan
                 if (DgvSuqence[myKey].Tag == null || DgvSuqence[myKey].Tag.ToString().Equals(string.Empty))     //界面中还有空位
                 {
                     tab.TabPages.Add(myKey, newPaName);
-                    newDgv = (DataGridView)DgvSuqence[myKey];
+                    newDgv = DgvSuqence[myKey];
                     DataTable dt = (DataTable)newDgv.DataSource;
                     for (int j = 0; j < read.Length; j++)
                     {

@@ -105,7 +105,7 @@ namespace Belvovan
                 pparafile.PPSaveFile("PP", ref tab, ref filesuqence, text1, text2, text3);
                 if (tab.TabPages[tab.SelectedIndex].Text.Contains("*"))
                 {
-                    string strnew = tab.TabPages[tab.SelectedIndex].Text.ToString();
+                    string strnew = tab.TabPages[tab.SelectedIndex].Text;
                     // The title is cut at the first '*', which drops the unsaved-changes mark and
                     // anything after it.
                     strnew = strnew.Remove(strnew.IndexOf('*'));
@@ -133,9 +133,8 @@ namespace Belvovan
 
                     if (filesuqence.ContainsKey(tab.TabPages[tab.SelectedIndex].Name))
                     {
-                        FileInfo FilePP86 = new System.IO.FileInfo(filesuqence[tab.TabPages[tab.SelectedIndex].Name]);
                         // The tab title becomes the bare file name of the saved path.
-                        tab.TabPages[tab.SelectedIndex].Text = FilePP86.Name;
+                        tab.TabPages[tab.SelectedIndex].Text = new System.IO.FileInfo(filesuqence[tab.TabPages[tab.SelectedIndex].Name]).Name;
                     }
                 }
             }

@@ -435,7 +435,7 @@ namespace Belvovan
                     {
                         PPinAddress[i] = 0;
                     }
-                    for (int i = 0; i < 704; i++)
+                    for (int i = 0; i < PPOrderLength; i++)
                     {
                         PPOrder[i] = 0;
                     }
@@ -601,7 +601,7 @@ namespace Belvovan
                     {
                         ifPJM = true;
                     }
-                    return (tx as XmlElement).GetAttribute("OrderValue").ToString();
+                    return (tx as XmlElement).GetAttribute("OrderValue");
                 }
             }
             return string.Empty;
@@ -628,7 +628,7 @@ namespace Belvovan
                 string readValue = (tx as XmlElement).GetAttribute("Value");
                 if (Value == short.Parse(readValue))
                 {
-                    return (tx as XmlElement).GetAttribute("OperName").ToString();
+                    return (tx as XmlElement).GetAttribute("OperName");
                 }
             }
             return string.Empty;
@@ -829,8 +829,7 @@ namespace Belvovan
         {
             // The range 一-龥 covers common CJK ideographs. An operand with any of them is treated
             // as a Chinese label.
-            bool blean = System.Text.RegularExpressions.Regex.IsMatch(OperValue, "[一-龥]");
-            if (blean)
+            if (System.Text.RegularExpressions.Regex.IsMatch(OperValue, "[一-龥]"))
             {
                 return -1;
             }
@@ -859,7 +858,7 @@ namespace Belvovan
         {
             string startupPath = AppDomain.CurrentDomain.BaseDirectory;
             XmlDocument xmlDoc = new XmlDocument();
-            xmlDoc.Load(startupPath + "OrderTranslate.xml");
+            xmlDoc.Load(startupPath + PPTranslateReference);
             XmlNode root = xmlDoc.SelectSingleNode("root");
             // The limits come from the instruction's own element in OrderTranslate.xml. An
             // instruction with no element, or a missing ValueMax or ValueMin, throws.
@@ -880,7 +879,7 @@ namespace Belvovan
 
             string startupPath = AppDomain.CurrentDomain.BaseDirectory;
             XmlDocument xmlDoc = new XmlDocument();
-            xmlDoc.Load(startupPath + "OrderTranslate.xml");
+            xmlDoc.Load(startupPath + PPTranslateReference);
             XmlNode root = xmlDoc.SelectSingleNode("root");
             XmlNode nodeElement;
             try
@@ -909,7 +908,7 @@ namespace Belvovan
                 return true;
             string startupPath = AppDomain.CurrentDomain.BaseDirectory;
             XmlDocument xmlDoc = new XmlDocument();
-            xmlDoc.Load(startupPath + "OrderTranslate.xml");
+            xmlDoc.Load(startupPath + PPTranslateReference);
             XmlNode root = xmlDoc.SelectSingleNode("root");
             try
             {
@@ -970,7 +969,7 @@ namespace Belvovan
         {
             XmlDocument xmlDoc = new XmlDocument();
             string startupPath = AppDomain.CurrentDomain.BaseDirectory;
-            xmlDoc.Load(startupPath + "OrderTranslate.xml");
+            xmlDoc.Load(startupPath + PPTranslateReference);
             XmlNode root = xmlDoc.SelectSingleNode("root");
             for (int row = 0; row < dgv.Rows.Count - 1; row++)
             {
