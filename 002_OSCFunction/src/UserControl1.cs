@@ -959,7 +959,7 @@ namespace OSC_Function
         /// </summary>
         /// <param name="response">响应</param>
         /// <param name="message">发出的命令</param>
-        private bool CheckDriverCrc(byte[] response, byte[] message)
+        private bool CheckFunctionCode(byte[] response, byte[] message)
         {
             // Compares only the function byte. A Modbus exception reply sets its high bit, so it
             // fails here.
@@ -1128,7 +1128,7 @@ namespace OSC_Function
                     
                     return false;
                 }
-                else if (!this.CheckDriverCrc(return_message, message))
+                else if (!this.CheckFunctionCode(return_message, message))
                 {
                     MessageBox.Show("通讯数据出错(Wrong message)", "通道选择(Channel selection)");
                     return false;
@@ -1268,7 +1268,7 @@ namespace OSC_Function
                     
                     return false;
                 }
-                else if (!this.CheckDriverCrc(return_message, message))
+                else if (!this.CheckFunctionCode(return_message, message))
                 {
                     MessageBox.Show("驱动器通讯CRC校验出错(Wrong messages)", "采样周期(Sampling period)");
                     return false;
@@ -1329,7 +1329,7 @@ namespace OSC_Function
                     MessageBox.Show("记录深度下发失败(Failed to download the recording depth)", "记录深度(Recording depth)");
                     return false;
                 }
-                else if (!this.CheckDriverCrc(return_message, message))
+                else if (!this.CheckFunctionCode(return_message, message))
                 {
                     MessageBox.Show("驱动器通讯CRC校验出错(CRC checksum error)", "记录深度(Recording depth)");
                     return false;
@@ -1394,7 +1394,7 @@ namespace OSC_Function
                 {
                     return false;
                 }
-                else if (!this.CheckDriverCrc(ClearResponse, ClearMessage))
+                else if (!this.CheckFunctionCode(ClearResponse, ClearMessage))
                 {
                     return false;
                 }
@@ -1593,7 +1593,7 @@ namespace OSC_Function
                 }
                 else
                 {
-                    if (!this.CheckDriverCrc(ClStopRe, ClStopMe))
+                    if (!this.CheckFunctionCode(ClStopRe, ClStopMe))
                     {
                         return false;
                     }
@@ -1973,7 +1973,7 @@ namespace OSC_Function
                         {
                             break;
                         }
-                        if (this.CheckResponse(ReadyResponse) && this.CheckDriverCrc(ReadyResponse, ReadyMessage))
+                        if (this.CheckResponse(ReadyResponse) && this.CheckFunctionCode(ReadyResponse, ReadyMessage))
                         {
                             // Register 2700 is read as one big-endian word, and polling repeats
                             // until bit 2 (mask 4) is set.
@@ -1996,7 +1996,7 @@ namespace OSC_Function
                         catch { break; }
                         if (this.CheckResponse(response))
                         {
-                            if (!this.CheckDriverCrc(response, message))
+                            if (!this.CheckFunctionCode(response, message))
                             {
                                 for (int j = 0; j < transmit_register; j++)
                                     test.Add("错误");
@@ -2063,7 +2063,7 @@ namespace OSC_Function
                         {
                             break;
                         }
-                        if (this.CheckResponse(ReadyResponse) && this.CheckDriverCrc(ReadyResponse, ReadyMessage))
+                        if (this.CheckResponse(ReadyResponse) && this.CheckFunctionCode(ReadyResponse, ReadyMessage))
                         {
                             short j = (short)ReadyResponse[3];
                             j <<= 8;
@@ -2086,7 +2086,7 @@ namespace OSC_Function
                             this.GetResponse(ref total_rb);
                         }
                         catch { break; }
-                        if (this.CheckResponse(ReadyResponse) && this.CheckDriverCrc(ReadyResponse, ReadyMessage))
+                        if (this.CheckResponse(ReadyResponse) && this.CheckFunctionCode(ReadyResponse, ReadyMessage))
                         {
                             // Combines the two registers read from 6117. Example: first register
                             // 300 (bytes 3-4) and second register 2 (bytes 5-6) give 2 * 5000 +
@@ -2107,7 +2107,7 @@ namespace OSC_Function
                         {
                             break;
                         }
-                        if (this.CheckResponse(ReadyResponse) && this.CheckDriverCrc(ReadyResponse, ReadyMessage))
+                        if (this.CheckResponse(ReadyResponse) && this.CheckFunctionCode(ReadyResponse, ReadyMessage))
                         {
                             short j = (short)ReadyResponse[3];
                             j <<= 8;
@@ -2130,7 +2130,7 @@ namespace OSC_Function
 
                         if (this.CheckResponse(response))
                         {
-                            if (!this.CheckDriverCrc(response, message))
+                            if (!this.CheckFunctionCode(response, message))
                             {
                                 for (int i = 0; i < transmit_register; i++)
                                     test.Add("错误");
