@@ -1663,34 +1663,34 @@ namespace OSC_Function
             doc.XmlResolver = null;
             doc.Load(filename);
             XmlNode xn = doc.SelectSingleNode("root");
-            XmlNode xns = xn.SelectSingleNode("struct");
-            (xns as XmlElement).SetAttribute("filestruct", "ChannelValues");
-            XmlNode xnc = xn.SelectSingleNode("Chcount");
-            int xxyz = 0;
+            XmlNode struct_node = xn.SelectSingleNode("struct");
+            (struct_node as XmlElement).SetAttribute("filestruct", "ChannelValues");
+            XmlNode count_node = xn.SelectSingleNode("Chcount");
+            int channel_count = 0;
             if (ch1.CH_ON)
-                xxyz++;
+                channel_count++;
             if (ch2.CH_ON)
-                xxyz++;
+                channel_count++;
             if (ch3.CH_ON)
-                xxyz++;
+                channel_count++;
             if (ch4.CH_ON)
-                xxyz++;
-            (xnc as XmlElement).SetAttribute("count", xxyz.ToString());
-            XmlNode xnclxp = xn.SelectSingleNode("XUnit");
-            (xnclxp as XmlElement).SetAttribute("unit", Xunit);
+                channel_count++;
+            (count_node as XmlElement).SetAttribute("count", channel_count.ToString());
+            XmlNode xunit_node = xn.SelectSingleNode("XUnit");
+            (xunit_node as XmlElement).SetAttribute("unit", Xunit);
             for (int k = 0; k < 4; k++)
             {
-                XmlNode xycd = xn.SelectSingleNode(allyunit[k]);
-                (xycd as XmlElement).SetAttribute("unit", Yunit[k].ToString());
+                XmlNode yunit_node = xn.SelectSingleNode(allyunit[k]);
+                (yunit_node as XmlElement).SetAttribute("unit", Yunit[k].ToString());
             }
-            XmlNode ch1xxyyySSSPPP = xn.SelectSingleNode(allspecial[0]);
-            (ch1xxyyySSSPPP as XmlElement).SetAttribute("sp", ch1.CH_SPECIAL.ToString());
-            XmlNode ch2xxyyySSSPPP = xn.SelectSingleNode(allspecial[1]);
-            (ch2xxyyySSSPPP as XmlElement).SetAttribute("sp", ch2.CH_SPECIAL.ToString());
-            XmlNode ch3xxyyySSSPPP = xn.SelectSingleNode(allspecial[2]);
-            (ch3xxyyySSSPPP as XmlElement).SetAttribute("sp", ch3.CH_SPECIAL.ToString());
-            XmlNode ch4xxyyySSSPPP = xn.SelectSingleNode(allspecial[3]); 
-            (ch4xxyyySSSPPP as XmlElement).SetAttribute("sp", ch4.CH_SPECIAL.ToString());
+            XmlNode ch1_sp_node = xn.SelectSingleNode(allspecial[0]);
+            (ch1_sp_node as XmlElement).SetAttribute("sp", ch1.CH_SPECIAL.ToString());
+            XmlNode ch2_sp_node = xn.SelectSingleNode(allspecial[1]);
+            (ch2_sp_node as XmlElement).SetAttribute("sp", ch2.CH_SPECIAL.ToString());
+            XmlNode ch3_sp_node = xn.SelectSingleNode(allspecial[2]);
+            (ch3_sp_node as XmlElement).SetAttribute("sp", ch3.CH_SPECIAL.ToString());
+            XmlNode ch4_sp_node = xn.SelectSingleNode(allspecial[3]); 
+            (ch4_sp_node as XmlElement).SetAttribute("sp", ch4.CH_SPECIAL.ToString());
             
             
 
@@ -1736,24 +1736,24 @@ namespace OSC_Function
             XmlDocument doc = new XmlDocument();
             doc.XmlResolver = null;
             doc.Load(aimFile);
-            XmlNode xns = doc.DocumentElement.SelectSingleNode("struct");
-            string fileType = (xns as XmlElement).GetAttribute("filestruct");
+            XmlNode struct_node = doc.DocumentElement.SelectSingleNode("struct");
+            string fileType = (struct_node as XmlElement).GetAttribute("filestruct");
             if (!fileType.Equals("ChannelValues"))
             {
                 MessageBox.Show("打开的文件类型不符(Open the file type does not match)", "通道打开(Open)", MessageBoxButtons.OK);
                 return false;
             }
-            XmlNode xnc = doc.DocumentElement.SelectSingleNode("Chcount");
-            Ccount = int.Parse((xnc as XmlElement).GetAttribute("count"));
-            XmlNode xncl = doc.DocumentElement.SelectSingleNode("XUnit");
-            Xunit =int.Parse((xncl as XmlElement).GetAttribute("unit"));
+            XmlNode count_node = doc.DocumentElement.SelectSingleNode("Chcount");
+            Ccount = int.Parse((count_node as XmlElement).GetAttribute("count"));
+            XmlNode xunit_node = doc.DocumentElement.SelectSingleNode("XUnit");
+            Xunit =int.Parse((xunit_node as XmlElement).GetAttribute("unit"));
             for (int i = 0; i < 4; i++)
             {
                 // Reads YUnit1..YUnit4 by position, so they must be root's 4th to 7th child nodes.
-                XmlNode ch1xxyyy = doc.DocumentElement.ChildNodes[3 + i];
-                Yunit[i] = float.Parse((ch1xxyyy as XmlElement).GetAttribute("unit"));
-                XmlNode Ch1SPcfg = doc.DocumentElement.SelectSingleNode(allspecial[i]);
-                csp[i] = int.Parse((Ch1SPcfg as XmlElement).GetAttribute("sp"));
+                XmlNode yunit_node = doc.DocumentElement.ChildNodes[3 + i];
+                Yunit[i] = float.Parse((yunit_node as XmlElement).GetAttribute("unit"));
+                XmlNode sp_node = doc.DocumentElement.SelectSingleNode(allspecial[i]);
+                csp[i] = int.Parse((sp_node as XmlElement).GetAttribute("sp"));
             }
             
             return true;
