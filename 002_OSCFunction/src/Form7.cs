@@ -262,11 +262,11 @@ namespace OSC_Function
             // Non-numeric text there throws before any settings are read.
             this.trackBar1.SetRange(-int.Parse(this.comboBox11.Text), int.Parse(this.comboBox11.Text));
            this.userControl11.BaudRate = modbus.BaudRate;
-           direction = System.AppDomain.CurrentDomain.BaseDirectory.ToString();
-           direction = direction + "EEversion.ini";
+           iniPath = System.AppDomain.CurrentDomain.BaseDirectory.ToString();
+           iniPath = iniPath + "EEversion.ini";
            StringBuilder str = new StringBuilder(255);
            //buttonStatus
-           int ret = GetPrivateProfileString("Style", "s", "nop", str, 255, direction);
+           int ret = GetPrivateProfileString("Style", "s", "nop", str, 255, iniPath);
            buttonStatus = Convert.ToInt32(str.ToString());
            // When Power is not 4, the saved mode is overridden and the recorder button hidden, so
            // only the oscilloscope mode (1) is reachable.
@@ -333,7 +333,7 @@ namespace OSC_Function
 
            }
 
-           ret = GetPrivateProfileString("Track_bar", "Tri", "nop", str, 255, direction);
+           ret = GetPrivateProfileString("Track_bar", "Tri", "nop", str, 255, iniPath);
            trackBar1.Value = Convert.ToInt16(str.ToString());
            lab_track.Text = str.ToString();
            for (int i = 0; i < 4; i++)
@@ -341,7 +341,7 @@ namespace OSC_Function
                switch (i)
                {
                    case 0:
-                       ret = GetPrivateProfileString("Tri_Io", "tio0", "nop", str, 255, direction);
+                       ret = GetPrivateProfileString("Tri_Io", "tio0", "nop", str, 255, iniPath);
                        // A BitArray built from an int has 32 bits, with bit 0 as the least
                        // significant. Cutting Length to 16 keeps the low half. Only 3 checkboxes
                        // are restored for group 1, and 16 for groups 2 and 3; group 0 is kept only
@@ -351,7 +351,7 @@ namespace OSC_Function
                        trigger_io_bit_map[0].Length = 16;
                        break;
                    case 1:
-                       ret = GetPrivateProfileString("Tri_Io", "tio1", "nop", str, 255, direction);
+                       ret = GetPrivateProfileString("Tri_Io", "tio1", "nop", str, 255, iniPath);
                        trigger_io[1] = Convert.ToInt16(str.ToString());
                        trigger_io_bit_map[1] = new System.Collections.BitArray(new int[] { trigger_io[1] });
                        trigger_io_bit_map[1].Length = 16;
@@ -359,7 +359,7 @@ namespace OSC_Function
                            bit_map_1[j].Checked = trigger_io_bit_map[1][j];
                        break;
                    case 2:
-                       ret = GetPrivateProfileString("Tri_Io", "tio2", "nop", str, 255, direction);
+                       ret = GetPrivateProfileString("Tri_Io", "tio2", "nop", str, 255, iniPath);
                        trigger_io[2] = Convert.ToInt16(str.ToString());
                        trigger_io_bit_map[2] = new System.Collections.BitArray(new int[] { trigger_io[2] });
                        trigger_io_bit_map[2].Length = 16;
@@ -367,7 +367,7 @@ namespace OSC_Function
                            bit_map_2[j].Checked = trigger_io_bit_map[2][j];
                        break;
                    case 3:
-                       ret = GetPrivateProfileString("Tri_Io", "tio3", "nop", str, 255, direction);
+                       ret = GetPrivateProfileString("Tri_Io", "tio3", "nop", str, 255, iniPath);
                        trigger_io[3] = Convert.ToInt16(str.ToString());
                        trigger_io_bit_map[3] = new System.Collections.BitArray(new int[] { trigger_io[3] });
                        trigger_io_bit_map[3].Length = 16;
@@ -376,7 +376,7 @@ namespace OSC_Function
                        break;
                }
            }
-           ret = GetPrivateProfileString("Tri_Io_Out", "tio0", "nop", str, 255, direction);
+           ret = GetPrivateProfileString("Tri_Io_Out", "tio0", "nop", str, 255, iniPath);
            trigger_io_out = Convert.ToInt16(str.ToString());
            trigger_io_out_put_bit_map = new System.Collections.BitArray(new int[] { trigger_io_out });
            trigger_io_out_put_bit_map.Length = 16;
@@ -384,7 +384,7 @@ namespace OSC_Function
            for (int j = 0; j < 9; j++)
                out_bit_map[j].Checked = trigger_io_out_put_bit_map[j];
 
-           ret = GetPrivateProfileString("Tri_Typ", "ttyp", "nop", str, 255, direction);
+           ret = GetPrivateProfileString("Tri_Typ", "ttyp", "nop", str, 255, iniPath);
            trigger_type = Convert.ToInt16(str.ToString());
            // Trigger type bits: bit 0 selects IO input, bit 1 IO output and bit 2 channel
            // triggering. Bits 3 and 4 choose the channel (00 for ch1, bit 4 alone for ch2, bit 3
@@ -412,37 +412,37 @@ namespace OSC_Function
                this.down_tri.Checked = false;
            }
 
-          ret = GetPrivateProfileString("Tri_ch_triger", "tcr", "nop", str, 255, direction);
+          ret = GetPrivateProfileString("Tri_ch_triger", "tcr", "nop", str, 255, iniPath);
           textBox6.Text =  str.ToString();
-          ret = GetPrivateProfileString("Tri_ch_value", "tv0", "nop", str, 255, direction);
+          ret = GetPrivateProfileString("Tri_ch_value", "tv0", "nop", str, 255, iniPath);
           this.TRI_CH1_value.Text = str.ToString();
-          ret = GetPrivateProfileString("Tri_ch_value", "tv1", "nop", str, 255, direction);
+          ret = GetPrivateProfileString("Tri_ch_value", "tv1", "nop", str, 255, iniPath);
           this.TRI_CH2_value.Text = str.ToString();
-          ret = GetPrivateProfileString("Tri_ch_value", "tv2", "nop", str, 255, direction);
+          ret = GetPrivateProfileString("Tri_ch_value", "tv2", "nop", str, 255, iniPath);
           this.TRI_CH3_value.Text = str.ToString();
-          ret = GetPrivateProfileString("Tri_ch_value", "tv3", "nop", str, 255, direction);
+          ret = GetPrivateProfileString("Tri_ch_value", "tv3", "nop", str, 255, iniPath);
           this.TRI_CH4_value.Text = str.ToString();
-          ret = GetPrivateProfileString("Y1Mul", "y", "nop", str, 255, direction);
+          ret = GetPrivateProfileString("Y1Mul", "y", "nop", str, 255, iniPath);
           muy1 = Convert.ToInt32(str.ToString());
-          ret = GetPrivateProfileString("Y2Mul", "y", "nop", str, 255, direction);
+          ret = GetPrivateProfileString("Y2Mul", "y", "nop", str, 255, iniPath);
           muy2 = Convert.ToInt32(str.ToString());
-          ret = GetPrivateProfileString("Y3Mul", "y", "nop", str, 255, direction);
+          ret = GetPrivateProfileString("Y3Mul", "y", "nop", str, 255, iniPath);
           muy3 = Convert.ToInt32(str.ToString());
-          ret = GetPrivateProfileString("Y4Mul", "y", "nop", str, 255, direction);
+          ret = GetPrivateProfileString("Y4Mul", "y", "nop", str, 255, iniPath);
           muy4 = Convert.ToInt32(str.ToString());
 
           // Y start values are stored as ten times the displayed value; they are divided by 10
           // where they are shown.
-          ret = GetPrivateProfileString("YStart1", "ys", "nop", str, 255, direction);//起始1
+          ret = GetPrivateProfileString("YStart1", "ys", "nop", str, 255, iniPath);//起始1
           int y_s1 = Convert.ToInt32(str.ToString());
-          ret = GetPrivateProfileString("YStart2", "ys", "nop", str, 255, direction);//2
+          ret = GetPrivateProfileString("YStart2", "ys", "nop", str, 255, iniPath);//2
           int y_s2 = Convert.ToInt32(str.ToString());
-          ret = GetPrivateProfileString("YStart3", "ys", "nop", str, 255, direction);//3
+          ret = GetPrivateProfileString("YStart3", "ys", "nop", str, 255, iniPath);//3
           int y_s3 = Convert.ToInt32(str.ToString());
-          ret = GetPrivateProfileString("YStart4", "ys", "nop", str, 255, direction);//4
+          ret = GetPrivateProfileString("YStart4", "ys", "nop", str, 255, iniPath);//4
           int y_s4 = Convert.ToInt32(str.ToString());
 
-          ret = GetPrivateProfileString("Chopen", "c1", "nop", str, 255, direction);
+          ret = GetPrivateProfileString("Chopen", "c1", "nop", str, 255, iniPath);
           // A negative saved channel selection falls back to 0, which means the channel is off.
           // Values above the list size still throw.
           if (Convert.ToInt32(str.ToString()) < 0)
@@ -453,7 +453,7 @@ namespace OSC_Function
           }
           else
               this.Channel1_ComboBox.SelectedIndex = Convert.ToInt32(str.ToString());
-          ret = GetPrivateProfileString("Chopen", "c2", "nop", str, 255, direction);
+          ret = GetPrivateProfileString("Chopen", "c2", "nop", str, 255, iniPath);
           if (Convert.ToInt32(str.ToString()) < 0)
           {
               this.Channel2_ComboBox.SelectedIndex = 0;
@@ -461,7 +461,7 @@ namespace OSC_Function
           }
           else
               this.Channel2_ComboBox.SelectedIndex = Convert.ToInt32(str.ToString());
-          ret = GetPrivateProfileString("Chopen", "c3", "nop", str, 255, direction);
+          ret = GetPrivateProfileString("Chopen", "c3", "nop", str, 255, iniPath);
           if (Convert.ToInt32(str.ToString()) < 0)
           {
               this.Channel3_ComboBox.SelectedIndex = 0;
@@ -469,7 +469,7 @@ namespace OSC_Function
           }
           else
               this.Channel3_ComboBox.SelectedIndex = Convert.ToInt32(str.ToString());
-          ret = GetPrivateProfileString("Chopen", "c4", "nop", str, 255, direction);
+          ret = GetPrivateProfileString("Chopen", "c4", "nop", str, 255, iniPath);
           if (Convert.ToInt32(str.ToString()) < 0)
           {
               this.Channel4_ComboBox.SelectedIndex = 0;
@@ -478,31 +478,31 @@ namespace OSC_Function
           else
               this.Channel4_ComboBox.SelectedIndex = Convert.ToInt32(str.ToString());
           Color color = new Color();
-          ret = GetPrivateProfileString("Color", "c1", "nop", str, 255, direction);
+          ret = GetPrivateProfileString("Color", "c1", "nop", str, 255, iniPath);
           // Each channel colour is applied to both its colour button and its zero marker.
           CH1_COLOR.BackColor = RGB(Convert.ToInt32(str.ToString()));
           ch1_0_location.BackColor = RGB(Convert.ToInt32(str.ToString()));
-          ret = GetPrivateProfileString("Color", "c2", "nop", str, 255, direction);
+          ret = GetPrivateProfileString("Color", "c2", "nop", str, 255, iniPath);
           CH2_COLOR.BackColor = RGB(Convert.ToInt32(str.ToString()));
           ch2_0_location.BackColor = RGB(Convert.ToInt32(str.ToString()));
-          ret = GetPrivateProfileString("Color", "c3", "nop", str, 255, direction);
+          ret = GetPrivateProfileString("Color", "c3", "nop", str, 255, iniPath);
           CH3_COLOR.BackColor = RGB(Convert.ToInt32(str.ToString()));
           ch3_0_location.BackColor = RGB(Convert.ToInt32(str.ToString()));
-          ret = GetPrivateProfileString("Color", "c4", "nop", str, 255, direction);
+          ret = GetPrivateProfileString("Color", "c4", "nop", str, 255, iniPath);
           CH4_COLOR.BackColor = RGB(Convert.ToInt32(str.ToString()));
           ch4_0_location.BackColor = RGB(Convert.ToInt32(str.ToString()));
-          ret = GetPrivateProfileString("Color", "c5", "nop", str, 255, direction);
+          ret = GetPrivateProfileString("Color", "c5", "nop", str, 255, iniPath);
           color = RGB(Convert.ToInt32(str.ToString()));
           button11.BackColor = color;
           userControl11.A_vernier_scale_color = color;
-          ret = GetPrivateProfileString("Color", "c6", "nop", str, 255, direction);
+          ret = GetPrivateProfileString("Color", "c6", "nop", str, 255, iniPath);
           color = RGB(Convert.ToInt32(str.ToString()));
           userControl11.B_vernier_scale_color = color;
           button15.BackColor = color;
-          ret = GetPrivateProfileString("Color", "c7", "nop", str, 255, direction);
+          ret = GetPrivateProfileString("Color", "c7", "nop", str, 255, iniPath);
           button_background_colour.BackColor = RGB(Convert.ToInt32(str.ToString()));
           userControl11.Background_color = button_background_colour.BackColor;
-          ret = GetPrivateProfileString("Color", "c8", "nop", str, 255, direction);
+          ret = GetPrivateProfileString("Color", "c8", "nop", str, 255, iniPath);
           button_grid_colour.BackColor = RGB(Convert.ToInt32(str.ToString()));
           userControl11.Grid_color = button_grid_colour.BackColor;
           Channel_choose(1);
@@ -578,9 +578,9 @@ namespace OSC_Function
 
           this.pb5.Enabled = false;
           groupBox4.Enabled = false;//禁用游标调节
-          ret = GetPrivateProfileString("Sample", "s", "nop", str, 255, direction);
+          ret = GetPrivateProfileString("Sample", "s", "nop", str, 255, iniPath);
           comboBox1.SelectedIndex = Convert.ToInt32(str.ToString());
-          ret = GetPrivateProfileString("XSelectedIndex", "x", "nop", str, 255, direction);
+          ret = GetPrivateProfileString("XSelectedIndex", "x", "nop", str, 255, iniPath);
           comboBox15.SelectedIndex = Convert.ToInt32(str.ToString());
           this.userControl11.Divide();
           userControl11.SelectPort();
@@ -608,7 +608,7 @@ namespace OSC_Function
 
            // Re-selects the saved active channel. Values outside 1 to 4 leave the radio buttons
            // unchanged.
-           ret = GetPrivateProfileString("CheckBox", "index", "nop", str, 255, direction);
+           ret = GetPrivateProfileString("CheckBox", "index", "nop", str, 255, iniPath);
           
            switch (Convert.ToInt32(str.ToString()))
            {
