@@ -511,9 +511,8 @@ namespace OSC_Function
             {
                 if (comboBox15.SelectedIndex == 1)
                 {
-                    // t3 is treated as microseconds: 1E6 / |t3| gives hertz. For example, t3 =
-                    // 2000 gives 500 Hz.
-                    textBox3.Text = (1E+06f / Math.Abs(t3)).ToString();
+                    // 1E6 / |sampling_period_us| gives hertz. For example, 2000 us gives 500 Hz.
+                    textBox3.Text = (1E+06f / Math.Abs(sampling_period_us)).ToString();
                     label21.Text = "(HZ)";
                 }
                 if (comboBox15.SelectedIndex == 0)
@@ -521,19 +520,19 @@ namespace OSC_Function
                     // This picks the unit by size. For example, 1500 shows as 1.5 (ms) and 2500000
                     // shows as 2.5 (s). Any exception, such as a conversion failure, is swallowed
                     // and the text is left as it was.
-                    if (t3 > 999999f)
+                    if (sampling_period_us > 999999f)
                     {
-                        textBox3.Text = ((float)(t3 / 1E+06f)).ToString();
+                        textBox3.Text = ((float)(sampling_period_us / 1E+06f)).ToString();
                         label21.Text = "(s)";
                     }
-                    else if (t3 > 999f)
+                    else if (sampling_period_us > 999f)
                     {
-                        textBox3.Text = ((float)(t3 / 1000f)).ToString();
+                        textBox3.Text = ((float)(sampling_period_us / 1000f)).ToString();
                         label21.Text = "(ms)";
                     }
                     else
                     {
-                        textBox3.Text = ((float)t3).ToString();
+                        textBox3.Text = ((float)sampling_period_us).ToString();
                         label21.Text = "(us)";
                     }
                 }
