@@ -17,16 +17,16 @@ namespace OSC_Function
         {
             userControl11.Start_pain = false;
             Yunit = new float[4];
-            int num = 0;
-            int[] array = new int[4];
-            int num2 = 0;
-            // ReadValue fills the four unit factors, the sampling value, one channel code per
-            // channel and the baud rate. Everything below runs only when it returns true; on false
-            // the screen is left unchanged and drawing stays paused.
-            if (userControl11.ReadValue(ref Yunit, ref num, ref array, ref num2))
+            int channel_count = 0;
+            int[] channel_codes = new int[4];
+            int baud_rate = 0;
+            // ReadValue fills the four unit factors, the count of channels that are on, one channel
+            // code per channel and the baud rate. Everything below runs only when it returns true;
+            // on false the screen is left unchanged and drawing stays paused.
+            if (userControl11.ReadValue(ref Yunit, ref channel_count, ref channel_codes, ref baud_rate))
             {
-                modbus.BaudRate = num2;
-                samplingPeriodChange(num);
+                modbus.BaudRate = baud_rate;
+                samplingPeriodChange(channel_count);
                 if (buttonStatus == 1)
                 {
                     comboBox1.SelectedIndex = 0;
@@ -39,10 +39,10 @@ namespace OSC_Function
 
                 // A channel code of 0 means the channel is off. Any other code is also used as the
                 // channel combo box index, so the codes must stay in step with that list's items.
-                if (array[0] != 0)
+                if (channel_codes[0] != 0)
                 {
                     userControl11.CH1_On(true);
-                    Channel1_ComboBox.SelectedIndex = array[0];
+                    Channel1_ComboBox.SelectedIndex = channel_codes[0];
                     c1 = 1;
                 }
                 else
@@ -51,10 +51,10 @@ namespace OSC_Function
                     c1 = 0;
                 }
 
-                if (array[1] != 0)
+                if (channel_codes[1] != 0)
                 {
                     userControl11.CH2_On(true);
-                    Channel2_ComboBox.SelectedIndex = array[1];
+                    Channel2_ComboBox.SelectedIndex = channel_codes[1];
                     c2 = 1;
                 }
                 else
@@ -63,10 +63,10 @@ namespace OSC_Function
                     c2 = 0;
                 }
 
-                if (array[2] != 0)
+                if (channel_codes[2] != 0)
                 {
                     userControl11.CH3_On(true);
-                    Channel3_ComboBox.SelectedIndex = array[2];
+                    Channel3_ComboBox.SelectedIndex = channel_codes[2];
                     c3 = 1;
                 }
                 else
@@ -75,10 +75,10 @@ namespace OSC_Function
                     c3 = 0;
                 }
 
-                if (array[3] != 0)
+                if (channel_codes[3] != 0)
                 {
                     userControl11.CH4_On(true);
-                    Channel4_ComboBox.SelectedIndex = array[3];
+                    Channel4_ComboBox.SelectedIndex = channel_codes[3];
                     c4 = 1;
                 }
                 else
@@ -89,12 +89,12 @@ namespace OSC_Function
 
                 // The raw codes are passed on for every channel, including 0 for channels that are
                 // off.
-                userControl11.CH1_SP(array[0]);
-                userControl11.CH2_SP(array[1]);
-                userControl11.CH3_SP(array[2]);
-                userControl11.CH4_SP(array[3]);
+                userControl11.CH1_SP(channel_codes[0]);
+                userControl11.CH2_SP(channel_codes[1]);
+                userControl11.CH3_SP(channel_codes[2]);
+                userControl11.CH4_SP(channel_codes[3]);
 
-                if (array[0] == 0)
+                if (channel_codes[0] == 0)
                 {
                     Ch_start_lab_visible(1, false);
                     CH1_radioButton.Visible = false;
@@ -105,7 +105,7 @@ namespace OSC_Function
                 {
                     // Codes 20 and 21 show the high/low buttons instead of the start-value label.
                     // Codes 1 and 3 also hide the label.
-                    if (array[0] == 21 || array[0] == 20)
+                    if (channel_codes[0] == 21 || channel_codes[0] == 20)
                     {
                         Ch1_io_high_button.Visible = true;
                         Ch1_io_low_button.Visible = true;
@@ -113,7 +113,7 @@ namespace OSC_Function
                     }
                     else
                     {
-                        if (array[0] == 1 || array[0] == 3)
+                        if (channel_codes[0] == 1 || channel_codes[0] == 3)
                         {
                             Ch_start_lab_visible(1, false);
                         }
@@ -129,7 +129,7 @@ namespace OSC_Function
                     pb1.Visible = true;
                 }
 
-                if (array[1] == 0)
+                if (channel_codes[1] == 0)
                 {
                     Ch_start_lab_visible(2, false);
                     CH2_radioButton.Visible = false;
@@ -142,13 +142,13 @@ namespace OSC_Function
                     // When channel 2 holds code 2 or 4, it takes over channel 1's display, so
                     // channel 1's radio button, label and scale box are hidden. The same pairing
                     // applies below: channel 3 hides channel 2, and channel 4 hides channel 3.
-                    if (array[1] == 2 || array[1] == 4)
+                    if (channel_codes[1] == 2 || channel_codes[1] == 4)
                     {
                         CH1_radioButton.Visible = false;
                         ch1_l.Visible = false;
                         pb1.Visible = false;
                     }
-                    if (array[1] == 21 || array[1] == 20)
+                    if (channel_codes[1] == 21 || channel_codes[1] == 20)
                     {
                         Ch_start_lab_visible(2, false);
                         Ch2_io_high_button.Visible = true;
@@ -164,7 +164,7 @@ namespace OSC_Function
                     pb2.Visible = true;
                 }
 
-                if (array[2] == 0)
+                if (channel_codes[2] == 0)
                 {
                     Ch_start_lab_visible(3, false);
                     CH3_radioButton.Visible = false;
@@ -173,7 +173,7 @@ namespace OSC_Function
                 }
                 else
                 {
-                    if (array[2] == 2 || array[2] == 4)
+                    if (channel_codes[2] == 2 || channel_codes[2] == 4)
                     {
                         // This hides channel 2's start label, because channel 3 now covers it.
                         Ch_start_lab_visible(2, false);
@@ -186,7 +186,7 @@ namespace OSC_Function
                     pb3.Visible = true;
                 }
 
-                if (array[3] == 0)
+                if (channel_codes[3] == 0)
                 {
                     Ch_start_lab_visible(4, false);
                     CH4_radioButton.Visible = false;
@@ -195,7 +195,7 @@ namespace OSC_Function
                 }
                 else
                 {
-                    if (array[3] == 2 || array[3] == 4)
+                    if (channel_codes[3] == 2 || channel_codes[3] == 4)
                     {
                         Ch_start_lab_visible(3, false);
                         CH3_radioButton.Visible = false;
@@ -209,10 +209,10 @@ namespace OSC_Function
 
                 // The combo boxes are set again after all the visibility changes above, so each
                 // one ends on the loaded code.
-                Channel1_ComboBox.SelectedIndex = array[0];
-                Channel2_ComboBox.SelectedIndex = array[1];
-                Channel3_ComboBox.SelectedIndex = array[2];
-                Channel4_ComboBox.SelectedIndex = array[3];
+                Channel1_ComboBox.SelectedIndex = channel_codes[0];
+                Channel2_ComboBox.SelectedIndex = channel_codes[1];
+                Channel3_ComboBox.SelectedIndex = channel_codes[2];
+                Channel4_ComboBox.SelectedIndex = channel_codes[3];
                 userControl11.Divide();
                 comboBox7.SelectedIndex = 6;
                 // Progress callbacks are registered before the worker thread starts, so the first
