@@ -2423,7 +2423,7 @@ namespace OSC_Function
         /// </summary>
         public void drawLine(float length)
         {
-            Pen red = new Pen(grid_color, 1);
+            Pen grid_pen = new Pen(grid_color, 1);
             g = this.CreateGraphics();
             g.Clear(back_ground_color);
             if (net_visible)
@@ -2438,7 +2438,7 @@ namespace OSC_Function
                     {
                         try
                         {
-                            g.DrawLine(red, new PointF(i, j * 2), new PointF(i, (j + 1) * 2));
+                            g.DrawLine(grid_pen, new PointF(i, j * 2), new PointF(i, (j + 1) * 2));
                         }
                         catch
                         {
@@ -2460,8 +2460,8 @@ namespace OSC_Function
                         {
                             try
                             {
-                                g.DrawLine(red, new PointF(j * 2, this.Size.Height / 2 + i * length), new PointF((j + 1) * 2, this.Size.Height / 2 + i * length));
-                                g.DrawLine(red, new PointF(j * 2, this.Size.Height / 2 - i * length), new PointF((j + 1) * 2, this.Size.Height / 2 - i * length));
+                                g.DrawLine(grid_pen, new PointF(j * 2, this.Size.Height / 2 + i * length), new PointF((j + 1) * 2, this.Size.Height / 2 + i * length));
+                                g.DrawLine(grid_pen, new PointF(j * 2, this.Size.Height / 2 - i * length), new PointF((j + 1) * 2, this.Size.Height / 2 - i * length));
                             }
                             catch
                             {
@@ -2474,7 +2474,7 @@ namespace OSC_Function
                 {
                     try
                     {
-                        g.DrawLine(red, new Point(i * 2, this.Height - 1), new Point((i + 1) * 2, this.Height - 1));
+                        g.DrawLine(grid_pen, new Point(i * 2, this.Height - 1), new Point((i + 1) * 2, this.Height - 1));
                     }
                     catch
                     {
@@ -2485,7 +2485,7 @@ namespace OSC_Function
                 {
                     try
                     {
-                        g.DrawLine(red, new PointF(this.Width - 1, j * 2), new PointF(this.Width - 1, (j + 1) * 2));
+                        g.DrawLine(grid_pen, new PointF(this.Width - 1, j * 2), new PointF(this.Width - 1, (j + 1) * 2));
                     }
                     catch
                     {
@@ -2495,7 +2495,7 @@ namespace OSC_Function
                 {
                     try
                     {
-                        g.DrawLine(red, new Point(i * 2, this.Height / 2 - 2), new Point(i * 2, this.Height / 2 + 2));
+                        g.DrawLine(grid_pen, new Point(i * 2, this.Height / 2 - 2), new Point(i * 2, this.Height / 2 + 2));
                     }
                     catch
                     {
@@ -2505,7 +2505,7 @@ namespace OSC_Function
                 {
                     try
                     {
-                        g.DrawLine(red, new PointF(this.Width / 2 - 2, j * 2), new PointF(this.Width / 2 + 2, j * 2));
+                        g.DrawLine(grid_pen, new PointF(this.Width / 2 - 2, j * 2), new PointF(this.Width / 2 + 2, j * 2));
                     }
                     catch
                     {
@@ -3879,7 +3879,7 @@ namespace OSC_Function
                 g.Clear(back_ground_color);
 
                 int back_length = 50;
-                Pen red = new Pen(grid_color, 1);
+                Pen grid_pen = new Pen(grid_color, 1);
                 if (net_visible)
                 {
                     for (float i = 0; i < this.Size.Width; i = i + back_length)//竖线
@@ -3890,7 +3890,7 @@ namespace OSC_Function
                         {
                             try
                             {
-                                g.DrawLine(red, new PointF(i, j * 2), new PointF(i, (j + 1) * 2));
+                                g.DrawLine(grid_pen, new PointF(i, j * 2), new PointF(i, (j + 1) * 2));
                             }
                             catch
                             {
@@ -3910,8 +3910,8 @@ namespace OSC_Function
                             {
                                 try
                                 {
-                                    g.DrawLine(red, new PointF(j * 2, this.Size.Height / 2 + i * back_length), new PointF((j + 1) * 2, this.Size.Height / 2 + i * back_length));
-                                    g.DrawLine(red, new PointF(j * 2, this.Size.Height / 2 - i * back_length), new PointF((j + 1) * 2, this.Size.Height / 2 - i * back_length));
+                                    g.DrawLine(grid_pen, new PointF(j * 2, this.Size.Height / 2 + i * back_length), new PointF((j + 1) * 2, this.Size.Height / 2 + i * back_length));
+                                    g.DrawLine(grid_pen, new PointF(j * 2, this.Size.Height / 2 - i * back_length), new PointF((j + 1) * 2, this.Size.Height / 2 - i * back_length));
                                 }
                                 catch
                                 {
@@ -3924,7 +3924,7 @@ namespace OSC_Function
                     {
                         try
                         {
-                            g.DrawLine(red, new Point(i * 2, this.Height - 1), new Point((i + 1) * 2, this.Height - 1));
+                            g.DrawLine(grid_pen, new Point(i * 2, this.Height - 1), new Point((i + 1) * 2, this.Height - 1));
                         }
                         catch
                         {
@@ -3935,7 +3935,7 @@ namespace OSC_Function
                     {
                         try
                         {
-                            g.DrawLine(red, new PointF(this.Width - 1, j * 2), new PointF(this.Width - 1, (j + 1) * 2));
+                            g.DrawLine(grid_pen, new PointF(this.Width - 1, j * 2), new PointF(this.Width - 1, (j + 1) * 2));
                         }
                         catch
                         {
@@ -3945,7 +3945,7 @@ namespace OSC_Function
                     {
                         try
                         {
-                            g.DrawLine(red, new Point(i * 2, this.Height / 2 - 2), new Point(i * 2, this.Height / 2 + 2));
+                            g.DrawLine(grid_pen, new Point(i * 2, this.Height / 2 - 2), new Point(i * 2, this.Height / 2 + 2));
                         }
                         catch
                         {
@@ -3955,7 +3955,7 @@ namespace OSC_Function
                     {
                         try
                         {
-                            g.DrawLine(red, new PointF(this.Width / 2 - 2, j * 2), new PointF(this.Width / 2 + 2, j * 2));
+                            g.DrawLine(grid_pen, new PointF(this.Width / 2 - 2, j * 2), new PointF(this.Width / 2 + 2, j * 2));
                         }
                         catch
                         {
