@@ -3966,13 +3966,13 @@ namespace OSC_Function
                 // The zoom box is drawn while the button is held in rectangle mode.
                 if (enable_rectangle && check_mouse_down)
                 {
-                    Pen brush = new Pen(Color.Red, 2);
+                    Pen rect_pen = new Pen(Color.Red, 2);
                     Point point1 = new Point(last_mouse_point.X, Front_mouse_point.Y);
                     Point point2 = new Point(Front_mouse_point.X, last_mouse_point.Y);
-                    g.DrawLine(brush, Front_mouse_point, point1);
-                    g.DrawLine(brush, Front_mouse_point, point2);
-                    g.DrawLine(brush, point1, last_mouse_point);
-                    g.DrawLine(brush, point2, last_mouse_point);
+                    g.DrawLine(rect_pen, Front_mouse_point, point1);
+                    g.DrawLine(rect_pen, Front_mouse_point, point2);
+                    g.DrawLine(rect_pen, point1, last_mouse_point);
+                    g.DrawLine(rect_pen, point2, last_mouse_point);
                 }
                 try
                 {
