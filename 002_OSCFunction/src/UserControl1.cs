@@ -4517,17 +4517,17 @@ namespace OSC_Function
                     }
                     else
                     {
-                        float y_29 = 0;
+                        float target_value = 0;
                         if (ch1.CH_ON && g1 && res1_String != null)
                         {
-                            y_29 = float.Parse(res1_String);
+                            target_value = float.Parse(res1_String);
                         }
                         else if (ch2.CH_ON && g2 && res2_String != null)
-                            y_29 = float.Parse(res2_String);
+                            target_value = float.Parse(res2_String);
                         else if (ch3.CH_ON && g3 && res3_String != null)
-                            y_29 = float.Parse(res3_String);
+                            target_value = float.Parse(res3_String);
                         else if (ch4.CH_ON && g4 && res4_String != null)
-                            y_29 = float.Parse(res4_String);
+                            target_value = float.Parse(res4_String);
                         screen_right_index = screen_left_index + end;
                         // The box's points are spread over the full width. Example: width 800 and
                         // end 100 give 101 points 8 px apart.
@@ -4545,24 +4545,24 @@ namespace OSC_Function
                         Screen_Buffer3.Clear();
                         copy_param_to_screen_buffer(screen_left_index);
                         int los = 0;
-                        if (ch1.CH_ON && g1 && res1_String != null && y_29 >= float.Parse(res1_String))
+                        if (ch1.CH_ON && g1 && res1_String != null && target_value >= float.Parse(res1_String))
                         {
-                            y_29 = float.Parse(res1_String);
+                            target_value = float.Parse(res1_String);
                             los = 0;
                         }
-                        if (ch2.CH_ON && g2 && res2_String != null && y_29 >= float.Parse(res2_String))
+                        if (ch2.CH_ON && g2 && res2_String != null && target_value >= float.Parse(res2_String))
                         {
-                            y_29 = float.Parse(res2_String);
+                            target_value = float.Parse(res2_String);
                             los = 1;
                         }
-                        if (ch3.CH_ON && g3 && res3_String != null && y_29 >= float.Parse(res3_String))
+                        if (ch3.CH_ON && g3 && res3_String != null && target_value >= float.Parse(res3_String))
                         {
-                            y_29 = float.Parse(res3_String);
+                            target_value = float.Parse(res3_String);
                             los = 2;
                         }
-                        if (ch4.CH_ON && g4 && res4_String != null && y_29 >= float.Parse(res4_String))
+                        if (ch4.CH_ON && g4 && res4_String != null && target_value >= float.Parse(res4_String))
                         {
-                            y_29 = float.Parse(res4_String);
+                            target_value = float.Parse(res4_String);
                             los = 3;
                         }
                         int x_los = multiple;
@@ -4575,22 +4575,22 @@ namespace OSC_Function
                             multiple = (int)(multiple / multipleX1);
                         else
                             multiple += multipleX1;
-                        float y_57;
+                        float target_y;
                         // Shifts every movable trace by 10 px per step until the chosen value sits
                         // in the 20 px band at the bottom of the control.
                         while (true)
                         {
                             if (multiple > 0)
-                                y_57 = this.Height / 2 - y_29 * Ystretch[All_CH[los].MULRIPLE_Y] * multiple - (All_CH[los].y_start);
+                                target_y = this.Height / 2 - target_value * Ystretch[All_CH[los].MULRIPLE_Y] * multiple - (All_CH[los].y_start);
                             else
-                                y_57 = this.Height / 2 - y_29 * Ystretch[All_CH[los].MULRIPLE_Y] / (-multiple) - (All_CH[los].y_start);
-                            if (y_57 >= this.Height - 20 && y_57 <= this.Height)
+                                target_y = this.Height / 2 - target_value * Ystretch[All_CH[los].MULRIPLE_Y] / (-multiple) - (All_CH[los].y_start);
+                            if (target_y >= this.Height - 20 && target_y <= this.Height)
                             {
                                 break;
                             }
                             else
                             {
-                                if (y_57 < this.Height - 20)
+                                if (target_y < this.Height - 20)
                                     DEF_Start(10);
                                 else
                                     DEF_Start(-10);
