@@ -4544,26 +4544,26 @@ namespace OSC_Function
                         Screen_Buffer2.Clear();
                         Screen_Buffer3.Clear();
                         copy_param_to_screen_buffer(screen_left_index);
-                        int los = 0;
+                        int ch_index = 0;
                         if (ch1.CH_ON && g1 && res1_String != null && target_value >= float.Parse(res1_String))
                         {
                             target_value = float.Parse(res1_String);
-                            los = 0;
+                            ch_index = 0;
                         }
                         if (ch2.CH_ON && g2 && res2_String != null && target_value >= float.Parse(res2_String))
                         {
                             target_value = float.Parse(res2_String);
-                            los = 1;
+                            ch_index = 1;
                         }
                         if (ch3.CH_ON && g3 && res3_String != null && target_value >= float.Parse(res3_String))
                         {
                             target_value = float.Parse(res3_String);
-                            los = 2;
+                            ch_index = 2;
                         }
                         if (ch4.CH_ON && g4 && res4_String != null && target_value >= float.Parse(res4_String))
                         {
                             target_value = float.Parse(res4_String);
-                            los = 3;
+                            ch_index = 3;
                         }
                         int x_los = multiple;
                         // A positive multiple is multiplied by the factor, so 1 becomes 8. A
@@ -4581,9 +4581,9 @@ namespace OSC_Function
                         while (true)
                         {
                             if (multiple > 0)
-                                target_y = this.Height / 2 - target_value * Ystretch[All_CH[los].MULRIPLE_Y] * multiple - (All_CH[los].y_start);
+                                target_y = this.Height / 2 - target_value * Ystretch[All_CH[ch_index].MULRIPLE_Y] * multiple - (All_CH[ch_index].y_start);
                             else
-                                target_y = this.Height / 2 - target_value * Ystretch[All_CH[los].MULRIPLE_Y] / (-multiple) - (All_CH[los].y_start);
+                                target_y = this.Height / 2 - target_value * Ystretch[All_CH[ch_index].MULRIPLE_Y] / (-multiple) - (All_CH[ch_index].y_start);
                             if (target_y >= this.Height - 20 && target_y <= this.Height)
                             {
                                 break;
