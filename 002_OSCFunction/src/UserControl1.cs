@@ -2538,11 +2538,11 @@ namespace OSC_Function
         /// <summary>
         /// 按倍数计算两点的y坐标
         /// </summary>
-        /// <param name="los">1:乘以倍数 2:除以倍数</param>
-        private void XAndY2(int los, int muY, float a, float b, int mup, int ystart)
+        /// <param name="mul_or_div">1:乘以倍数 2:除以倍数</param>
+        private void XAndY2(int mul_or_div, int muY, float a, float b, int mup, int ystart)
         {
-            // los 1 multiplies by mup and los 2 divides. Callers pass a positive mup.
-            switch (los)
+            // mul_or_div 1 multiplies by mup and mul_or_div 2 divides. Callers pass a positive mup.
+            switch (mul_or_div)
             {
                 case 1:
                     p.Y = this.Height / 2 - a * Ystretch[muY] * mup - ystart;
