@@ -213,21 +213,21 @@ namespace OSC_Function
 	            xStretch = this.Size.Width / 50;
                 break;
             }
-            // MuSt is the pixel step between screen points. The point count times the step is
+            // point_step is the pixel step between screen points. The point count times the step is
             // about the control width. Example: width 800 with multipleX 3 gives 800 points 1 px
             // apart. Multiple 2 gives 400 points 2 px apart, and -2 gives 1600 points 0.5 px
             // apart.
-            float MuSt = 0;
+            float point_step = 0;
             if (multiple > 0)
             {
                 xStretch = xStretch / multiple;
-                MuSt = Xstretch[multipleX] * multiple;
+                point_step = Xstretch[multipleX] * multiple;
             }
             else
             {
                 // Multiple 0 takes this branch and leaves zero screen points.
                 xStretch = xStretch * (-multiple);
-                MuSt = Xstretch[multipleX] / (-multiple);
+                point_step = Xstretch[multipleX] / (-multiple);
             }
 
             // Widens the point count only. Paint divides X by the same factor so the extra points
@@ -248,7 +248,7 @@ namespace OSC_Function
                 Screen_X = new float[xStretch];
             for (int i = 0; i < Screen_X.Length; i++)
             {
-                Screen_X[i] = i * MuSt;
+                Screen_X[i] = i * point_step;
             }
         }
 
@@ -4532,10 +4532,10 @@ namespace OSC_Function
                         // The box's points are spread over the full width. Example: width 800 and
                         // end 100 give 101 points 8 px apart.
                         Screen_X = new float[end + 1];
-                        float MuSt = (float)this.Width / end;
+                        float point_step = (float)this.Width / end;
                         for (int i = 0; i < Screen_X.Length; i++)
                         {
-                            Screen_X[i] = i * MuSt;
+                            Screen_X[i] = i * point_step;
                         }
                         // copy_param_to_screen_buffer appends, so the screen lists must be emptied
                         // first.
