@@ -3356,11 +3356,11 @@ namespace OSC_Function
         /// <summary>
         /// 移动通道绘制的起点并刷新通道标识
         /// </summary>
-        /// <param name="dealty">移动量</param>
-        public void DEF_Start(int dealty)
+        /// <param name="delta">移动量</param>
+        public void DEF_Start(int delta)
         {
             // lock_num 0 moves every visible channel, and 1 to 4 move only the held label. Markers
-            // sit at y = 244 - Y_START. Example: Y_START 0 and dealty 10 move label and trace down
+            // sit at y = 244 - Y_START. Example: Y_START 0 and delta 10 move label and trace down
             // 10 px to 254.
             switch (lock_num)
             {
@@ -3371,7 +3371,7 @@ namespace OSC_Function
                             label1.Visible = false;
                         else
                             label1.Visible = true;
-                        ch1.Y_START -= dealty;
+                        ch1.Y_START -= delta;
                         label1.Location = new Point(18, 244 - ch1.Y_START);
                         label1.BackColor = ch1.CH_COLOUR;
                     }
@@ -3383,7 +3383,7 @@ namespace OSC_Function
                             label2.Visible = false;
                         else
                             label2.Visible = true;
-                        ch2.Y_START -= dealty;
+                        ch2.Y_START -= delta;
                         label2.Location = new Point(18, 244 - ch2.Y_START);
                         label2.BackColor = ch2.CH_COLOUR;
                     }
@@ -3392,7 +3392,7 @@ namespace OSC_Function
                     if (ch3.CH_ON && ch3.CH_DRAW && ch3.CH_SPECIAL != 1 && ch3.CH_SPECIAL != 3)
                     {
                         label3.Visible = true;
-                        ch3.Y_START -= dealty;
+                        ch3.Y_START -= delta;
                         label3.Location = new Point(18, 244 - ch3.Y_START);
                         label3.BackColor = ch3.CH_COLOUR;
                     }
@@ -3401,7 +3401,7 @@ namespace OSC_Function
                     if (ch4.CH_ON && ch4.CH_DRAW && ch4.CH_SPECIAL != 1 && ch4.CH_SPECIAL != 3)
                     {
                         label4.Visible = true;
-                        ch4.Y_START -= dealty;
+                        ch4.Y_START -= delta;
                         label4.Location = new Point(18, 244 - ch4.Y_START);
                         label4.BackColor = ch4.CH_COLOUR;
                     }
@@ -3409,22 +3409,22 @@ namespace OSC_Function
                         label4.Visible = false;
                     break;
                 case 1:
-                    ch1.Y_START -= dealty;
+                    ch1.Y_START -= delta;
                     label1.Location = new Point(18, 244 - ch1.Y_START);
                     label1.BackColor = ch1.CH_COLOUR;
                     break;
                 case 2:
-                    ch2.Y_START -= dealty;
+                    ch2.Y_START -= delta;
                     label2.Location = new Point(18, 244 - ch2.Y_START);
                     label2.BackColor = ch2.CH_COLOUR;
                     break;
                 case 3:
-                    ch3.Y_START -= dealty;
+                    ch3.Y_START -= delta;
                     label3.Location = new Point(18, 244 - ch3.Y_START);
                     label3.BackColor = ch3.CH_COLOUR;
                     break;
                 case 4:
-                    ch4.Y_START -= dealty;
+                    ch4.Y_START -= delta;
                     label4.Location = new Point(18, 244 - ch4.Y_START);
                     label4.BackColor = ch4.CH_COLOUR;
                     break;
