@@ -1098,7 +1098,7 @@ namespace OSC_Function
             byte[] message = new byte[6 + 2 + 3];//address(1byte) type(1byte) 起始地址(2bytes) 寄存器数量(2bytes) 字节数 数据(2bytes)
             byte[] return_message = new byte[8];
             string[] ports = SerialPort.GetPortNames();
-            this.BuildChannel(address, 16, (ushort)start, (ushort)param, ref message);
+            this.BuildChannel(address, A_transmition.write_order, (ushort)start, (ushort)param, ref message);
             // Up to 4 tries. Open returns true for an already open port, and Mark reflects only
             // the last try.
             for (int i = 0; i < 4; i++)
@@ -1240,7 +1240,7 @@ namespace OSC_Function
 
             byte[] message = new byte[6 + 2 + 3];//address(1byte) type(1byte) 起始地址(2bytes) 寄存器数量(2bytes) 字节数 数据(2bytes)
             byte[] return_message = new byte[8];
-            this.BuildChannel(address, 16, (ushort)start, (ushort)Sk, ref message);
+            this.BuildChannel(address, A_transmition.write_order, (ushort)start, (ushort)Sk, ref message);
             for (int i = 0; i < 4; i++)
             {
                 if (this.Open(portName, baudRate, 8, Parity.None, StopBits.One))
@@ -1302,7 +1302,7 @@ namespace OSC_Function
             int start = 6100;
             byte[] message = new byte[6 + 2 + 5];//address(1byte) type(1byte) 起始地址(2bytes) 寄存器数量(2bytes) 字节数 数据(2bytes)
             byte[] return_message = new byte[8];
-            this.BuildDeep(address, 16, (ushort)start, deep, ref message);
+            this.BuildDeep(address, A_transmition.write_order, (ushort)start, deep, ref message);
 			for (int i = 0; i < 4; i++)
             {
                 if (this.Open(portName, baudRate, 8, Parity.None, StopBits.One))
@@ -1919,7 +1919,7 @@ namespace OSC_Function
 
         public void buildMessages()
         {
-            this.BuildMessage(address, 3, 2700, 1, ref ReadyMessage);
+            this.BuildMessage(address, A_transmition.read_order, 2700, 1, ref ReadyMessage);
             // Address and Ver must be set first. Below 7050, clear and stop are 8-byte function 6
             // frames with values 1 and 2. Otherwise they are 11-byte function 16 frames.
             if (Ver_pa2 < 7050)
@@ -1955,7 +1955,7 @@ namespace OSC_Function
         private void thread1()
         {
             int flag = 0;
-            this.BuildMessage(address, 3, 6121, (ushort)transmit_register, ref message);
+            this.BuildMessage(address, A_transmition.read_order, 6121, (ushort)transmit_register, ref message);
             // A read reply is address, function, byte count, 2 bytes per register and 2 CRC bytes.
             // Example: 20 registers give 45 bytes.
             response = new byte[5 + transmit_register * 2];
@@ -2079,7 +2079,7 @@ namespace OSC_Function
                     case -1:
                         byte[] totle_message = new byte[8];
                         byte[] total_rb = new byte[9];
-                        this.BuildMessage(address, 3, 6117, 2, ref totle_message);
+                        this.BuildMessage(address, A_transmition.read_order, 6117, 2, ref totle_message);
                         try
                         {
                             this.serialPort1.Write(totle_message, 0, totle_message.Length);
@@ -2120,7 +2120,7 @@ namespace OSC_Function
                         }
                         break;
                     case 1:
-                        this.BuildMessage(address, 3, (ushort)Cstart, (ushort)transmit_register, ref message);
+                        this.BuildMessage(address, A_transmition.read_order, (ushort)Cstart, (ushort)transmit_register, ref message);
                         try
                         {
                             this.serialPort1.Write(message, 0, message.Length);
