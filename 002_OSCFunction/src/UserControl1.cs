@@ -1012,7 +1012,6 @@ namespace OSC_Function
             //return the CRC values:
 
             ushort CRCFull = 0xFFFF;
-            byte CRCHigh = 0xFF, CRCLow = 0xFF;
             char CRCLSB;
 
             // Modbus CRC-16: start 0xFFFF, reflected polynomial 0xA001, computed over all but the
@@ -1031,8 +1030,8 @@ namespace OSC_Function
                 }
             }
             // Low byte goes first in the frame, as Modbus expects.
-            CRC[1] = CRCHigh = (byte)((CRCFull >> 8) & 0xFF);
-            CRC[0] = CRCLow = (byte)(CRCFull & 0xFF);
+            CRC[1] = (byte)((CRCFull >> 8) & 0xFF);
+            CRC[0] = (byte)(CRCFull & 0xFF);
         }
         /// <summary>
         /// 产生命令的CRC校验和数据
