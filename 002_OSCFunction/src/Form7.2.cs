@@ -522,17 +522,17 @@ namespace OSC_Function
                     // and the text is left as it was.
                     if (sampling_period_us > 999999f)
                     {
-                        textBox3.Text = ((float)(sampling_period_us / 1E+06f)).ToString();
+                        textBox3.Text = (sampling_period_us / 1E+06f).ToString();
                         label21.Text = "(s)";
                     }
                     else if (sampling_period_us > 999f)
                     {
-                        textBox3.Text = ((float)(sampling_period_us / 1000f)).ToString();
+                        textBox3.Text = (sampling_period_us / 1000f).ToString();
                         label21.Text = "(ms)";
                     }
                     else
                     {
-                        textBox3.Text = ((float)sampling_period_us).ToString();
+                        textBox3.Text = sampling_period_us.ToString();
                         label21.Text = "(us)";
                     }
                 }
