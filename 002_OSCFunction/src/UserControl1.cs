@@ -1976,7 +1976,7 @@ namespace OSC_Function
                         {
                             // Register 2700 is read as one big-endian word, and polling repeats
                             // until bit 2 (mask 4) is set.
-                            short j = (short)ReadyResponse[3];
+                            short j = ReadyResponse[3];
                             j <<= 8;
                             j += ReadyResponse[4];
                             j &= 4;
@@ -2005,9 +2005,9 @@ namespace OSC_Function
                                 // Two bytes per register, big-endian, kept as a signed 16-bit
                                 // value. Example: bytes 0xFF 0x38 give -200. Data starts at byte
                                 // 3, after address, function and byte count.
-                                short ww = (short)response[3 + j * 2];
+                                short ww = response[3 + j * 2];
                                 ww <<= 8;
-                                ww += (short)response[4 + j * 2];
+                                ww += response[4 + j * 2];
                                 test.Add(ww);
                             }
                                      
@@ -2064,7 +2064,7 @@ namespace OSC_Function
                         }
                         if (this.CheckResponse(ReadyResponse) && this.CheckFunctionCode(ReadyResponse, ReadyMessage))
                         {
-                            short j = (short)ReadyResponse[3];
+                            short j = ReadyResponse[3];
                             j <<= 8;
                             j += ReadyResponse[4];
                             j &= 4;
@@ -2108,7 +2108,7 @@ namespace OSC_Function
                         }
                         if (this.CheckResponse(ReadyResponse) && this.CheckFunctionCode(ReadyResponse, ReadyMessage))
                         {
-                            short j = (short)ReadyResponse[3];
+                            short j = ReadyResponse[3];
                             j <<= 8;
                             j += ReadyResponse[4];
                             j &= 4;
@@ -2136,9 +2136,9 @@ namespace OSC_Function
                             }
                             for (int i = 0; i < transmit_register; i++)
                             {
-                                short j = (short)response[3 + i * 2];
+                                short j = response[3 + i * 2];
                                 j <<= 8;
-                                j += (short)response[4 + i * 2];
+                                j += response[4 + i * 2];
                                 test.Add(j);
                             }
                             // Each block reads the next transmit_register registers. Clear resets
@@ -3897,7 +3897,7 @@ namespace OSC_Function
 
                         }
                     }
-                    int ww = (int)(this.Size.Height / 2 / back_length);
+                    int ww = this.Size.Height / 2 / back_length;
 
                     for (float i = 0; i < ww; i++)//正横线
                     {
@@ -4571,7 +4571,7 @@ namespace OSC_Function
                         if (multiple > 0)
                             multiple = multiple * multipleX1;
                         else if (multiple / multipleX1 <= -1)
-                            multiple = (int)(multiple / multipleX1);
+                            multiple = multiple / multipleX1;
                         else
                             multiple += multipleX1;
                         float target_y;
