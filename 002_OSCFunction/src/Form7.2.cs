@@ -1114,11 +1114,11 @@ namespace OSC_Function
             {
                 // The division step is the comboBox7 item at mu_index, parsed as a float. That
                 // item text must be numeric or float.Parse throws.
-                lab[i].Text = (float.Parse(lab[5].Text) + float.Parse(comboBox7.Items[mu_index].ToString()) * (float)(5 - i)).ToString();
+                lab[i].Text = (float.Parse(lab[5].Text) + float.Parse(comboBox7.Items[mu_index].ToString()) * (5 - i)).ToString();
             }
             for (int j = 6; j < 11; j++)
             {
-                lab[j].Text = (float.Parse(lab[5].Text) - float.Parse(comboBox7.Items[mu_index].ToString()) * (float)(j - 5)).ToString();
+                lab[j].Text = (float.Parse(lab[5].Text) - float.Parse(comboBox7.Items[mu_index].ToString()) * (j - 5)).ToString();
             }
         }
 
