@@ -1096,7 +1096,6 @@ namespace OSC_Function
             // and quantity.
             byte[] message = new byte[6 + 2 + 3];//address(1byte) type(1byte) 起始地址(2bytes) 寄存器数量(2bytes) 字节数 数据(2bytes)
             byte[] return_message = new byte[8];
-            string[] ports = SerialPort.GetPortNames();
             this.BuildChannel(address, A_transmition.write_order, (ushort)start, (ushort)param, ref message);
             // Up to 4 tries. Open returns true for an already open port, and Mark reflects only
             // the last try.
@@ -1634,8 +1633,7 @@ namespace OSC_Function
             // existing file is updated in place.
             if (!System.IO.File.Exists(filename))
             {
-                string s = AppDomain.CurrentDomain.BaseDirectory;
-                System.IO.File.Copy(s + "ChannelValues.xml", filename);
+                System.IO.File.Copy(AppDomain.CurrentDomain.BaseDirectory + "ChannelValues.xml", filename);
             }
 
             WriteParam(ref filename, Yunit, Xunit);
@@ -2205,8 +2203,7 @@ namespace OSC_Function
                         ushort Value_F = (ushort)aa;
                         // The 16-bit register becomes the high word and the last stored low word
                         // fills the bottom. Example: high 0x0001 and low 0x0002 give 65538.
-                        int Value__M = Value_F << 16;
-                        float Value_O = Value__M | Value_Flash;
+                        float Value_O = (Value_F << 16) | Value_Flash;
                         if (OscillographOrRecorder == (int)OO_R.OSCILLOHGRAPH && All_CH[j % DBuffer.Count].CH_SPECIAL == 5)
                             filter_proc_as_average_number(j % DBuffer.Count,ref Value_O);
                         YUnitCount(All_CH[j % DBuffer.Count].CH_SPECIAL, ref Value_O);
@@ -2299,10 +2296,7 @@ namespace OSC_Function
                             All_CH[i % DBuffer.Count].CH_SPECIAL == 19)
                         {
                             ushort Value_F = (ushort)aa;
-                            int Value__M = 0;
-                            float Value_O = 0;
-                            Value__M = Value_F << 16;
-                            Value_O = Value__M | Value_Flash;
+                            float Value_O = (Value_F << 16) | Value_Flash;
                             if (OscillographOrRecorder == (int)OO_R.OSCILLOHGRAPH && All_CH[i % DBuffer.Count].CH_SPECIAL == 5)
                                 filter_proc_as_average_number(i % DBuffer.Count,ref Value_O);
                             YUnitCount(All_CH[i % DBuffer.Count].CH_SPECIAL, ref Value_O);
@@ -4564,7 +4558,6 @@ namespace OSC_Function
                             target_value = float.Parse(res4_String);
                             ch_index = 3;
                         }
-                        int x_los = multiple;
                         // A positive multiple is multiplied by the factor, so 1 becomes 8. A
                         // negative one is divided when it stays at or below -1, so -16 becomes -2.
                         // Otherwise the factor is added, so -4 becomes 4.
