@@ -42,9 +42,8 @@ namespace OSC_Function
                 XmlElement child_V = child_Value as XmlElement;
                 if (child_V != null)
                 {
-                    string getvalue = child_V.GetAttribute("paramvalue");
                     // float.Parse uses the current culture's number format.
-                    value.Add(float.Parse(getvalue));
+                    value.Add(float.Parse(child_V.GetAttribute("paramvalue")));
                 }
                 if (child_Value != null)
                     child_Value = child_Value.NextSibling;
