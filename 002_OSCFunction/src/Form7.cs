@@ -171,7 +171,7 @@ namespace OSC_Function
         /// </summary>
         private UInt32 ParseRGB(Color _color)
         {
-            return (UInt32)((_color.B << 16) | (UInt16)((_color.G << 8) | _color.R));
+            return (UInt32)((_color.B << 16) | (_color.G << 8) | _color.R);
         }
         /// <summary>
         /// Unpacks a 0x00BBGGRR integer, red first. Bits above 23 are ignored, and the result is
