@@ -472,8 +472,7 @@ namespace OSC_Function
         {
             if (statusStrip1.InvokeRequired)
             {
-                ProgressBarRunning progressBarRunning = new ProgressBarRunning(ProgressBarRun);
-                base.Invoke(progressBarRunning, new object[]
+                base.Invoke(new ProgressBarRunning(ProgressBarRun), new object[]
                 {
                     i,
                     j
@@ -490,8 +489,7 @@ namespace OSC_Function
         {
             if (statusStrip1.InvokeRequired)
             {
-                ProgressBarFinish finish = new ProgressBarFinish(progressBarFinish);
-                base.Invoke(finish);
+                base.Invoke(new ProgressBarFinish(progressBarFinish));
                 return;
             }
             toolStripProgressBar1.Visible = false;
