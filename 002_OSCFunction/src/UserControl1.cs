@@ -213,21 +213,21 @@ namespace OSC_Function
 	            xStretch = this.Size.Width / 50;
                 break;
             }
-            // MuSt is the pixel step between screen points. The point count times the step is
+            // point_step is the pixel step between screen points. The point count times the step is
             // about the control width. Example: width 800 with multipleX 3 gives 800 points 1 px
             // apart. Multiple 2 gives 400 points 2 px apart, and -2 gives 1600 points 0.5 px
             // apart.
-            float MuSt = 0;
+            float point_step = 0;
             if (multiple > 0)
             {
                 xStretch = xStretch / multiple;
-                MuSt = Xstretch[multipleX] * multiple;
+                point_step = Xstretch[multipleX] * multiple;
             }
             else
             {
                 // Multiple 0 takes this branch and leaves zero screen points.
                 xStretch = xStretch * (-multiple);
-                MuSt = Xstretch[multipleX] / (-multiple);
+                point_step = Xstretch[multipleX] / (-multiple);
             }
 
             // Widens the point count only. Paint divides X by the same factor so the extra points
@@ -248,7 +248,7 @@ namespace OSC_Function
                 Screen_X = new float[xStretch];
             for (int i = 0; i < Screen_X.Length; i++)
             {
-                Screen_X[i] = i * MuSt;
+                Screen_X[i] = i * point_step;
             }
         }
 
@@ -959,7 +959,7 @@ namespace OSC_Function
         /// </summary>
         /// <param name="response">响应</param>
         /// <param name="message">发出的命令</param>
-        private bool CheckDriverCrc(byte[] response, byte[] message)
+        private bool CheckFunctionCode(byte[] response, byte[] message)
         {
             // Compares only the function byte. A Modbus exception reply sets its high bit, so it
             // fails here.
@@ -1012,7 +1012,6 @@ namespace OSC_Function
             //return the CRC values:
 
             ushort CRCFull = 0xFFFF;
-            byte CRCHigh = 0xFF, CRCLow = 0xFF;
             char CRCLSB;
 
             // Modbus CRC-16: start 0xFFFF, reflected polynomial 0xA001, computed over all but the
@@ -1031,8 +1030,8 @@ namespace OSC_Function
                 }
             }
             // Low byte goes first in the frame, as Modbus expects.
-            CRC[1] = CRCHigh = (byte)((CRCFull >> 8) & 0xFF);
-            CRC[0] = CRCLow = (byte)(CRCFull & 0xFF);
+            CRC[1] = (byte)((CRCFull >> 8) & 0xFF);
+            CRC[0] = (byte)(CRCFull & 0xFF);
         }
         /// <summary>
         /// 产生命令的CRC校验和数据
@@ -1097,8 +1096,7 @@ namespace OSC_Function
             // and quantity.
             byte[] message = new byte[6 + 2 + 3];//address(1byte) type(1byte) 起始地址(2bytes) 寄存器数量(2bytes) 字节数 数据(2bytes)
             byte[] return_message = new byte[8];
-            string[] ports = SerialPort.GetPortNames();
-            this.BuildChannel(address, 16, (ushort)start, (ushort)param, ref message);
+            this.BuildChannel(address, A_transmition.write_order, (ushort)start, (ushort)param, ref message);
             // Up to 4 tries. Open returns true for an already open port, and Mark reflects only
             // the last try.
             for (int i = 0; i < 4; i++)
@@ -1128,7 +1126,7 @@ namespace OSC_Function
                     
                     return false;
                 }
-                else if (!this.CheckDriverCrc(return_message, message))
+                else if (!this.CheckFunctionCode(return_message, message))
                 {
                     MessageBox.Show("通讯数据出错(Wrong message)", "通道选择(Channel selection)");
                     return false;
@@ -1240,7 +1238,7 @@ namespace OSC_Function
 
             byte[] message = new byte[6 + 2 + 3];//address(1byte) type(1byte) 起始地址(2bytes) 寄存器数量(2bytes) 字节数 数据(2bytes)
             byte[] return_message = new byte[8];
-            this.BuildChannel(address, 16, (ushort)start, (ushort)Sk, ref message);
+            this.BuildChannel(address, A_transmition.write_order, (ushort)start, (ushort)Sk, ref message);
             for (int i = 0; i < 4; i++)
             {
                 if (this.Open(portName, baudRate, 8, Parity.None, StopBits.One))
@@ -1268,7 +1266,7 @@ namespace OSC_Function
                     
                     return false;
                 }
-                else if (!this.CheckDriverCrc(return_message, message))
+                else if (!this.CheckFunctionCode(return_message, message))
                 {
                     MessageBox.Show("驱动器通讯CRC校验出错(Wrong messages)", "采样周期(Sampling period)");
                     return false;
@@ -1302,7 +1300,7 @@ namespace OSC_Function
             int start = 6100;
             byte[] message = new byte[6 + 2 + 5];//address(1byte) type(1byte) 起始地址(2bytes) 寄存器数量(2bytes) 字节数 数据(2bytes)
             byte[] return_message = new byte[8];
-            this.BuildDeep(address, 16, (ushort)start, deep, ref message);
+            this.BuildDeep(address, A_transmition.write_order, (ushort)start, deep, ref message);
 			for (int i = 0; i < 4; i++)
             {
                 if (this.Open(portName, baudRate, 8, Parity.None, StopBits.One))
@@ -1329,7 +1327,7 @@ namespace OSC_Function
                     MessageBox.Show("记录深度下发失败(Failed to download the recording depth)", "记录深度(Recording depth)");
                     return false;
                 }
-                else if (!this.CheckDriverCrc(return_message, message))
+                else if (!this.CheckFunctionCode(return_message, message))
                 {
                     MessageBox.Show("驱动器通讯CRC校验出错(CRC checksum error)", "记录深度(Recording depth)");
                     return false;
@@ -1394,7 +1392,7 @@ namespace OSC_Function
                 {
                     return false;
                 }
-                else if (!this.CheckDriverCrc(ClearResponse, ClearMessage))
+                else if (!this.CheckFunctionCode(ClearResponse, ClearMessage))
                 {
                     return false;
                 }
@@ -1593,7 +1591,7 @@ namespace OSC_Function
                 }
                 else
                 {
-                    if (!this.CheckDriverCrc(ClStopRe, ClStopMe))
+                    if (!this.CheckFunctionCode(ClStopRe, ClStopMe))
                     {
                         return false;
                     }
@@ -1635,8 +1633,7 @@ namespace OSC_Function
             // existing file is updated in place.
             if (!System.IO.File.Exists(filename))
             {
-                string s = AppDomain.CurrentDomain.BaseDirectory;
-                System.IO.File.Copy(s + "ChannelValues.xml", filename);
+                System.IO.File.Copy(AppDomain.CurrentDomain.BaseDirectory + "ChannelValues.xml", filename);
             }
 
             WriteParam(ref filename, Yunit, Xunit);
@@ -1663,34 +1660,34 @@ namespace OSC_Function
             doc.XmlResolver = null;
             doc.Load(filename);
             XmlNode xn = doc.SelectSingleNode("root");
-            XmlNode xns = xn.SelectSingleNode("struct");
-            (xns as XmlElement).SetAttribute("filestruct", "ChannelValues");
-            XmlNode xnc = xn.SelectSingleNode("Chcount");
-            int xxyz = 0;
+            XmlNode struct_node = xn.SelectSingleNode("struct");
+            (struct_node as XmlElement).SetAttribute("filestruct", "ChannelValues");
+            XmlNode count_node = xn.SelectSingleNode("Chcount");
+            int channel_count = 0;
             if (ch1.CH_ON)
-                xxyz++;
+                channel_count++;
             if (ch2.CH_ON)
-                xxyz++;
+                channel_count++;
             if (ch3.CH_ON)
-                xxyz++;
+                channel_count++;
             if (ch4.CH_ON)
-                xxyz++;
-            (xnc as XmlElement).SetAttribute("count", xxyz.ToString());
-            XmlNode xnclxp = xn.SelectSingleNode("XUnit");
-            (xnclxp as XmlElement).SetAttribute("unit", Xunit);
+                channel_count++;
+            (count_node as XmlElement).SetAttribute("count", channel_count.ToString());
+            XmlNode xunit_node = xn.SelectSingleNode("XUnit");
+            (xunit_node as XmlElement).SetAttribute("unit", Xunit);
             for (int k = 0; k < 4; k++)
             {
-                XmlNode xycd = xn.SelectSingleNode(allyunit[k]);
-                (xycd as XmlElement).SetAttribute("unit", Yunit[k].ToString());
+                XmlNode yunit_node = xn.SelectSingleNode(allyunit[k]);
+                (yunit_node as XmlElement).SetAttribute("unit", Yunit[k].ToString());
             }
-            XmlNode ch1xxyyySSSPPP = xn.SelectSingleNode(allspecial[0]);
-            (ch1xxyyySSSPPP as XmlElement).SetAttribute("sp", ch1.CH_SPECIAL.ToString());
-            XmlNode ch2xxyyySSSPPP = xn.SelectSingleNode(allspecial[1]);
-            (ch2xxyyySSSPPP as XmlElement).SetAttribute("sp", ch2.CH_SPECIAL.ToString());
-            XmlNode ch3xxyyySSSPPP = xn.SelectSingleNode(allspecial[2]);
-            (ch3xxyyySSSPPP as XmlElement).SetAttribute("sp", ch3.CH_SPECIAL.ToString());
-            XmlNode ch4xxyyySSSPPP = xn.SelectSingleNode(allspecial[3]); 
-            (ch4xxyyySSSPPP as XmlElement).SetAttribute("sp", ch4.CH_SPECIAL.ToString());
+            XmlNode ch1_sp_node = xn.SelectSingleNode(allspecial[0]);
+            (ch1_sp_node as XmlElement).SetAttribute("sp", ch1.CH_SPECIAL.ToString());
+            XmlNode ch2_sp_node = xn.SelectSingleNode(allspecial[1]);
+            (ch2_sp_node as XmlElement).SetAttribute("sp", ch2.CH_SPECIAL.ToString());
+            XmlNode ch3_sp_node = xn.SelectSingleNode(allspecial[2]);
+            (ch3_sp_node as XmlElement).SetAttribute("sp", ch3.CH_SPECIAL.ToString());
+            XmlNode ch4_sp_node = xn.SelectSingleNode(allspecial[3]); 
+            (ch4_sp_node as XmlElement).SetAttribute("sp", ch4.CH_SPECIAL.ToString());
             
             
 
@@ -1736,24 +1733,24 @@ namespace OSC_Function
             XmlDocument doc = new XmlDocument();
             doc.XmlResolver = null;
             doc.Load(aimFile);
-            XmlNode xns = doc.DocumentElement.SelectSingleNode("struct");
-            string fileType = (xns as XmlElement).GetAttribute("filestruct");
+            XmlNode struct_node = doc.DocumentElement.SelectSingleNode("struct");
+            string fileType = (struct_node as XmlElement).GetAttribute("filestruct");
             if (!fileType.Equals("ChannelValues"))
             {
                 MessageBox.Show("打开的文件类型不符(Open the file type does not match)", "通道打开(Open)", MessageBoxButtons.OK);
                 return false;
             }
-            XmlNode xnc = doc.DocumentElement.SelectSingleNode("Chcount");
-            Ccount = int.Parse((xnc as XmlElement).GetAttribute("count"));
-            XmlNode xncl = doc.DocumentElement.SelectSingleNode("XUnit");
-            Xunit =int.Parse((xncl as XmlElement).GetAttribute("unit"));
+            XmlNode count_node = doc.DocumentElement.SelectSingleNode("Chcount");
+            Ccount = int.Parse((count_node as XmlElement).GetAttribute("count"));
+            XmlNode xunit_node = doc.DocumentElement.SelectSingleNode("XUnit");
+            Xunit =int.Parse((xunit_node as XmlElement).GetAttribute("unit"));
             for (int i = 0; i < 4; i++)
             {
                 // Reads YUnit1..YUnit4 by position, so they must be root's 4th to 7th child nodes.
-                XmlNode ch1xxyyy = doc.DocumentElement.ChildNodes[3 + i];
-                Yunit[i] = float.Parse((ch1xxyyy as XmlElement).GetAttribute("unit"));
-                XmlNode Ch1SPcfg = doc.DocumentElement.SelectSingleNode(allspecial[i]);
-                csp[i] = int.Parse((Ch1SPcfg as XmlElement).GetAttribute("sp"));
+                XmlNode yunit_node = doc.DocumentElement.ChildNodes[3 + i];
+                Yunit[i] = float.Parse((yunit_node as XmlElement).GetAttribute("unit"));
+                XmlNode sp_node = doc.DocumentElement.SelectSingleNode(allspecial[i]);
+                csp[i] = int.Parse((sp_node as XmlElement).GetAttribute("sp"));
             }
             
             return true;
@@ -1919,7 +1916,7 @@ namespace OSC_Function
 
         public void buildMessages()
         {
-            this.BuildMessage(address, 3, 2700, 1, ref ReadyMessage);
+            this.BuildMessage(address, A_transmition.read_order, 2700, 1, ref ReadyMessage);
             // Address and Ver must be set first. Below 7050, clear and stop are 8-byte function 6
             // frames with values 1 and 2. Otherwise they are 11-byte function 16 frames.
             if (Ver_pa2 < 7050)
@@ -1955,7 +1952,7 @@ namespace OSC_Function
         private void thread1()
         {
             int flag = 0;
-            this.BuildMessage(address, 3, 6121, (ushort)transmit_register, ref message);
+            this.BuildMessage(address, A_transmition.read_order, 6121, (ushort)transmit_register, ref message);
             // A read reply is address, function, byte count, 2 bytes per register and 2 CRC bytes.
             // Example: 20 registers give 45 bytes.
             response = new byte[5 + transmit_register * 2];
@@ -1973,11 +1970,11 @@ namespace OSC_Function
                         {
                             break;
                         }
-                        if (this.CheckResponse(ReadyResponse) && this.CheckDriverCrc(ReadyResponse, ReadyMessage))
+                        if (this.CheckResponse(ReadyResponse) && this.CheckFunctionCode(ReadyResponse, ReadyMessage))
                         {
                             // Register 2700 is read as one big-endian word, and polling repeats
                             // until bit 2 (mask 4) is set.
-                            short j = (short)ReadyResponse[3];
+                            short j = ReadyResponse[3];
                             j <<= 8;
                             j += ReadyResponse[4];
                             j &= 4;
@@ -1996,7 +1993,7 @@ namespace OSC_Function
                         catch { break; }
                         if (this.CheckResponse(response))
                         {
-                            if (!this.CheckDriverCrc(response, message))
+                            if (!this.CheckFunctionCode(response, message))
                             {
                                 for (int j = 0; j < transmit_register; j++)
                                     test.Add("错误");
@@ -2006,9 +2003,9 @@ namespace OSC_Function
                                 // Two bytes per register, big-endian, kept as a signed 16-bit
                                 // value. Example: bytes 0xFF 0x38 give -200. Data starts at byte
                                 // 3, after address, function and byte count.
-                                short ww = (short)response[3 + j * 2];
+                                short ww = response[3 + j * 2];
                                 ww <<= 8;
-                                ww += (short)response[4 + j * 2];
+                                ww += response[4 + j * 2];
                                 test.Add(ww);
                             }
                                      
@@ -2063,9 +2060,9 @@ namespace OSC_Function
                         {
                             break;
                         }
-                        if (this.CheckResponse(ReadyResponse) && this.CheckDriverCrc(ReadyResponse, ReadyMessage))
+                        if (this.CheckResponse(ReadyResponse) && this.CheckFunctionCode(ReadyResponse, ReadyMessage))
                         {
-                            short j = (short)ReadyResponse[3];
+                            short j = ReadyResponse[3];
                             j <<= 8;
                             j += ReadyResponse[4];
                             j &= 4;
@@ -2079,14 +2076,14 @@ namespace OSC_Function
                     case -1:
                         byte[] totle_message = new byte[8];
                         byte[] total_rb = new byte[9];
-                        this.BuildMessage(address, 3, 6117, 2, ref totle_message);
+                        this.BuildMessage(address, A_transmition.read_order, 6117, 2, ref totle_message);
                         try
                         {
                             this.serialPort1.Write(totle_message, 0, totle_message.Length);
                             this.GetResponse(ref total_rb);
                         }
                         catch { break; }
-                        if (this.CheckResponse(ReadyResponse) && this.CheckDriverCrc(ReadyResponse, ReadyMessage))
+                        if (this.CheckResponse(ReadyResponse) && this.CheckFunctionCode(ReadyResponse, ReadyMessage))
                         {
                             // Combines the two registers read from 6117. Example: first register
                             // 300 (bytes 3-4) and second register 2 (bytes 5-6) give 2 * 5000 +
@@ -2107,9 +2104,9 @@ namespace OSC_Function
                         {
                             break;
                         }
-                        if (this.CheckResponse(ReadyResponse) && this.CheckDriverCrc(ReadyResponse, ReadyMessage))
+                        if (this.CheckResponse(ReadyResponse) && this.CheckFunctionCode(ReadyResponse, ReadyMessage))
                         {
-                            short j = (short)ReadyResponse[3];
+                            short j = ReadyResponse[3];
                             j <<= 8;
                             j += ReadyResponse[4];
                             j &= 4;
@@ -2120,7 +2117,7 @@ namespace OSC_Function
                         }
                         break;
                     case 1:
-                        this.BuildMessage(address, 3, (ushort)Cstart, (ushort)transmit_register, ref message);
+                        this.BuildMessage(address, A_transmition.read_order, (ushort)Cstart, (ushort)transmit_register, ref message);
                         try
                         {
                             this.serialPort1.Write(message, 0, message.Length);
@@ -2130,16 +2127,16 @@ namespace OSC_Function
 
                         if (this.CheckResponse(response))
                         {
-                            if (!this.CheckDriverCrc(response, message))
+                            if (!this.CheckFunctionCode(response, message))
                             {
                                 for (int i = 0; i < transmit_register; i++)
                                     test.Add("错误");
                             }
                             for (int i = 0; i < transmit_register; i++)
                             {
-                                short j = (short)response[3 + i * 2];
+                                short j = response[3 + i * 2];
                                 j <<= 8;
-                                j += (short)response[4 + i * 2];
+                                j += response[4 + i * 2];
                                 test.Add(j);
                             }
                             // Each block reads the next transmit_register registers. Clear resets
@@ -2206,8 +2203,7 @@ namespace OSC_Function
                         ushort Value_F = (ushort)aa;
                         // The 16-bit register becomes the high word and the last stored low word
                         // fills the bottom. Example: high 0x0001 and low 0x0002 give 65538.
-                        int Value__M = Value_F << 16;
-                        float Value_O = Value__M | Value_Flash;
+                        float Value_O = (Value_F << 16) | Value_Flash;
                         if (OscillographOrRecorder == (int)OO_R.OSCILLOHGRAPH && All_CH[j % DBuffer.Count].CH_SPECIAL == 5)
                             filter_proc_as_average_number(j % DBuffer.Count,ref Value_O);
                         YUnitCount(All_CH[j % DBuffer.Count].CH_SPECIAL, ref Value_O);
@@ -2300,10 +2296,7 @@ namespace OSC_Function
                             All_CH[i % DBuffer.Count].CH_SPECIAL == 19)
                         {
                             ushort Value_F = (ushort)aa;
-                            int Value__M = 0;
-                            float Value_O = 0;
-                            Value__M = Value_F << 16;
-                            Value_O = Value__M | Value_Flash;
+                            float Value_O = (Value_F << 16) | Value_Flash;
                             if (OscillographOrRecorder == (int)OO_R.OSCILLOHGRAPH && All_CH[i % DBuffer.Count].CH_SPECIAL == 5)
                                 filter_proc_as_average_number(i % DBuffer.Count,ref Value_O);
                             YUnitCount(All_CH[i % DBuffer.Count].CH_SPECIAL, ref Value_O);
@@ -2423,7 +2416,7 @@ namespace OSC_Function
         /// </summary>
         public void drawLine(float length)
         {
-            Pen red = new Pen(grid_color, 1);
+            Pen grid_pen = new Pen(grid_color, 1);
             g = this.CreateGraphics();
             g.Clear(back_ground_color);
             if (net_visible)
@@ -2438,7 +2431,7 @@ namespace OSC_Function
                     {
                         try
                         {
-                            g.DrawLine(red, new PointF(i, j * 2), new PointF(i, (j + 1) * 2));
+                            g.DrawLine(grid_pen, new PointF(i, j * 2), new PointF(i, (j + 1) * 2));
                         }
                         catch
                         {
@@ -2460,8 +2453,8 @@ namespace OSC_Function
                         {
                             try
                             {
-                                g.DrawLine(red, new PointF(j * 2, this.Size.Height / 2 + i * length), new PointF((j + 1) * 2, this.Size.Height / 2 + i * length));
-                                g.DrawLine(red, new PointF(j * 2, this.Size.Height / 2 - i * length), new PointF((j + 1) * 2, this.Size.Height / 2 - i * length));
+                                g.DrawLine(grid_pen, new PointF(j * 2, this.Size.Height / 2 + i * length), new PointF((j + 1) * 2, this.Size.Height / 2 + i * length));
+                                g.DrawLine(grid_pen, new PointF(j * 2, this.Size.Height / 2 - i * length), new PointF((j + 1) * 2, this.Size.Height / 2 - i * length));
                             }
                             catch
                             {
@@ -2474,7 +2467,7 @@ namespace OSC_Function
                 {
                     try
                     {
-                        g.DrawLine(red, new Point(i * 2, this.Height - 1), new Point((i + 1) * 2, this.Height - 1));
+                        g.DrawLine(grid_pen, new Point(i * 2, this.Height - 1), new Point((i + 1) * 2, this.Height - 1));
                     }
                     catch
                     {
@@ -2485,7 +2478,7 @@ namespace OSC_Function
                 {
                     try
                     {
-                        g.DrawLine(red, new PointF(this.Width - 1, j * 2), new PointF(this.Width - 1, (j + 1) * 2));
+                        g.DrawLine(grid_pen, new PointF(this.Width - 1, j * 2), new PointF(this.Width - 1, (j + 1) * 2));
                     }
                     catch
                     {
@@ -2495,7 +2488,7 @@ namespace OSC_Function
                 {
                     try
                     {
-                        g.DrawLine(red, new Point(i * 2, this.Height / 2 - 2), new Point(i * 2, this.Height / 2 + 2));
+                        g.DrawLine(grid_pen, new Point(i * 2, this.Height / 2 - 2), new Point(i * 2, this.Height / 2 + 2));
                     }
                     catch
                     {
@@ -2505,7 +2498,7 @@ namespace OSC_Function
                 {
                     try
                     {
-                        g.DrawLine(red, new PointF(this.Width / 2 - 2, j * 2), new PointF(this.Width / 2 + 2, j * 2));
+                        g.DrawLine(grid_pen, new PointF(this.Width / 2 - 2, j * 2), new PointF(this.Width / 2 + 2, j * 2));
                     }
                     catch
                     {
@@ -2538,11 +2531,11 @@ namespace OSC_Function
         /// <summary>
         /// 按倍数计算两点的y坐标
         /// </summary>
-        /// <param name="los">1:乘以倍数 2:除以倍数</param>
-        private void XAndY2(int los, int muY, float a, float b, int mup, int ystart)
+        /// <param name="mul_or_div">1:乘以倍数 2:除以倍数</param>
+        private void XAndY2(int mul_or_div, int muY, float a, float b, int mup, int ystart)
         {
-            // los 1 multiplies by mup and los 2 divides. Callers pass a positive mup.
-            switch (los)
+            // mul_or_div 1 multiplies by mup and mul_or_div 2 divides. Callers pass a positive mup.
+            switch (mul_or_div)
             {
                 case 1:
                     p.Y = this.Height / 2 - a * Ystretch[muY] * mup - ystart;
@@ -3356,11 +3349,11 @@ namespace OSC_Function
         /// <summary>
         /// 移动通道绘制的起点并刷新通道标识
         /// </summary>
-        /// <param name="dealty">移动量</param>
-        public void DEF_Start(int dealty)
+        /// <param name="delta">移动量</param>
+        public void DEF_Start(int delta)
         {
             // lock_num 0 moves every visible channel, and 1 to 4 move only the held label. Markers
-            // sit at y = 244 - Y_START. Example: Y_START 0 and dealty 10 move label and trace down
+            // sit at y = 244 - Y_START. Example: Y_START 0 and delta 10 move label and trace down
             // 10 px to 254.
             switch (lock_num)
             {
@@ -3371,7 +3364,7 @@ namespace OSC_Function
                             label1.Visible = false;
                         else
                             label1.Visible = true;
-                        ch1.Y_START -= dealty;
+                        ch1.Y_START -= delta;
                         label1.Location = new Point(18, 244 - ch1.Y_START);
                         label1.BackColor = ch1.CH_COLOUR;
                     }
@@ -3383,7 +3376,7 @@ namespace OSC_Function
                             label2.Visible = false;
                         else
                             label2.Visible = true;
-                        ch2.Y_START -= dealty;
+                        ch2.Y_START -= delta;
                         label2.Location = new Point(18, 244 - ch2.Y_START);
                         label2.BackColor = ch2.CH_COLOUR;
                     }
@@ -3392,7 +3385,7 @@ namespace OSC_Function
                     if (ch3.CH_ON && ch3.CH_DRAW && ch3.CH_SPECIAL != 1 && ch3.CH_SPECIAL != 3)
                     {
                         label3.Visible = true;
-                        ch3.Y_START -= dealty;
+                        ch3.Y_START -= delta;
                         label3.Location = new Point(18, 244 - ch3.Y_START);
                         label3.BackColor = ch3.CH_COLOUR;
                     }
@@ -3401,7 +3394,7 @@ namespace OSC_Function
                     if (ch4.CH_ON && ch4.CH_DRAW && ch4.CH_SPECIAL != 1 && ch4.CH_SPECIAL != 3)
                     {
                         label4.Visible = true;
-                        ch4.Y_START -= dealty;
+                        ch4.Y_START -= delta;
                         label4.Location = new Point(18, 244 - ch4.Y_START);
                         label4.BackColor = ch4.CH_COLOUR;
                     }
@@ -3409,22 +3402,22 @@ namespace OSC_Function
                         label4.Visible = false;
                     break;
                 case 1:
-                    ch1.Y_START -= dealty;
+                    ch1.Y_START -= delta;
                     label1.Location = new Point(18, 244 - ch1.Y_START);
                     label1.BackColor = ch1.CH_COLOUR;
                     break;
                 case 2:
-                    ch2.Y_START -= dealty;
+                    ch2.Y_START -= delta;
                     label2.Location = new Point(18, 244 - ch2.Y_START);
                     label2.BackColor = ch2.CH_COLOUR;
                     break;
                 case 3:
-                    ch3.Y_START -= dealty;
+                    ch3.Y_START -= delta;
                     label3.Location = new Point(18, 244 - ch3.Y_START);
                     label3.BackColor = ch3.CH_COLOUR;
                     break;
                 case 4:
-                    ch4.Y_START -= dealty;
+                    ch4.Y_START -= delta;
                     label4.Location = new Point(18, 244 - ch4.Y_START);
                     label4.BackColor = ch4.CH_COLOUR;
                     break;
@@ -3879,7 +3872,7 @@ namespace OSC_Function
                 g.Clear(back_ground_color);
 
                 int back_length = 50;
-                Pen red = new Pen(grid_color, 1);
+                Pen grid_pen = new Pen(grid_color, 1);
                 if (net_visible)
                 {
                     for (float i = 0; i < this.Size.Width; i = i + back_length)//竖线
@@ -3890,7 +3883,7 @@ namespace OSC_Function
                         {
                             try
                             {
-                                g.DrawLine(red, new PointF(i, j * 2), new PointF(i, (j + 1) * 2));
+                                g.DrawLine(grid_pen, new PointF(i, j * 2), new PointF(i, (j + 1) * 2));
                             }
                             catch
                             {
@@ -3898,7 +3891,7 @@ namespace OSC_Function
 
                         }
                     }
-                    int ww = (int)(this.Size.Height / 2 / back_length);
+                    int ww = this.Size.Height / 2 / back_length;
 
                     for (float i = 0; i < ww; i++)//正横线
                     {
@@ -3910,8 +3903,8 @@ namespace OSC_Function
                             {
                                 try
                                 {
-                                    g.DrawLine(red, new PointF(j * 2, this.Size.Height / 2 + i * back_length), new PointF((j + 1) * 2, this.Size.Height / 2 + i * back_length));
-                                    g.DrawLine(red, new PointF(j * 2, this.Size.Height / 2 - i * back_length), new PointF((j + 1) * 2, this.Size.Height / 2 - i * back_length));
+                                    g.DrawLine(grid_pen, new PointF(j * 2, this.Size.Height / 2 + i * back_length), new PointF((j + 1) * 2, this.Size.Height / 2 + i * back_length));
+                                    g.DrawLine(grid_pen, new PointF(j * 2, this.Size.Height / 2 - i * back_length), new PointF((j + 1) * 2, this.Size.Height / 2 - i * back_length));
                                 }
                                 catch
                                 {
@@ -3924,7 +3917,7 @@ namespace OSC_Function
                     {
                         try
                         {
-                            g.DrawLine(red, new Point(i * 2, this.Height - 1), new Point((i + 1) * 2, this.Height - 1));
+                            g.DrawLine(grid_pen, new Point(i * 2, this.Height - 1), new Point((i + 1) * 2, this.Height - 1));
                         }
                         catch
                         {
@@ -3935,7 +3928,7 @@ namespace OSC_Function
                     {
                         try
                         {
-                            g.DrawLine(red, new PointF(this.Width - 1, j * 2), new PointF(this.Width - 1, (j + 1) * 2));
+                            g.DrawLine(grid_pen, new PointF(this.Width - 1, j * 2), new PointF(this.Width - 1, (j + 1) * 2));
                         }
                         catch
                         {
@@ -3945,7 +3938,7 @@ namespace OSC_Function
                     {
                         try
                         {
-                            g.DrawLine(red, new Point(i * 2, this.Height / 2 - 2), new Point(i * 2, this.Height / 2 + 2));
+                            g.DrawLine(grid_pen, new Point(i * 2, this.Height / 2 - 2), new Point(i * 2, this.Height / 2 + 2));
                         }
                         catch
                         {
@@ -3955,7 +3948,7 @@ namespace OSC_Function
                     {
                         try
                         {
-                            g.DrawLine(red, new PointF(this.Width / 2 - 2, j * 2), new PointF(this.Width / 2 + 2, j * 2));
+                            g.DrawLine(grid_pen, new PointF(this.Width / 2 - 2, j * 2), new PointF(this.Width / 2 + 2, j * 2));
                         }
                         catch
                         {
@@ -3966,13 +3959,13 @@ namespace OSC_Function
                 // The zoom box is drawn while the button is held in rectangle mode.
                 if (enable_rectangle && check_mouse_down)
                 {
-                    Pen brush = new Pen(Color.Red, 2);
+                    Pen rect_pen = new Pen(Color.Red, 2);
                     Point point1 = new Point(last_mouse_point.X, Front_mouse_point.Y);
                     Point point2 = new Point(Front_mouse_point.X, last_mouse_point.Y);
-                    g.DrawLine(brush, Front_mouse_point, point1);
-                    g.DrawLine(brush, Front_mouse_point, point2);
-                    g.DrawLine(brush, point1, last_mouse_point);
-                    g.DrawLine(brush, point2, last_mouse_point);
+                    g.DrawLine(rect_pen, Front_mouse_point, point1);
+                    g.DrawLine(rect_pen, Front_mouse_point, point2);
+                    g.DrawLine(rect_pen, point1, last_mouse_point);
+                    g.DrawLine(rect_pen, point2, last_mouse_point);
                 }
                 try
                 {
@@ -4517,25 +4510,25 @@ namespace OSC_Function
                     }
                     else
                     {
-                        float y_29 = 0;
+                        float target_value = 0;
                         if (ch1.CH_ON && g1 && res1_String != null)
                         {
-                            y_29 = float.Parse(res1_String);
+                            target_value = float.Parse(res1_String);
                         }
                         else if (ch2.CH_ON && g2 && res2_String != null)
-                            y_29 = float.Parse(res2_String);
+                            target_value = float.Parse(res2_String);
                         else if (ch3.CH_ON && g3 && res3_String != null)
-                            y_29 = float.Parse(res3_String);
+                            target_value = float.Parse(res3_String);
                         else if (ch4.CH_ON && g4 && res4_String != null)
-                            y_29 = float.Parse(res4_String);
+                            target_value = float.Parse(res4_String);
                         screen_right_index = screen_left_index + end;
                         // The box's points are spread over the full width. Example: width 800 and
                         // end 100 give 101 points 8 px apart.
                         Screen_X = new float[end + 1];
-                        float MuSt = (float)this.Width / end;
+                        float point_step = (float)this.Width / end;
                         for (int i = 0; i < Screen_X.Length; i++)
                         {
-                            Screen_X[i] = i * MuSt;
+                            Screen_X[i] = i * point_step;
                         }
                         // copy_param_to_screen_buffer appends, so the screen lists must be emptied
                         // first.
@@ -4544,53 +4537,52 @@ namespace OSC_Function
                         Screen_Buffer2.Clear();
                         Screen_Buffer3.Clear();
                         copy_param_to_screen_buffer(screen_left_index);
-                        int los = 0;
-                        if (ch1.CH_ON && g1 && res1_String != null && y_29 >= float.Parse(res1_String))
+                        int ch_index = 0;
+                        if (ch1.CH_ON && g1 && res1_String != null && target_value >= float.Parse(res1_String))
                         {
-                            y_29 = float.Parse(res1_String);
-                            los = 0;
+                            target_value = float.Parse(res1_String);
+                            ch_index = 0;
                         }
-                        if (ch2.CH_ON && g2 && res2_String != null && y_29 >= float.Parse(res2_String))
+                        if (ch2.CH_ON && g2 && res2_String != null && target_value >= float.Parse(res2_String))
                         {
-                            y_29 = float.Parse(res2_String);
-                            los = 1;
+                            target_value = float.Parse(res2_String);
+                            ch_index = 1;
                         }
-                        if (ch3.CH_ON && g3 && res3_String != null && y_29 >= float.Parse(res3_String))
+                        if (ch3.CH_ON && g3 && res3_String != null && target_value >= float.Parse(res3_String))
                         {
-                            y_29 = float.Parse(res3_String);
-                            los = 2;
+                            target_value = float.Parse(res3_String);
+                            ch_index = 2;
                         }
-                        if (ch4.CH_ON && g4 && res4_String != null && y_29 >= float.Parse(res4_String))
+                        if (ch4.CH_ON && g4 && res4_String != null && target_value >= float.Parse(res4_String))
                         {
-                            y_29 = float.Parse(res4_String);
-                            los = 3;
+                            target_value = float.Parse(res4_String);
+                            ch_index = 3;
                         }
-                        int x_los = multiple;
                         // A positive multiple is multiplied by the factor, so 1 becomes 8. A
                         // negative one is divided when it stays at or below -1, so -16 becomes -2.
                         // Otherwise the factor is added, so -4 becomes 4.
                         if (multiple > 0)
                             multiple = multiple * multipleX1;
                         else if (multiple / multipleX1 <= -1)
-                            multiple = (int)(multiple / multipleX1);
+                            multiple = multiple / multipleX1;
                         else
                             multiple += multipleX1;
-                        float y_57;
+                        float target_y;
                         // Shifts every movable trace by 10 px per step until the chosen value sits
                         // in the 20 px band at the bottom of the control.
                         while (true)
                         {
                             if (multiple > 0)
-                                y_57 = this.Height / 2 - y_29 * Ystretch[All_CH[los].MULRIPLE_Y] * multiple - (All_CH[los].y_start);
+                                target_y = this.Height / 2 - target_value * Ystretch[All_CH[ch_index].MULRIPLE_Y] * multiple - (All_CH[ch_index].y_start);
                             else
-                                y_57 = this.Height / 2 - y_29 * Ystretch[All_CH[los].MULRIPLE_Y] / (-multiple) - (All_CH[los].y_start);
-                            if (y_57 >= this.Height - 20 && y_57 <= this.Height)
+                                target_y = this.Height / 2 - target_value * Ystretch[All_CH[ch_index].MULRIPLE_Y] / (-multiple) - (All_CH[ch_index].y_start);
+                            if (target_y >= this.Height - 20 && target_y <= this.Height)
                             {
                                 break;
                             }
                             else
                             {
-                                if (y_57 < this.Height - 20)
+                                if (target_y < this.Height - 20)
                                     DEF_Start(10);
                                 else
                                     DEF_Start(-10);
