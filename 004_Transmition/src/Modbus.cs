@@ -1376,7 +1376,7 @@ namespace Transmition
         /// <param name="message">发送的消息 在要判断的Flag寄存器上的</param>
         /// <param name="index">要判断的位</param>
         /// <returns>0 表示为0 1 表示为1 -1 表示未检测成功</returns>
-        private int check_dps_system_flag(byte[] message, int index)
+        private int wait_dsp_system_flag(byte[] message, int index)
         {
             //开始轮询的时刻
             System.DateTime t0 = System.DateTime.Now;
@@ -1440,7 +1440,7 @@ namespace Transmition
         /// <returns>0 表示为0 1 表示为1 -1 表示未检测成功</returns>
         private int check_dsp_system_flag(byte[] message, int index)
         {
-            // Single-read form of check_dps_system_flag with the same meaning of 1 and 0, and -1
+            // Single-read form of wait_dsp_system_flag with the same meaning of 1 and 0, and -1
             // when the read fails. ee_read calls it in a counted loop instead of a time window.
             short[] temp = new short[1];
             int returnValue = -1;
@@ -1556,7 +1556,7 @@ namespace Transmition
                     {
                         // Before each batch, wait for bit 0 to clear. -1 means the flag could not
                         // be read; 0 means it stayed set for the whole window.
-                        j = check_dps_system_flag(message_temp_read,0);
+                        j = wait_dsp_system_flag(message_temp_read,0);
 
                         if(j==-1)
                         {
@@ -1616,7 +1616,7 @@ namespace Transmition
                     {
                         // After writing, wait for bit 1 to become set; 0 means it did not within
                         // the window.
-                        j = check_dps_system_flag(message_temp_read, 1);
+                        j = wait_dsp_system_flag(message_temp_read, 1);
 
                         if (j == -1)
                         {
@@ -1643,7 +1643,7 @@ namespace Transmition
                         //最后一批
                         if (two_compare)
                         {
-                            j = check_dps_system_flag(message_temp_read, 0);
+                            j = wait_dsp_system_flag(message_temp_read, 0);
 
                             if (j == -1)
                             {
@@ -1694,7 +1694,7 @@ namespace Transmition
 
                         if (two_compare)
                         {
-                            j = check_dps_system_flag(message_temp_read, 1);
+                            j = wait_dsp_system_flag(message_temp_read, 1);
 
                             if (j == -1)
                             {
