@@ -1076,7 +1076,7 @@ namespace Transmition
 
             // Versions above 2920 check the drive's flag register between requests. Below 7050 the
             // "eer" frame is used; from 7050 on, "er".
-            bool two_compare = true;
+            bool check_busy_flag = true;
             bool tp_compare_1 = true;
             byte[] message_temp = null;
 
@@ -1087,11 +1087,11 @@ namespace Transmition
             //check whose version (2000--7049)
             if (this.pa2_version > 2920)
             {
-                two_compare = true;
+                check_busy_flag = true;
             }
             else
             {
-                two_compare = false;
+                check_busy_flag = false;
             }
 
             //EEw or EEr
@@ -1198,7 +1198,7 @@ namespace Transmition
                         break;
                     }
 
-                    if (two_compare)
+                    if (check_busy_flag)
                     {
                         // For versions 2921 to 8599, the flag is read up to 10 times, stopping at
                         // the first read with bit 0 clear. If no read shows that, the batch fails.
@@ -1510,7 +1510,7 @@ namespace Transmition
 
             // Versions above 2920 check the flag before and after each batch. Below 7050 the
             // frames use "eew"; from 7050 on, "ew".
-            bool two_compare=true;
+            bool check_busy_flag=true;
             bool tp_compare_1=true;
             byte[] message_temp=null;
             register = 1;
@@ -1520,11 +1520,11 @@ namespace Transmition
             //check whose version (2000--7049)
             if (this.pa2_version > 2920)
             {
-                two_compare = true;
+                check_busy_flag = true;
             }
             else
             {
-                two_compare = false;
+                check_busy_flag = false;
             }
 
             //EEw or EEr
@@ -1552,7 +1552,7 @@ namespace Transmition
                 for (k_1 = 0; k_1 < k; k_1++)
                 {
                     //如果是上面的版本 就检测其是否忙
-                    if (two_compare)
+                    if (check_busy_flag)
                     {
                         // Before each batch, wait for bit 0 to clear. -1 means the flag could not
                         // be read; 0 means it stayed set for the whole window.
@@ -1612,7 +1612,7 @@ namespace Transmition
                     }
                     
 
-                    if (two_compare)
+                    if (check_busy_flag)
                     {
                         // After writing, wait for bit 1 to become set; 0 means it did not within
                         // the window.
@@ -1641,7 +1641,7 @@ namespace Transmition
                     if (i != 0)
                     {
                         //最后一批
-                        if (two_compare)
+                        if (check_busy_flag)
                         {
                             j = wait_dsp_system_flag(message_temp_read, 0);
 
@@ -1692,7 +1692,7 @@ namespace Transmition
                             }
                         }
 
-                        if (two_compare)
+                        if (check_busy_flag)
                         {
                             j = wait_dsp_system_flag(message_temp_read, 1);
 
@@ -1776,7 +1776,7 @@ namespace Transmition
             short[] start_tmp = new short[1];
             
 
-            bool two_compare = true;
+            bool check_busy_flag = true;
 
             // The flag frame is built before start is changed for the operation.
             register = 1;
@@ -1790,16 +1790,16 @@ namespace Transmition
                 // ee_read and ee_write.
                 if (version_temp[0] < 7050)
                 {
-                    two_compare = true;
+                    check_busy_flag = true;
                 }
                 else
                 {
-                    two_compare = false;
+                    check_busy_flag = false;
                 }
             }
             else
             {
-                two_compare = false;
+                check_busy_flag = false;
             }
 
             string function=null;
@@ -1880,7 +1880,7 @@ namespace Transmition
                         }
                     }
 
-                    if (two_compare)
+                    if (check_busy_flag)
                     {
                         j = 0;
                         int i2 = check_dsp_system_flag(message_temp_read, 1);
