@@ -1077,7 +1077,7 @@ namespace Transmition
             // Versions above 2920 check the drive's flag register between requests. Below 7050 the
             // "eer" frame is used; from 7050 on, "er".
             bool check_busy_flag = true;
-            bool tp_compare_1 = true;
+            bool use_elder_ee_orders = true;
             byte[] message_temp = null;
 
             // The flag frame reads one register.
@@ -1097,11 +1097,11 @@ namespace Transmition
             //EEw or EEr
             if (this.pa2_version < 7050)
             {
-                tp_compare_1 = true;
+                use_elder_ee_orders = true;
             }
             else
             {
-                tp_compare_1 = false;
+                use_elder_ee_orders = false;
             }
 
             // Versions 8500 to 8509 (integer division by 10 gives 850) are refused before the port
@@ -1136,7 +1136,7 @@ namespace Transmition
                         processbarruning(k1_1 * read_length, value.Length);
 
                     register = read_length;
-                    if (tp_compare_1)
+                    if (use_elder_ee_orders)
                     {
                         message_temp = BuildMessage(new short[0],"eer",0);
                     }
@@ -1278,7 +1278,7 @@ namespace Transmition
                         // The tail count is value.Length % 22, for example 6 for 50 values.
                         register = (ushort)(value.Length%read_length);
 
-                        if (tp_compare_1)
+                        if (use_elder_ee_orders)
                         {
                             message_temp = BuildMessage(new short[0],"eer",0);
                         }
@@ -1511,7 +1511,7 @@ namespace Transmition
             // Versions above 2920 check the flag before and after each batch. Below 7050 the
             // frames use "eew"; from 7050 on, "ew".
             bool check_busy_flag=true;
-            bool tp_compare_1=true;
+            bool use_elder_ee_orders=true;
             byte[] message_temp=null;
             register = 1;
             
@@ -1530,11 +1530,11 @@ namespace Transmition
             //EEw or EEr
             if (this.pa2_version < 7050)
             {
-                tp_compare_1 = true;
+                use_elder_ee_orders = true;
             }
             else
             {
-                tp_compare_1 = false;
+                use_elder_ee_orders = false;
             }
 
            byte[] message_temp_read = BuildMessage(new short[0],"r",0);
@@ -1577,7 +1577,7 @@ namespace Transmition
                     register = write_length;
 
                     //如果是上面的版本
-                    if (tp_compare_1)
+                    if (use_elder_ee_orders)
                     {
                         // Packs value[k_1*20] onward after the header, as in writeparam.
                         message_temp = BuildMessage(value, "eew", k_1 * write_length);
@@ -1662,7 +1662,7 @@ namespace Transmition
                         // written from index value.Length - 5.
                         register = (ushort)(value.Length%write_length);
 
-                        if (tp_compare_1)
+                        if (use_elder_ee_orders)
                         {
                             message_temp = BuildMessage(value, "eew",value.Length-register);
                         }
