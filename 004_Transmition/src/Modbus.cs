@@ -755,7 +755,7 @@ namespace Transmition
             if (Open())
             {
                 int j1;
-                string mot;
+                string msg;
                 int i1;
                 for (j1= 0;  j1< k; j1++)
                 {
@@ -773,25 +773,25 @@ namespace Transmition
                      // One attempt plus up to four retries, resending the same frame.
                      if (!Transmit_Function(message, ref value, j1 * read_length, true))
                     {
-                        mot = string.Empty;
+                        msg = string.Empty;
                         for (i1 = 0; i1 < 4; i1++)
                         {
                             if (Transmit_Function(message, ref value, j1 * read_length, true))
                             {
-                                mot = string.Empty;
+                                msg = string.Empty;
                                 break;
                             }
                             else
                             {
-                                mot = (j1 * read_length).ToString() + "~" + (j1 * read_length + read_length - 1).ToString() + "号参数读取错误";
+                                msg = (j1 * read_length).ToString() + "~" + (j1 * read_length + read_length - 1).ToString() + "号参数读取错误";
                             }
                         }
 
-                        if (!mot.Equals(string.Empty))
+                        if (!msg.Equals(string.Empty))
                         {
                             // The failing range is put before any status the last attempt left,
                             // and the remaining batches are skipped.
-                            modbusStatus = mot + "   " + modbusStatus + "\n";
+                            modbusStatus = msg + "   " + modbusStatus + "\n";
                             break;
                         }
                     }
@@ -817,24 +817,24 @@ namespace Transmition
                         // batches.
                         if (!Transmit_Function(message, ref value, value.Length-register, true))
                         {
-                            mot =string.Empty;
+                            msg =string.Empty;
                             for(i1=0;i1<4;i1++)
                             {
                                 if (Transmit_Function(message, ref value, value.Length - register, true))
                                 {
-                                    mot = string.Empty;
+                                    msg = string.Empty;
                                     break;
                                 }
                                 else
                                 {
-                                    mot = (value.Length - register).ToString() + "~" + (value.Length - register + read_length - 1).ToString() + "号参数读取错误";
+                                    msg = (value.Length - register).ToString() + "~" + (value.Length - register + read_length - 1).ToString() + "号参数读取错误";
                                 }
                             }
                             
 
-                            if (!mot.Equals(string.Empty))
+                            if (!msg.Equals(string.Empty))
                             {
-                                modbusStatus = mot + "   " + modbusStatus + "\n";
+                                modbusStatus = msg + "   " + modbusStatus + "\n";
                             }
                         }
                     }
