@@ -1773,7 +1773,7 @@ namespace Transmition
                 return false;
             }
 
-            short[] start_tmp = new short[1];
+            short[] operation_word = new short[1];
             
 
             bool check_busy_flag = true;
@@ -1812,23 +1812,23 @@ namespace Transmition
             {
                 case "set": //join
                     register = 1;
-                    start_tmp[0] = 0x0001;
+                    operation_word[0] = 0x0001;
                     break;
                 case "rd"://break
                     register = 2;
-                    start_tmp[0] = 0x0002;
+                    operation_word[0] = 0x0002;
                     break;
                 case "ba"://binding
                     register = 3;
-                    start_tmp[0] = 0x0003;
+                    operation_word[0] = 0x0003;
                     break;
                 case "rs"://reset
                     register = 4;
-                    start_tmp[0] = 0x0004;
+                    operation_word[0] = 0x0004;
                     break;
                 case "def"://default
                     register = 5;
-                    start_tmp[0] = 0x0005;
+                    operation_word[0] = 0x0005;
                     break;
                 default:
                     break;
@@ -1850,7 +1850,7 @@ namespace Transmition
                 this.start = "EE操作指令";
             }
 
-            message = BuildMessage(start_tmp,function,0);
+            message = BuildMessage(operation_word,function,0);
 
             if (Open())
             {
@@ -1858,19 +1858,19 @@ namespace Transmition
                 // become set and resends after a failed check.
                 while(true)
                 {
-                    if (!Transmit_Function(message, ref start_tmp, 0, true))
+                    if (!Transmit_Function(message, ref operation_word, 0, true))
                     {
                         string msg = string.Empty;
                         for (int i2 = 0; i2 < 4; i2++)
                         {
-                            if (Transmit_Function(message, ref start_tmp, 0, true))
+                            if (Transmit_Function(message, ref operation_word, 0, true))
                             {
                                 msg = string.Empty;
                                 break;
                             }
                             else
                             {
-                                msg = (start_tmp.Length-register).ToString() + "~" + (start_tmp.Length-register + read_length - 1).ToString() + "号参数读取错误";
+                                msg = (operation_word.Length-register).ToString() + "~" + (operation_word.Length-register + read_length - 1).ToString() + "号参数读取错误";
                             }
                         }
 
