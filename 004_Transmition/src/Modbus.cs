@@ -369,13 +369,13 @@ namespace Transmition
         {
             // Codes 3, 0x41 and 0x1e use the fixed 8-byte request: address, code, start (2), count
             // (2), CRC (2). Any code not listed also gets 8 bytes.
-            if(Rs_Order[type]==3||Rs_Order[type]==0x41||Rs_Order[type]==0x1e)
+            if(Rs_Order[type]==read_order||Rs_Order[type]==EE_read_order||Rs_Order[type]==elder_EE_read_order)
             {
                 message=new byte[8]; 
             }
             else
             {
-                if(Rs_Order[type]==16||Rs_Order[type]==0x42||Rs_Order[type]==0x1f)
+                if(Rs_Order[type]==write_order||Rs_Order[type]==EE_write_order||Rs_Order[type]==elder_EE_write_order)
                 {
                     // Write codes add a byte count and the data words. With register 20 the frame
                     // is 9 + 40 = 49 bytes and byte 6 holds 40. values must hold at least
@@ -549,15 +549,15 @@ namespace Transmition
 
             switch (Message[1])
             {
-                case 0x03 :
-                case 0x1e :
-                case 0x41 :
+                case read_order :
+                case elder_EE_read_order :
+                case EE_read_order :
                     // A read reply is address, code, byte count, data and CRC: with 22 registers
                     // that is 5 + 44 = 49 bytes. Only the low byte of the count is used, which
                     // holds for counts up to 255.
                     response =new byte[5+2*Message[5]];
                     break;
-                case 0x48:
+                case DEBUG:
                     // For the 0x48 debug frame, the word count sits in byte 6.
                     response =new byte[5+2*Message[6]];
                     break;
@@ -607,7 +607,7 @@ namespace Transmition
                 {
                     // For 0x41, a zero in byte 2 is reported as "EEr not ready yet". ee_read
                     // matches that exact text to decide whether to resend.
-                    if (Message[1]==0x41)
+                    if (Message[1]==EE_read_order)
                     {
                         if(response[2]==0)
                         {
@@ -1960,7 +1960,7 @@ namespace Transmition
             message = new byte[9];
 
             message[0] = (address);
-            message[1] = 0x48;
+            message[1] = DEBUG;
             // The address goes most significant byte first, so 0x00012345 is sent as 00 01 23 45.
             message[2] = (byte)(start>> 24);
             message[3] = (byte)(start>> 16);
