@@ -1402,7 +1402,7 @@ namespace Transmition
                 }
 
                 //转换到2进制数
-                BitArray b=new BitArray(new int[]{(int)(temp[0])});
+                BitArray b=new BitArray(new int[]{temp[0]});
 
                 //如果该位不为0
                 if (b[index])
@@ -1453,7 +1453,7 @@ namespace Transmition
             }
 
             //转换到2进制数
-            BitArray b = new BitArray(new int[] { (int)(temp[0]) });
+            BitArray b = new BitArray(new int[] { temp[0] });
 
             //如果该位不为0
             if (b[index])
