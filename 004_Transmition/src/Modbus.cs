@@ -343,11 +343,9 @@ namespace Transmition
         void SelectPort()
         {
             string[] portNames = SerialPort.GetPortNames();
-            string portName_temp;
 
-            foreach (string portNames_temp in portNames)
+            foreach (string portName_temp in portNames)
             {
-                portName_temp = portNames_temp;
                 // Keeps the last listed port other than COM1 and COM2. With no such port, portName
                 // keeps its earlier value, which is null until one is found.
                 if (portName_temp != "COM1" && portName_temp != "COM2")
@@ -1935,8 +1933,7 @@ namespace Transmition
         {
             // Blocks up to ReadTimeout and throws TimeoutException if nothing arrives. The port
             // must already be open.
-            byte ret = (byte)sp.ReadByte();
-            return ret;
+            return (byte)sp.ReadByte();
         }
 
         /// <summary>
