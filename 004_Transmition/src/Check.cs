@@ -17,7 +17,6 @@ namespace Transmition
             // CRC-16 as used by Modbus RTU: start value 0xFFFF, reflected polynomial 0xA001. For
             // example, 01 03 00 00 00 01 gives 0x0A84, sent as 84 0A.
             ushort CRCFull = 0xFFFF;
-            byte CRCHigh = 0xFF, CRCLow = 0xFF;
             char CRCLSB;
 
             // Covers all but the last two bytes, the CRC slots in both requests and replies.
@@ -35,8 +34,8 @@ namespace Transmition
                 }
             }
             // The low byte goes in CRC[0] because it is sent first.
-            CRC[1] = CRCHigh = (byte)((CRCFull >> 8) & 0xFF);
-            CRC[0] = CRCLow = (byte)(CRCFull & 0xFF);
+            CRC[1] = (byte)((CRCFull >> 8) & 0xFF);
+            CRC[0] = (byte)(CRCFull & 0xFF);
         }
 
         /// <summary>
