@@ -339,7 +339,6 @@ namespace WindowsFormsControlLibrary1
             // low byte is stored first. Because the slot is excluded, the same routine builds
             // requests and checks replies in place.
             ushort CRCFull = 0xFFFF;
-            byte CRCHigh = 0xFF, CRCLow = 0xFF;
             char CRCLSB;
             for (int i = 0; i < (message.Length) - 2; i++)
             {
@@ -354,8 +353,8 @@ namespace WindowsFormsControlLibrary1
                         CRCFull = (ushort)(CRCFull ^ 0xA001);
                 }
             }
-            CRC[1] = CRCHigh = (byte)((CRCFull >> 8) & 0xFF);
-            CRC[0] = CRCLow = (byte)(CRCFull & 0xFF);
+            CRC[1] = (byte)((CRCFull >> 8) & 0xFF);
+            CRC[0] = (byte)(CRCFull & 0xFF);
         }
         /// <summary>
         /// //设备状态命令
