@@ -283,7 +283,7 @@ namespace WindowsFormsControlLibrary1
         /// <param name="response"></param>
         /// <param name="message"></param>
         /// <returns></returns>
-        private bool CheckDriverCrc(byte[] response, byte[] message)
+        private bool CheckFunctionCode(byte[] response, byte[] message)
         {
             // Compares only byte 1, the function code. A Modbus exception reply has the high bit
             // of this byte set, so it fails here.
@@ -606,7 +606,7 @@ namespace WindowsFormsControlLibrary1
                     this.modbusStatus += "通道选择CRC校验错误";
                     return false;
                 }
-                else if (!this.CheckDriverCrc(response, message))
+                else if (!this.CheckFunctionCode(response, message))
                 {
                     MessageBox.Show("驱动器通讯CRC校验出错", "通道选择");
                     return false;
@@ -754,7 +754,7 @@ namespace WindowsFormsControlLibrary1
                     this.modbusStatus += "通道选择CRC校验错误";
                     return false;
                 }
-                else if (!this.CheckDriverCrc(response, message))
+                else if (!this.CheckFunctionCode(response, message))
                 {
                     MessageBox.Show("驱动器通讯CRC校验出错", "采样周期");
                     return false;
@@ -822,7 +822,7 @@ namespace WindowsFormsControlLibrary1
                     MessageBox.Show("记录深度下发失败", "记录深度");
                     return false;
                 }
-                else if (!this.CheckDriverCrc(response, message))
+                else if (!this.CheckFunctionCode(response, message))
                 {
                     MessageBox.Show("驱动器通讯CRC校验出错", "记录深度");
                     return false;
@@ -887,7 +887,7 @@ namespace WindowsFormsControlLibrary1
                 {
                     return false;
                 }
-                else if (!this.CheckDriverCrc(ClearResponse, ClearMessage))
+                else if (!this.CheckFunctionCode(ClearResponse, ClearMessage))
                 {
                     return false;
                 }
@@ -1087,7 +1087,7 @@ namespace WindowsFormsControlLibrary1
                 {
                     return false;
                 }
-                else if (!this.CheckDriverCrc(ClStopRe, ClStopMe))
+                else if (!this.CheckFunctionCode(ClStopRe, ClStopMe))
                 {
                     return false;
                 }
@@ -1463,7 +1463,7 @@ namespace WindowsFormsControlLibrary1
                         }
                         if (CheckResponse(ReadyResponse))
                         {
-                            if (CheckDriverCrc(ReadyResponse, ReadyMessage))
+                            if (CheckFunctionCode(ReadyResponse, ReadyMessage))
                             {
                                 // Only bit 2 is kept, so the sign the short takes when the high
                                 // byte is 0x80 or more does not matter.
@@ -1490,7 +1490,7 @@ namespace WindowsFormsControlLibrary1
                         }
                         if (this.CheckResponse(this.response))
                         {
-                            if (!this.CheckDriverCrc(this.response, this.message))
+                            if (!this.CheckFunctionCode(this.response, this.message))
                             {
                                 for (int i = 0; i < transmit_register; i++)
                                 {
@@ -1551,7 +1551,7 @@ namespace WindowsFormsControlLibrary1
                                 }
                                 if (CheckResponse(ReadyResponse))
                                 {
-                                    if (CheckDriverCrc(ReadyResponse, ReadyMessage))
+                                    if (CheckFunctionCode(ReadyResponse, ReadyMessage))
                                     {
                                         short Repeat_data = ReadyResponse[3];
                                         Repeat_data <<= 8;
@@ -1581,7 +1581,7 @@ namespace WindowsFormsControlLibrary1
                             }
                         if (CheckResponse(response))
                         {
-                            if (CheckDriverCrc(response, message))
+                            if (CheckFunctionCode(response, message))
                             {
                                 // The second register counts in steps of 5000 and the first is
                                 // added to it. Registers 2 and 1 give 1 × 5000 + 2 = 5002.
@@ -1602,7 +1602,7 @@ namespace WindowsFormsControlLibrary1
                         }
                         if (CheckResponse(ReadyResponse))
                         {
-                            if (CheckDriverCrc(ReadyResponse, ReadyMessage))
+                            if (CheckFunctionCode(ReadyResponse, ReadyMessage))
                             {
                               short Repeat_data = ReadyResponse[3];
                                 Repeat_data <<= 8;
@@ -1630,7 +1630,7 @@ namespace WindowsFormsControlLibrary1
                         }
                         if (this.CheckResponse(this.response))
                         {
-                            if (!this.CheckDriverCrc(this.response, this.message))
+                            if (!this.CheckFunctionCode(this.response, this.message))
                             {
                                 for (int i = 0; i < transmit_register; i++)
                                 {
