@@ -1121,10 +1121,10 @@ namespace WindowsFormsControlLibrary1
             else { return; }
             if (!System.IO.File.Exists(sfdFilename))
             {
-                string Vascular = AppDomain.CurrentDomain.BaseDirectory;
+                string baseDirectory = AppDomain.CurrentDomain.BaseDirectory;
                 // A missing target is first copied from the ChannelValues.xml template beside the
                 // program, which supplies the node layout used below.
-                System.IO.File.Copy(Vascular + "ChannelValues.xml", sfdFilename);
+                System.IO.File.Copy(baseDirectory + "ChannelValues.xml", sfdFilename);
             }
 
             WriteParam(ref sfdFilename, Yunit, Xunit);
