@@ -2067,38 +2067,38 @@ namespace WindowsFormsControlLibrary1
             // step shrinks by the same factor, so the span stays 800 pixels. For example,
             // multipleX 3 with multiple 2 gives 1601 samples 0.5 px apart. multiple must not be 0,
             // since float division by 0 gives an infinite step.
-            int abcx = 0;
+            int xStretch = 0;
             //屏幕放大倍数切换
             switch (multipleX)
             {
                 case 0://放大百倍
-                    abcx = 40000;//800-->40000
+                    xStretch = 40000;//800-->40000
                     break;
                 case 1://放大 50倍
-                    abcx = 8000;
+                    xStretch = 8000;
                     break;
                 case 2://放大 20倍
-                    abcx = 4000;
+                    xStretch = 4000;
                     break;
                 case 3://放大10倍
-                    abcx = 800;
+                    xStretch = 800;
                     break;
                 case 4://放大5倍
-                    abcx = 160;
+                    xStretch = 160;
                     break;
                 case 5://放大2倍
-                    abcx = 80;
+                    xStretch = 80;
                     break;
                 case 6://放大1倍
-                    abcx = 16;
+                    xStretch = 16;
                     break;
             }
             float xincrement = 0;
-            abcx *=Math.Abs( multiple); 
+            xStretch *=Math.Abs( multiple); 
             xincrement = Xstretch[multipleX] / Math.Abs(multiple);
-            abcx = abcx + 1;
+            xStretch = xStretch + 1;
             //Screen_X
-            if (maxValue < abcx)
+            if (maxValue < xStretch)
             {
 
                 // Fewer stored samples than one screen: all of them are shown from the start, and
@@ -2135,16 +2135,16 @@ namespace WindowsFormsControlLibrary1
             }
             else
             {
-                // Otherwise the newest abcx samples are shown. With 2000 stored and abcx 801,
-                // screen index i reads DBuffer index 1199 + i.
-                Screen_Buffer = new float[abcx];
-                Screen_Buffer1 = new float[abcx];
-                Screen_Buffer2 = new float[abcx];
-                Screen_Buffer3 = new float[abcx];
+                // Otherwise the newest xStretch samples are shown. With 2000 stored and xStretch
+                // 801, screen index i reads DBuffer index 1199 + i.
+                Screen_Buffer = new float[xStretch];
+                Screen_Buffer1 = new float[xStretch];
+                Screen_Buffer2 = new float[xStretch];
+                Screen_Buffer3 = new float[xStretch];
                 Divide_SBuffer();
-                Screen_X = new float[abcx];
+                Screen_X = new float[xStretch];
 
-                for (int j = 0; j < abcx; j++)
+                for (int j = 0; j < xStretch; j++)
                 {
                     Screen_X[j] = j * xincrement;
                 }
@@ -2161,7 +2161,7 @@ namespace WindowsFormsControlLibrary1
                         {
                             if (DBuffer[j].Count != 0)
                             {
-                                SBuffer[j][i] = float.Parse(DBuffer[j][DBuffer[j].Count - abcx + i].ToString());
+                                SBuffer[j][i] = float.Parse(DBuffer[j][DBuffer[j].Count - xStretch + i].ToString());
                             }
                         }
                         if (i == Dbuffer_trigger_index && OscillographOrRecorder == 1)
