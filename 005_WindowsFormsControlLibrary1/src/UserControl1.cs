@@ -1151,11 +1151,11 @@ namespace WindowsFormsControlLibrary1
             string[] Yunitpz = new string[4] { @"YUnit1", @"YUnit2", @"YUnit3", @"YUnit4" };
             string[] YUSp = new string[4] { @"Y1SP", @"Y2SP", @"Y3SP", @"Y4SP" };
 
-            XmlDocument xdcdoc = new XmlDocument();
+            XmlDocument doc = new XmlDocument();
             // The file must hold root with struct, Chcount, XUnit, YUnit1 to YUnit4, Y1SP to Y4SP
             // and CH1 to CH4. A missing node throws NullReferenceException below.
-            xdcdoc.Load(filename);
-            XmlNode root = xdcdoc.SelectSingleNode("root");
+            doc.Load(filename);
+            XmlNode root = doc.SelectSingleNode("root");
             XmlNode struct1 = root.SelectSingleNode("struct");
             (struct1 as XmlElement).SetAttribute(@"filestruct", @"ChannelValues");
             XmlNode cc = root.SelectSingleNode("Chcount");
@@ -1204,11 +1204,11 @@ namespace WindowsFormsControlLibrary1
                 CH.RemoveAll();
                 for (int j = 0; j < DBuffer[i].Count; j++)
                 {
-                    XmlElement param = xdcdoc.CreateElement(@"index" + j.ToString());
+                    XmlElement param = doc.CreateElement(@"index" + j.ToString());
                     param.SetAttribute(@"paramvalue", DBuffer[i][j].ToString());
                     CH.AppendChild(param);
                 }
-                xdcdoc.Save(filename);
+                doc.Save(filename);
             }
                 
         }
@@ -1235,9 +1235,9 @@ namespace WindowsFormsControlLibrary1
 
 
                 this.aimFile = ofd.FileName;
-                XmlDocument xdcdoc = new XmlDocument();
-                xdcdoc.Load(this.aimFile);
-                XmlNode struct1 = xdcdoc.DocumentElement.SelectSingleNode(@"struct");
+                XmlDocument doc = new XmlDocument();
+                doc.Load(this.aimFile);
+                XmlNode struct1 = doc.DocumentElement.SelectSingleNode(@"struct");
                 string filestruct = (struct1 as XmlElement).GetAttribute(@"filestruct");
                 if (!filestruct.Equals(@"ChannelValues"))
                 {
@@ -1246,9 +1246,9 @@ namespace WindowsFormsControlLibrary1
                 }
                 else
                 {
-                    XmlNode cc = xdcdoc.DocumentElement.SelectSingleNode(@"Chcount");
+                    XmlNode cc = doc.DocumentElement.SelectSingleNode(@"Chcount");
                     Ccount = (int.Parse((cc as XmlElement).GetAttribute(@"count")));
-                    XmlNode xu = xdcdoc.DocumentElement.SelectSingleNode(@"XUnit");
+                    XmlNode xu = doc.DocumentElement.SelectSingleNode(@"XUnit");
                     // XUnit is parsed as an integer, so the text given to creatFile must be an
                     // integer for the file to reload.
                     Xunit = (int.Parse((xu as XmlElement).GetAttribute(@"unit")));
@@ -1257,9 +1257,9 @@ namespace WindowsFormsControlLibrary1
                         // The YUnit nodes are found by position, as children 3 to 6 of root, while
                         // the rest are looked up by name. Reordering nodes in the template changes
                         // what is read here.
-                        XmlNode yu = xdcdoc.DocumentElement.ChildNodes[3+i];
+                        XmlNode yu = doc.DocumentElement.ChildNodes[3+i];
                         Yunit[i] = (float.Parse((yu as XmlElement).GetAttribute(@"unit")));
-                        XmlNode Yspu = xdcdoc.DocumentElement.SelectSingleNode(YUSp[i]);
+                        XmlNode Yspu = doc.DocumentElement.SelectSingleNode(YUSp[i]);
                         csp[i] = int.Parse((Yspu as XmlElement).GetAttribute("sp"));
                     }
                     return true;
@@ -1270,20 +1270,20 @@ namespace WindowsFormsControlLibrary1
         public void ReadBuffer()
         {
             string[] aimFile = new string[4] { "CH1", "CH2", "CH3", "CH4" };
-            XmlDocument xdcdoc = new XmlDocument();
+            XmlDocument doc = new XmlDocument();
 
             try
             {
                 // aimFile is the path chosen in ReadValue. A failed load returns with the buffers
                 // unchanged.
-                xdcdoc.Load(this.aimFile);
+                doc.Load(this.aimFile);
             }
             catch { return; }
             // Reads as many CH nodes as channels are enabled now, so the enabled set must match
             // the file's channel count. Samples are appended to what the buffers already hold.
             for (int i = 0; i < DBuffer.Count; i++)
             {
-                XmlNode CH = xdcdoc.DocumentElement.SelectSingleNode(aimFile[i]);
+                XmlNode CH = doc.DocumentElement.SelectSingleNode(aimFile[i]);
                 XmlNodeList BnameList = CH.ChildNodes;
                 for (int j = 0; j < BnameList.Count; j++)
                 {
