@@ -1147,7 +1147,7 @@ namespace WindowsFormsControlLibrary1
         /// <param name="Yunit"></param>
         private void WriteParam(ref string filename, float[] Yunit, string Xunit)
         {
-            string[] aimFile = new string[4] { "CH1", "CH2", "CH3", "CH4" };
+            string[] channel_nodes = new string[4] { "CH1", "CH2", "CH3", "CH4" };
             string[] Yunitpz = new string[4] { @"YUnit1", @"YUnit2", @"YUnit3", @"YUnit4" };
             string[] YUSp = new string[4] { @"Y1SP", @"Y2SP", @"Y3SP", @"Y4SP" };
 
@@ -1198,7 +1198,7 @@ namespace WindowsFormsControlLibrary1
             {
                 // CH1 to CH4 receive channels by compact key, so CH1 holds the first enabled
                 // channel, which need not be ch1.
-                XmlNode CH = root.SelectSingleNode(aimFile[i]);
+                XmlNode CH = root.SelectSingleNode(channel_nodes[i]);
                 // RemoveAll drops the old samples and attributes before the new ones are written
                 // as index0, index1, and so on.
                 CH.RemoveAll();
@@ -1269,7 +1269,7 @@ namespace WindowsFormsControlLibrary1
         //new 3.17
         public void ReadBuffer()
         {
-            string[] aimFile = new string[4] { "CH1", "CH2", "CH3", "CH4" };
+            string[] channel_nodes = new string[4] { "CH1", "CH2", "CH3", "CH4" };
             XmlDocument doc = new XmlDocument();
 
             try
@@ -1283,7 +1283,7 @@ namespace WindowsFormsControlLibrary1
             // the file's channel count. Samples are appended to what the buffers already hold.
             for (int i = 0; i < DBuffer.Count; i++)
             {
-                XmlNode CH = doc.DocumentElement.SelectSingleNode(aimFile[i]);
+                XmlNode CH = doc.DocumentElement.SelectSingleNode(channel_nodes[i]);
                 XmlNodeList BnameList = CH.ChildNodes;
                 for (int j = 0; j < BnameList.Count; j++)
                 {
