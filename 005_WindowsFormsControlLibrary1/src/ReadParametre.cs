@@ -1742,13 +1742,11 @@ namespace WindowsFormsControlLibrary1
 
                     short v = arr[0];
 
-                    // The names bit15 and bit14 stand as they are. The masks actually test the two
-                    // lowest bits of the word.
-                    short bit15 = (short)(v & 0x01);
+                    short bit0 = (short)(v & 0x01);
 
-                    short bit14 = (short)(v & 0x02);
+                    short bit1 = (short)(v & 0x02);
 
-                    if (bit15 == 0)
+                    if (bit0 == 0)
                     {
                         err = string.Empty;
                     }
@@ -1759,7 +1757,7 @@ namespace WindowsFormsControlLibrary1
 
                     // This test is inverted compared with the one above: a clear bit is what flags
                     // err1.
-                    if (bit14 == 0)
+                    if (bit1 == 0)
                     {
                         err1 = "err";
                     }
