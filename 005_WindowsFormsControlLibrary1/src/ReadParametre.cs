@@ -442,14 +442,14 @@ namespace WindowsFormsControlLibrary1
 
             // Reads register words starting at start into Parametre at offset 0. The array must
             // hold at least register elements.
-            if (!mb.SendFc3(address, (UInt16)start, (UInt16)register, ref Parametre, 0))
+            if (!mb.SendFc3(address, start, register, ref Parametre, 0))
             {
 
                 // A failure gets at most two further attempts, compared with four for block
                 // transfers.
                 for (int i = 0; i < 2; i++)
                 {
-                    if (mb.SendFc3(address, (UInt16)start, (UInt16)register, ref Parametre, 0))
+                    if (mb.SendFc3(address, start, register, ref Parametre, 0))
                     {
                         err = string.Empty;
                         break;
@@ -504,12 +504,12 @@ namespace WindowsFormsControlLibrary1
 
             string err = string.Empty;
 
-            if (!mb.SendFc16(address, (UInt16)start, (UInt16)register, Parametre, 0))
+            if (!mb.SendFc16(address, start, register, Parametre, 0))
             {
 
                 for (int i = 0; i < 2; i++)
                 {
-                    if (mb.SendFc16(address, (UInt16)start, (UInt16)register, Parametre, 0))
+                    if (mb.SendFc16(address, start, register, Parametre, 0))
                     {
                         err = string.Empty;
                         break;
