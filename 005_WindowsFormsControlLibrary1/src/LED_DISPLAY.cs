@@ -65,7 +65,7 @@ namespace WindowsFormsControlLibrary1
 
        /// <summary>
        /// Leaves value unchanged unless the low byte of the first digit matches a code. Every code
-       /// except codeH also needs a non-zero fourth digit.
+       /// except codeJ also needs a non-zero fourth digit.
        /// </summary>
        public void if_3s(ref string value)
 
@@ -75,17 +75,17 @@ namespace WindowsFormsControlLibrary1
 
            const short codeA = 0x77;
 
-           const short codeC = 0x5c;
+           const short codeo = 0x5c;
 
-           const short code0 = 0x39;
+           const short codeC = 0x39;
 
-           const short codeH = 0x0e;
+           const short codeJ = 0x0e;
 
            switch (value_0 & 0xff)
 
            {
 
-               case code0:
+               case codeC:
 
                    if ((value_3 & 0xff) != 0)
 
@@ -109,7 +109,7 @@ namespace WindowsFormsControlLibrary1
 
                    break;
 
-               case codeC:
+               case codeo:
 
                    if ((value_3 & 0xff) != 0)
 
@@ -117,7 +117,7 @@ namespace WindowsFormsControlLibrary1
 
                    break;
 
-               case codeH:
+               case codeJ:
 
                    value="jr"; 
 
