@@ -343,11 +343,9 @@ namespace Transmition
         void SelectPort()
         {
             string[] portNames = SerialPort.GetPortNames();
-            string portName_temp;
 
-            foreach (string portNames_temp in portNames)
+            foreach (string portName_temp in portNames)
             {
-                portName_temp = portNames_temp;
                 // Keeps the last listed port other than COM1 and COM2. With no such port, portName
                 // keeps its earlier value, which is null until one is found.
                 if (portName_temp != "COM1" && portName_temp != "COM2")
@@ -369,13 +367,13 @@ namespace Transmition
         {
             // Codes 3, 0x41 and 0x1e use the fixed 8-byte request: address, code, start (2), count
             // (2), CRC (2). Any code not listed also gets 8 bytes.
-            if(Rs_Order[type]==3||Rs_Order[type]==0x41||Rs_Order[type]==0x1e)
+            if(Rs_Order[type]==read_order||Rs_Order[type]==EE_read_order||Rs_Order[type]==elder_EE_read_order)
             {
                 message=new byte[8]; 
             }
             else
             {
-                if(Rs_Order[type]==16||Rs_Order[type]==0x42||Rs_Order[type]==0x1f)
+                if(Rs_Order[type]==write_order||Rs_Order[type]==EE_write_order||Rs_Order[type]==elder_EE_write_order)
                 {
                     // Write codes add a byte count and the data words. With register 20 the frame
                     // is 9 + 40 = 49 bytes and byte 6 holds 40. values must hold at least
@@ -549,15 +547,15 @@ namespace Transmition
 
             switch (Message[1])
             {
-                case 0x03 :
-                case 0x1e :
-                case 0x41 :
+                case read_order :
+                case elder_EE_read_order :
+                case EE_read_order :
                     // A read reply is address, code, byte count, data and CRC: with 22 registers
                     // that is 5 + 44 = 49 bytes. Only the low byte of the count is used, which
                     // holds for counts up to 255.
                     response =new byte[5+2*Message[5]];
                     break;
-                case 0x48:
+                case DEBUG:
                     // For the 0x48 debug frame, the word count sits in byte 6.
                     response =new byte[5+2*Message[6]];
                     break;
@@ -607,7 +605,7 @@ namespace Transmition
                 {
                     // For 0x41, a zero in byte 2 is reported as "EEr not ready yet". ee_read
                     // matches that exact text to decide whether to resend.
-                    if (Message[1]==0x41)
+                    if (Message[1]==EE_read_order)
                     {
                         if(response[2]==0)
                         {
@@ -755,7 +753,7 @@ namespace Transmition
             if (Open())
             {
                 int j1;
-                string mot;
+                string msg;
                 int i1;
                 for (j1= 0;  j1< k; j1++)
                 {
@@ -773,25 +771,25 @@ namespace Transmition
                      // One attempt plus up to four retries, resending the same frame.
                      if (!Transmit_Function(message, ref value, j1 * read_length, true))
                     {
-                        mot = string.Empty;
+                        msg = string.Empty;
                         for (i1 = 0; i1 < 4; i1++)
                         {
                             if (Transmit_Function(message, ref value, j1 * read_length, true))
                             {
-                                mot = string.Empty;
+                                msg = string.Empty;
                                 break;
                             }
                             else
                             {
-                                mot = (j1 * read_length).ToString() + "~" + (j1 * read_length + read_length - 1).ToString() + "号参数读取错误";
+                                msg = (j1 * read_length).ToString() + "~" + (j1 * read_length + read_length - 1).ToString() + "号参数读取错误";
                             }
                         }
 
-                        if (!mot.Equals(string.Empty))
+                        if (!msg.Equals(string.Empty))
                         {
                             // The failing range is put before any status the last attempt left,
                             // and the remaining batches are skipped.
-                            modbusStatus = mot + "   " + modbusStatus + "\n";
+                            modbusStatus = msg + "   " + modbusStatus + "\n";
                             break;
                         }
                     }
@@ -817,24 +815,24 @@ namespace Transmition
                         // batches.
                         if (!Transmit_Function(message, ref value, value.Length-register, true))
                         {
-                            mot =string.Empty;
+                            msg =string.Empty;
                             for(i1=0;i1<4;i1++)
                             {
                                 if (Transmit_Function(message, ref value, value.Length - register, true))
                                 {
-                                    mot = string.Empty;
+                                    msg = string.Empty;
                                     break;
                                 }
                                 else
                                 {
-                                    mot = (value.Length - register).ToString() + "~" + (value.Length - register + read_length - 1).ToString() + "号参数读取错误";
+                                    msg = (value.Length - register).ToString() + "~" + (value.Length - register + read_length - 1).ToString() + "号参数读取错误";
                                 }
                             }
                             
 
-                            if (!mot.Equals(string.Empty))
+                            if (!msg.Equals(string.Empty))
                             {
-                                modbusStatus = mot + "   " + modbusStatus + "\n";
+                                modbusStatus = msg + "   " + modbusStatus + "\n";
                             }
                         }
                     }
@@ -1076,8 +1074,8 @@ namespace Transmition
 
             // Versions above 2920 check the drive's flag register between requests. Below 7050 the
             // "eer" frame is used; from 7050 on, "er".
-            bool two_compare = true;
-            bool tp_compare_1 = true;
+            bool check_busy_flag = true;
+            bool use_elder_ee_orders = true;
             byte[] message_temp = null;
 
             // The flag frame reads one register.
@@ -1087,21 +1085,21 @@ namespace Transmition
             //check whose version (2000--7049)
             if (this.pa2_version > 2920)
             {
-                two_compare = true;
+                check_busy_flag = true;
             }
             else
             {
-                two_compare = false;
+                check_busy_flag = false;
             }
 
             //EEw or EEr
             if (this.pa2_version < 7050)
             {
-                tp_compare_1 = true;
+                use_elder_ee_orders = true;
             }
             else
             {
-                tp_compare_1 = false;
+                use_elder_ee_orders = false;
             }
 
             // Versions 8500 to 8509 (integer division by 10 gives 850) are refused before the port
@@ -1136,7 +1134,7 @@ namespace Transmition
                         processbarruning(k1_1 * read_length, value.Length);
 
                     register = read_length;
-                    if (tp_compare_1)
+                    if (use_elder_ee_orders)
                     {
                         message_temp = BuildMessage(new short[0],"eer",0);
                     }
@@ -1198,7 +1196,7 @@ namespace Transmition
                         break;
                     }
 
-                    if (two_compare)
+                    if (check_busy_flag)
                     {
                         // For versions 2921 to 8599, the flag is read up to 10 times, stopping at
                         // the first read with bit 0 clear. If no read shows that, the batch fails.
@@ -1278,7 +1276,7 @@ namespace Transmition
                         // The tail count is value.Length % 22, for example 6 for 50 values.
                         register = (ushort)(value.Length%read_length);
 
-                        if (tp_compare_1)
+                        if (use_elder_ee_orders)
                         {
                             message_temp = BuildMessage(new short[0],"eer",0);
                         }
@@ -1376,7 +1374,7 @@ namespace Transmition
         /// <param name="message">发送的消息 在要判断的Flag寄存器上的</param>
         /// <param name="index">要判断的位</param>
         /// <returns>0 表示为0 1 表示为1 -1 表示未检测成功</returns>
-        private int check_dps_system_flag(byte[] message, int index)
+        private int wait_dsp_system_flag(byte[] message, int index)
         {
             //开始轮询的时刻
             System.DateTime t0 = System.DateTime.Now;
@@ -1402,7 +1400,7 @@ namespace Transmition
                 }
 
                 //转换到2进制数
-                BitArray b=new BitArray(new int[]{(int)(temp[0])});
+                BitArray b=new BitArray(new int[]{temp[0]});
 
                 //如果该位不为0
                 if (b[index])
@@ -1440,7 +1438,7 @@ namespace Transmition
         /// <returns>0 表示为0 1 表示为1 -1 表示未检测成功</returns>
         private int check_dsp_system_flag(byte[] message, int index)
         {
-            // Single-read form of check_dps_system_flag with the same meaning of 1 and 0, and -1
+            // Single-read form of wait_dsp_system_flag with the same meaning of 1 and 0, and -1
             // when the read fails. ee_read calls it in a counted loop instead of a time window.
             short[] temp = new short[1];
             int returnValue = -1;
@@ -1453,7 +1451,7 @@ namespace Transmition
             }
 
             //转换到2进制数
-            BitArray b = new BitArray(new int[] { (int)(temp[0]) });
+            BitArray b = new BitArray(new int[] { temp[0] });
 
             //如果该位不为0
             if (b[index])
@@ -1510,8 +1508,8 @@ namespace Transmition
 
             // Versions above 2920 check the flag before and after each batch. Below 7050 the
             // frames use "eew"; from 7050 on, "ew".
-            bool two_compare=true;
-            bool tp_compare_1=true;
+            bool check_busy_flag=true;
+            bool use_elder_ee_orders=true;
             byte[] message_temp=null;
             register = 1;
             
@@ -1520,21 +1518,21 @@ namespace Transmition
             //check whose version (2000--7049)
             if (this.pa2_version > 2920)
             {
-                two_compare = true;
+                check_busy_flag = true;
             }
             else
             {
-                two_compare = false;
+                check_busy_flag = false;
             }
 
             //EEw or EEr
             if (this.pa2_version < 7050)
             {
-                tp_compare_1 = true;
+                use_elder_ee_orders = true;
             }
             else
             {
-                tp_compare_1 = false;
+                use_elder_ee_orders = false;
             }
 
            byte[] message_temp_read = BuildMessage(new short[0],"r",0);
@@ -1552,11 +1550,11 @@ namespace Transmition
                 for (k_1 = 0; k_1 < k; k_1++)
                 {
                     //如果是上面的版本 就检测其是否忙
-                    if (two_compare)
+                    if (check_busy_flag)
                     {
                         // Before each batch, wait for bit 0 to clear. -1 means the flag could not
                         // be read; 0 means it stayed set for the whole window.
-                        j = check_dps_system_flag(message_temp_read,0);
+                        j = wait_dsp_system_flag(message_temp_read,0);
 
                         if(j==-1)
                         {
@@ -1577,7 +1575,7 @@ namespace Transmition
                     register = write_length;
 
                     //如果是上面的版本
-                    if (tp_compare_1)
+                    if (use_elder_ee_orders)
                     {
                         // Packs value[k_1*20] onward after the header, as in writeparam.
                         message_temp = BuildMessage(value, "eew", k_1 * write_length);
@@ -1612,11 +1610,11 @@ namespace Transmition
                     }
                     
 
-                    if (two_compare)
+                    if (check_busy_flag)
                     {
                         // After writing, wait for bit 1 to become set; 0 means it did not within
                         // the window.
-                        j = check_dps_system_flag(message_temp_read, 1);
+                        j = wait_dsp_system_flag(message_temp_read, 1);
 
                         if (j == -1)
                         {
@@ -1641,9 +1639,9 @@ namespace Transmition
                     if (i != 0)
                     {
                         //最后一批
-                        if (two_compare)
+                        if (check_busy_flag)
                         {
-                            j = check_dps_system_flag(message_temp_read, 0);
+                            j = wait_dsp_system_flag(message_temp_read, 0);
 
                             if (j == -1)
                             {
@@ -1662,7 +1660,7 @@ namespace Transmition
                         // written from index value.Length - 5.
                         register = (ushort)(value.Length%write_length);
 
-                        if (tp_compare_1)
+                        if (use_elder_ee_orders)
                         {
                             message_temp = BuildMessage(value, "eew",value.Length-register);
                         }
@@ -1692,9 +1690,9 @@ namespace Transmition
                             }
                         }
 
-                        if (two_compare)
+                        if (check_busy_flag)
                         {
-                            j = check_dps_system_flag(message_temp_read, 1);
+                            j = wait_dsp_system_flag(message_temp_read, 1);
 
                             if (j == -1)
                             {
@@ -1773,10 +1771,10 @@ namespace Transmition
                 return false;
             }
 
-            short[] start_tmp = new short[1];
+            short[] operation_word = new short[1];
             
 
-            bool two_compare = true;
+            bool check_busy_flag = true;
 
             // The flag frame is built before start is changed for the operation.
             register = 1;
@@ -1790,16 +1788,16 @@ namespace Transmition
                 // ee_read and ee_write.
                 if (version_temp[0] < 7050)
                 {
-                    two_compare = true;
+                    check_busy_flag = true;
                 }
                 else
                 {
-                    two_compare = false;
+                    check_busy_flag = false;
                 }
             }
             else
             {
-                two_compare = false;
+                check_busy_flag = false;
             }
 
             string function=null;
@@ -1812,23 +1810,23 @@ namespace Transmition
             {
                 case "set": //join
                     register = 1;
-                    start_tmp[0] = 0x0001;
+                    operation_word[0] = 0x0001;
                     break;
                 case "rd"://break
                     register = 2;
-                    start_tmp[0] = 0x0002;
+                    operation_word[0] = 0x0002;
                     break;
                 case "ba"://binding
                     register = 3;
-                    start_tmp[0] = 0x0003;
+                    operation_word[0] = 0x0003;
                     break;
                 case "rs"://reset
                     register = 4;
-                    start_tmp[0] = 0x0004;
+                    operation_word[0] = 0x0004;
                     break;
                 case "def"://default
                     register = 5;
-                    start_tmp[0] = 0x0005;
+                    operation_word[0] = 0x0005;
                     break;
                 default:
                     break;
@@ -1850,7 +1848,7 @@ namespace Transmition
                 this.start = "EE操作指令";
             }
 
-            message = BuildMessage(start_tmp,function,0);
+            message = BuildMessage(operation_word,function,0);
 
             if (Open())
             {
@@ -1858,19 +1856,19 @@ namespace Transmition
                 // become set and resends after a failed check.
                 while(true)
                 {
-                    if (!Transmit_Function(message, ref start_tmp, 0, true))
+                    if (!Transmit_Function(message, ref operation_word, 0, true))
                     {
                         string msg = string.Empty;
                         for (int i2 = 0; i2 < 4; i2++)
                         {
-                            if (Transmit_Function(message, ref start_tmp, 0, true))
+                            if (Transmit_Function(message, ref operation_word, 0, true))
                             {
                                 msg = string.Empty;
                                 break;
                             }
                             else
                             {
-                                msg = (start_tmp.Length-register).ToString() + "~" + (start_tmp.Length-register + read_length - 1).ToString() + "号参数读取错误";
+                                msg = (operation_word.Length-register).ToString() + "~" + (operation_word.Length-register + read_length - 1).ToString() + "号参数读取错误";
                             }
                         }
 
@@ -1880,7 +1878,7 @@ namespace Transmition
                         }
                     }
 
-                    if (two_compare)
+                    if (check_busy_flag)
                     {
                         j = 0;
                         int i2 = check_dsp_system_flag(message_temp_read, 1);
@@ -1935,8 +1933,7 @@ namespace Transmition
         {
             // Blocks up to ReadTimeout and throws TimeoutException if nothing arrives. The port
             // must already be open.
-            byte ret = (byte)sp.ReadByte();
-            return ret;
+            return (byte)sp.ReadByte();
         }
 
         /// <summary>
@@ -1960,7 +1957,7 @@ namespace Transmition
             message = new byte[9];
 
             message[0] = (address);
-            message[1] = 0x48;
+            message[1] = DEBUG;
             // The address goes most significant byte first, so 0x00012345 is sent as 00 01 23 45.
             message[2] = (byte)(start>> 24);
             message[3] = (byte)(start>> 16);

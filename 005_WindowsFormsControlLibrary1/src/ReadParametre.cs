@@ -442,14 +442,14 @@ namespace WindowsFormsControlLibrary1
 
             // Reads register words starting at start into Parametre at offset 0. The array must
             // hold at least register elements.
-            if (!mb.SendFc3(address, (UInt16)start, (UInt16)register, ref Parametre, 0))
+            if (!mb.SendFc3(address, start, register, ref Parametre, 0))
             {
 
                 // A failure gets at most two further attempts, compared with four for block
                 // transfers.
                 for (int i = 0; i < 2; i++)
                 {
-                    if (mb.SendFc3(address, (UInt16)start, (UInt16)register, ref Parametre, 0))
+                    if (mb.SendFc3(address, start, register, ref Parametre, 0))
                     {
                         err = string.Empty;
                         break;
@@ -504,12 +504,12 @@ namespace WindowsFormsControlLibrary1
 
             string err = string.Empty;
 
-            if (!mb.SendFc16(address, (UInt16)start, (UInt16)register, Parametre, 0))
+            if (!mb.SendFc16(address, start, register, Parametre, 0))
             {
 
                 for (int i = 0; i < 2; i++)
                 {
-                    if (mb.SendFc16(address, (UInt16)start, (UInt16)register, Parametre, 0))
+                    if (mb.SendFc16(address, start, register, Parametre, 0))
                     {
                         err = string.Empty;
                         break;
@@ -1742,13 +1742,11 @@ namespace WindowsFormsControlLibrary1
 
                     short v = arr[0];
 
-                    // The names bit15 and bit14 stand as they are. The masks actually test the two
-                    // lowest bits of the word.
-                    short bit15 = (short)(v & 0x01);
+                    short bit0 = (short)(v & 0x01);
 
-                    short bit14 = (short)(v & 0x02);
+                    short bit1 = (short)(v & 0x02);
 
-                    if (bit15 == 0)
+                    if (bit0 == 0)
                     {
                         err = string.Empty;
                     }
@@ -1759,7 +1757,7 @@ namespace WindowsFormsControlLibrary1
 
                     // This test is inverted compared with the one above: a clear bit is what flags
                     // err1.
-                    if (bit14 == 0)
+                    if (bit1 == 0)
                     {
                         err1 = "err";
                     }

@@ -283,7 +283,7 @@ namespace WindowsFormsControlLibrary1
         /// <param name="response"></param>
         /// <param name="message"></param>
         /// <returns></returns>
-        private bool CheckDriverCrc(byte[] response, byte[] message)
+        private bool CheckFunctionCode(byte[] response, byte[] message)
         {
             // Compares only byte 1, the function code. A Modbus exception reply has the high bit
             // of this byte set, so it fails here.
@@ -339,7 +339,6 @@ namespace WindowsFormsControlLibrary1
             // low byte is stored first. Because the slot is excluded, the same routine builds
             // requests and checks replies in place.
             ushort CRCFull = 0xFFFF;
-            byte CRCHigh = 0xFF, CRCLow = 0xFF;
             char CRCLSB;
             for (int i = 0; i < (message.Length) - 2; i++)
             {
@@ -354,8 +353,8 @@ namespace WindowsFormsControlLibrary1
                         CRCFull = (ushort)(CRCFull ^ 0xA001);
                 }
             }
-            CRC[1] = CRCHigh = (byte)((CRCFull >> 8) & 0xFF);
-            CRC[0] = CRCLow = (byte)(CRCFull & 0xFF);
+            CRC[1] = (byte)((CRCFull >> 8) & 0xFF);
+            CRC[0] = (byte)(CRCFull & 0xFF);
         }
         /// <summary>
         /// //设备状态命令
@@ -607,7 +606,7 @@ namespace WindowsFormsControlLibrary1
                     this.modbusStatus += "通道选择CRC校验错误";
                     return false;
                 }
-                else if (!this.CheckDriverCrc(response, message))
+                else if (!this.CheckFunctionCode(response, message))
                 {
                     MessageBox.Show("驱动器通讯CRC校验出错", "通道选择");
                     return false;
@@ -755,7 +754,7 @@ namespace WindowsFormsControlLibrary1
                     this.modbusStatus += "通道选择CRC校验错误";
                     return false;
                 }
-                else if (!this.CheckDriverCrc(response, message))
+                else if (!this.CheckFunctionCode(response, message))
                 {
                     MessageBox.Show("驱动器通讯CRC校验出错", "采样周期");
                     return false;
@@ -823,7 +822,7 @@ namespace WindowsFormsControlLibrary1
                     MessageBox.Show("记录深度下发失败", "记录深度");
                     return false;
                 }
-                else if (!this.CheckDriverCrc(response, message))
+                else if (!this.CheckFunctionCode(response, message))
                 {
                     MessageBox.Show("驱动器通讯CRC校验出错", "记录深度");
                     return false;
@@ -888,7 +887,7 @@ namespace WindowsFormsControlLibrary1
                 {
                     return false;
                 }
-                else if (!this.CheckDriverCrc(ClearResponse, ClearMessage))
+                else if (!this.CheckFunctionCode(ClearResponse, ClearMessage))
                 {
                     return false;
                 }
@@ -1088,7 +1087,7 @@ namespace WindowsFormsControlLibrary1
                 {
                     return false;
                 }
-                else if (!this.CheckDriverCrc(ClStopRe, ClStopMe))
+                else if (!this.CheckFunctionCode(ClStopRe, ClStopMe))
                 {
                     return false;
                 }
@@ -1122,10 +1121,10 @@ namespace WindowsFormsControlLibrary1
             else { return; }
             if (!System.IO.File.Exists(sfdFilename))
             {
-                string Vascular = AppDomain.CurrentDomain.BaseDirectory;
+                string baseDirectory = AppDomain.CurrentDomain.BaseDirectory;
                 // A missing target is first copied from the ChannelValues.xml template beside the
                 // program, which supplies the node layout used below.
-                System.IO.File.Copy(Vascular + "ChannelValues.xml", sfdFilename);
+                System.IO.File.Copy(baseDirectory + "ChannelValues.xml", sfdFilename);
             }
 
             WriteParam(ref sfdFilename, Yunit, Xunit);
@@ -1148,15 +1147,15 @@ namespace WindowsFormsControlLibrary1
         /// <param name="Yunit"></param>
         private void WriteParam(ref string filename, float[] Yunit, string Xunit)
         {
-            string[] aimFile = new string[4] { "CH1", "CH2", "CH3", "CH4" };
+            string[] channel_nodes = new string[4] { "CH1", "CH2", "CH3", "CH4" };
             string[] Yunitpz = new string[4] { @"YUnit1", @"YUnit2", @"YUnit3", @"YUnit4" };
             string[] YUSp = new string[4] { @"Y1SP", @"Y2SP", @"Y3SP", @"Y4SP" };
 
-            XmlDocument xdcdoc = new XmlDocument();
+            XmlDocument doc = new XmlDocument();
             // The file must hold root with struct, Chcount, XUnit, YUnit1 to YUnit4, Y1SP to Y4SP
             // and CH1 to CH4. A missing node throws NullReferenceException below.
-            xdcdoc.Load(filename);
-            XmlNode root = xdcdoc.SelectSingleNode("root");
+            doc.Load(filename);
+            XmlNode root = doc.SelectSingleNode("root");
             XmlNode struct1 = root.SelectSingleNode("struct");
             (struct1 as XmlElement).SetAttribute(@"filestruct", @"ChannelValues");
             XmlNode cc = root.SelectSingleNode("Chcount");
@@ -1199,17 +1198,17 @@ namespace WindowsFormsControlLibrary1
             {
                 // CH1 to CH4 receive channels by compact key, so CH1 holds the first enabled
                 // channel, which need not be ch1.
-                XmlNode CH = root.SelectSingleNode(aimFile[i]);
+                XmlNode CH = root.SelectSingleNode(channel_nodes[i]);
                 // RemoveAll drops the old samples and attributes before the new ones are written
                 // as index0, index1, and so on.
                 CH.RemoveAll();
                 for (int j = 0; j < DBuffer[i].Count; j++)
                 {
-                    XmlElement param = xdcdoc.CreateElement(@"index" + j.ToString());
+                    XmlElement param = doc.CreateElement(@"index" + j.ToString());
                     param.SetAttribute(@"paramvalue", DBuffer[i][j].ToString());
                     CH.AppendChild(param);
                 }
-                xdcdoc.Save(filename);
+                doc.Save(filename);
             }
                 
         }
@@ -1236,9 +1235,9 @@ namespace WindowsFormsControlLibrary1
 
 
                 this.aimFile = ofd.FileName;
-                XmlDocument xdcdoc = new XmlDocument();
-                xdcdoc.Load(this.aimFile);
-                XmlNode struct1 = xdcdoc.DocumentElement.SelectSingleNode(@"struct");
+                XmlDocument doc = new XmlDocument();
+                doc.Load(this.aimFile);
+                XmlNode struct1 = doc.DocumentElement.SelectSingleNode(@"struct");
                 string filestruct = (struct1 as XmlElement).GetAttribute(@"filestruct");
                 if (!filestruct.Equals(@"ChannelValues"))
                 {
@@ -1247,9 +1246,9 @@ namespace WindowsFormsControlLibrary1
                 }
                 else
                 {
-                    XmlNode cc = xdcdoc.DocumentElement.SelectSingleNode(@"Chcount");
+                    XmlNode cc = doc.DocumentElement.SelectSingleNode(@"Chcount");
                     Ccount = (int.Parse((cc as XmlElement).GetAttribute(@"count")));
-                    XmlNode xu = xdcdoc.DocumentElement.SelectSingleNode(@"XUnit");
+                    XmlNode xu = doc.DocumentElement.SelectSingleNode(@"XUnit");
                     // XUnit is parsed as an integer, so the text given to creatFile must be an
                     // integer for the file to reload.
                     Xunit = (int.Parse((xu as XmlElement).GetAttribute(@"unit")));
@@ -1258,9 +1257,9 @@ namespace WindowsFormsControlLibrary1
                         // The YUnit nodes are found by position, as children 3 to 6 of root, while
                         // the rest are looked up by name. Reordering nodes in the template changes
                         // what is read here.
-                        XmlNode yu = xdcdoc.DocumentElement.ChildNodes[3+i];
+                        XmlNode yu = doc.DocumentElement.ChildNodes[3+i];
                         Yunit[i] = (float.Parse((yu as XmlElement).GetAttribute(@"unit")));
-                        XmlNode Yspu = xdcdoc.DocumentElement.SelectSingleNode(YUSp[i]);
+                        XmlNode Yspu = doc.DocumentElement.SelectSingleNode(YUSp[i]);
                         csp[i] = int.Parse((Yspu as XmlElement).GetAttribute("sp"));
                     }
                     return true;
@@ -1270,21 +1269,21 @@ namespace WindowsFormsControlLibrary1
         //new 3.17
         public void ReadBuffer()
         {
-            string[] aimFile = new string[4] { "CH1", "CH2", "CH3", "CH4" };
-            XmlDocument xdcdoc = new XmlDocument();
+            string[] channel_nodes = new string[4] { "CH1", "CH2", "CH3", "CH4" };
+            XmlDocument doc = new XmlDocument();
 
             try
             {
                 // aimFile is the path chosen in ReadValue. A failed load returns with the buffers
                 // unchanged.
-                xdcdoc.Load(this.aimFile);
+                doc.Load(this.aimFile);
             }
             catch { return; }
             // Reads as many CH nodes as channels are enabled now, so the enabled set must match
             // the file's channel count. Samples are appended to what the buffers already hold.
             for (int i = 0; i < DBuffer.Count; i++)
             {
-                XmlNode CH = xdcdoc.DocumentElement.SelectSingleNode(aimFile[i]);
+                XmlNode CH = doc.DocumentElement.SelectSingleNode(channel_nodes[i]);
                 XmlNodeList BnameList = CH.ChildNodes;
                 for (int j = 0; j < BnameList.Count; j++)
                 {
@@ -1464,7 +1463,7 @@ namespace WindowsFormsControlLibrary1
                         }
                         if (CheckResponse(ReadyResponse))
                         {
-                            if (CheckDriverCrc(ReadyResponse, ReadyMessage))
+                            if (CheckFunctionCode(ReadyResponse, ReadyMessage))
                             {
                                 // Only bit 2 is kept, so the sign the short takes when the high
                                 // byte is 0x80 or more does not matter.
@@ -1491,7 +1490,7 @@ namespace WindowsFormsControlLibrary1
                         }
                         if (this.CheckResponse(this.response))
                         {
-                            if (!this.CheckDriverCrc(this.response, this.message))
+                            if (!this.CheckFunctionCode(this.response, this.message))
                             {
                                 for (int i = 0; i < transmit_register; i++)
                                 {
@@ -1552,7 +1551,7 @@ namespace WindowsFormsControlLibrary1
                                 }
                                 if (CheckResponse(ReadyResponse))
                                 {
-                                    if (CheckDriverCrc(ReadyResponse, ReadyMessage))
+                                    if (CheckFunctionCode(ReadyResponse, ReadyMessage))
                                     {
                                         short Repeat_data = ReadyResponse[3];
                                         Repeat_data <<= 8;
@@ -1582,7 +1581,7 @@ namespace WindowsFormsControlLibrary1
                             }
                         if (CheckResponse(response))
                         {
-                            if (CheckDriverCrc(response, message))
+                            if (CheckFunctionCode(response, message))
                             {
                                 // The second register counts in steps of 5000 and the first is
                                 // added to it. Registers 2 and 1 give 1 × 5000 + 2 = 5002.
@@ -1603,7 +1602,7 @@ namespace WindowsFormsControlLibrary1
                         }
                         if (CheckResponse(ReadyResponse))
                         {
-                            if (CheckDriverCrc(ReadyResponse, ReadyMessage))
+                            if (CheckFunctionCode(ReadyResponse, ReadyMessage))
                             {
                               short Repeat_data = ReadyResponse[3];
                                 Repeat_data <<= 8;
@@ -1631,7 +1630,7 @@ namespace WindowsFormsControlLibrary1
                         }
                         if (this.CheckResponse(this.response))
                         {
-                            if (!this.CheckDriverCrc(this.response, this.message))
+                            if (!this.CheckFunctionCode(this.response, this.message))
                             {
                                 for (int i = 0; i < transmit_register; i++)
                                 {
@@ -2068,38 +2067,38 @@ namespace WindowsFormsControlLibrary1
             // step shrinks by the same factor, so the span stays 800 pixels. For example,
             // multipleX 3 with multiple 2 gives 1601 samples 0.5 px apart. multiple must not be 0,
             // since float division by 0 gives an infinite step.
-            int abcx = 0;
+            int xStretch = 0;
             //屏幕放大倍数切换
             switch (multipleX)
             {
                 case 0://放大百倍
-                    abcx = 40000;//800-->40000
+                    xStretch = 40000;//800-->40000
                     break;
                 case 1://放大 50倍
-                    abcx = 8000;
+                    xStretch = 8000;
                     break;
                 case 2://放大 20倍
-                    abcx = 4000;
+                    xStretch = 4000;
                     break;
                 case 3://放大10倍
-                    abcx = 800;
+                    xStretch = 800;
                     break;
                 case 4://放大5倍
-                    abcx = 160;
+                    xStretch = 160;
                     break;
                 case 5://放大2倍
-                    abcx = 80;
+                    xStretch = 80;
                     break;
                 case 6://放大1倍
-                    abcx = 16;
+                    xStretch = 16;
                     break;
             }
             float xincrement = 0;
-            abcx *=Math.Abs( multiple); 
+            xStretch *=Math.Abs( multiple); 
             xincrement = Xstretch[multipleX] / Math.Abs(multiple);
-            abcx = abcx + 1;
+            xStretch = xStretch + 1;
             //Screen_X
-            if (maxValue < abcx)
+            if (maxValue < xStretch)
             {
 
                 // Fewer stored samples than one screen: all of them are shown from the start, and
@@ -2136,16 +2135,16 @@ namespace WindowsFormsControlLibrary1
             }
             else
             {
-                // Otherwise the newest abcx samples are shown. With 2000 stored and abcx 801,
-                // screen index i reads DBuffer index 1199 + i.
-                Screen_Buffer = new float[abcx];
-                Screen_Buffer1 = new float[abcx];
-                Screen_Buffer2 = new float[abcx];
-                Screen_Buffer3 = new float[abcx];
+                // Otherwise the newest xStretch samples are shown. With 2000 stored and xStretch
+                // 801, screen index i reads DBuffer index 1199 + i.
+                Screen_Buffer = new float[xStretch];
+                Screen_Buffer1 = new float[xStretch];
+                Screen_Buffer2 = new float[xStretch];
+                Screen_Buffer3 = new float[xStretch];
                 Divide_SBuffer();
-                Screen_X = new float[abcx];
+                Screen_X = new float[xStretch];
 
-                for (int j = 0; j < abcx; j++)
+                for (int j = 0; j < xStretch; j++)
                 {
                     Screen_X[j] = j * xincrement;
                 }
@@ -2162,7 +2161,7 @@ namespace WindowsFormsControlLibrary1
                         {
                             if (DBuffer[j].Count != 0)
                             {
-                                SBuffer[j][i] = float.Parse(DBuffer[j][DBuffer[j].Count - abcx + i].ToString());
+                                SBuffer[j][i] = float.Parse(DBuffer[j][DBuffer[j].Count - xStretch + i].ToString());
                             }
                         }
                         if (i == Dbuffer_trigger_index && OscillographOrRecorder == 1)
