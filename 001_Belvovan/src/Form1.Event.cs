@@ -179,7 +179,7 @@ namespace Belvovan
         //非法操作限制和重要参数提示
         private void PACellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
         {
-            DataGridView dataStore = (DataGridView)sender;
+            DataGridView dgv = (DataGridView)sender;
             int temp_int;
             // imp_PAParam holds row indexes; the warning is raised once for each match, so a row
             // listed twice is asked about twice.
@@ -191,7 +191,7 @@ namespace Belvovan
                     if (DialogResult.No == MessageBox.Show(temp_int.ToString() + "号参数为重要参数，修改后会对驱动器产生影响，请慎重修改。"
                         , "重要参数", MessageBoxButtons.YesNo, MessageBoxIcon.Question))
                     {
-                        dataStore.CurrentCell.Value = PAdataStore[e.RowIndex];
+                        dgv.CurrentCell.Value = PAdataStore[e.RowIndex];
                         e.Cancel = true;
                         return;
                     }
@@ -201,7 +201,7 @@ namespace Belvovan
         //参数数据存储
         private void PACellEndEdit(object sender, DataGridViewCellEventArgs e)
         {
-            DataGridView dataStore = (DataGridView)sender;
+            DataGridView dgv = (DataGridView)sender;
             // The value range shown for the previous row is cleared first so a stale range is not
             // left on screen after the edit ends.
             PAdtop.ValueRange = null;
@@ -209,11 +209,11 @@ namespace Belvovan
             {
                 // A null cell value makes ToString throw; the catch then writes the last stored
                 // text back into the cell instead of storing an empty value.
-                PAdataStore[e.RowIndex] = dataStore.CurrentCell.Value.ToString();
+                PAdataStore[e.RowIndex] = dgv.CurrentCell.Value.ToString();
             }
             catch
             {
-                dataStore.CurrentCell.Value = PAdataStore[e.RowIndex];
+                dgv.CurrentCell.Value = PAdataStore[e.RowIndex];
             }          
         }
         //参数编辑提示
@@ -264,7 +264,7 @@ namespace Belvovan
         //参数数据存储
         private void PBCellEndEdit(object sender, DataGridViewCellEventArgs e)
         {
-            DataGridView dataStore = (DataGridView)sender;
+            DataGridView dgv = (DataGridView)sender;
             // This does the same as the PA store step, but on the PB table's store and its range
             // display.
             PBdtop.ValueRange = null;
@@ -272,11 +272,11 @@ namespace Belvovan
             {
                 // A null cell throws here, and the catch puts the last stored PB text back into
                 // the cell.
-                PBdataStore[e.RowIndex] = dataStore.CurrentCell.Value.ToString();
+                PBdataStore[e.RowIndex] = dgv.CurrentCell.Value.ToString();
             }
             catch
             {
-                dataStore.CurrentCell.Value = PBdataStore[e.RowIndex];
+                dgv.CurrentCell.Value = PBdataStore[e.RowIndex];
             }            
             
         }
@@ -319,16 +319,16 @@ namespace Belvovan
         //参数数据存储
         private void PJCellEndEdit(object sender, DataGridViewCellEventArgs e)
         {
-            DataGridView dataStore = (DataGridView)sender;
+            DataGridView dgv = (DataGridView)sender;
             // This is the same store and restore step, applied to the PJ table's store.
             PJdtop.ValueRange = null;
             try
             {
-                PJdataStore[e.RowIndex] = dataStore.CurrentCell.Value.ToString();
+                PJdataStore[e.RowIndex] = dgv.CurrentCell.Value.ToString();
             }
             catch
             {
-                dataStore.CurrentCell.Value = PJdataStore[e.RowIndex];
+                dgv.CurrentCell.Value = PJdataStore[e.RowIndex];
             }          
         }
         //参数编辑提示
@@ -365,13 +365,13 @@ namespace Belvovan
         //单元格编辑模式转换函数
         private void CurrentCellDirtyStateChanged(object sender, EventArgs e)//下拉菜单响应函数
         {
-            DataGridView dataStore = (DataGridView)sender;
+            DataGridView dgv = (DataGridView)sender;
             // Committing while the cell is still dirty makes CellValueChanged fire right away, for
             // example when a drop-down choice is picked, instead of waiting for the cell to lose
             // focus.
-            if (dataStore.IsCurrentCellDirty)
+            if (dgv.IsCurrentCellDirty)
             {
-                dataStore.CommitEdit(DataGridViewDataErrorContexts.Commit);
+                dgv.CommitEdit(DataGridViewDataErrorContexts.Commit);
             }
         }
         //设置特定精度单元格风格函数
