@@ -557,9 +557,9 @@ namespace Belvovan
                 }
 
                 // 写上当前存储位置
-                XmlDocument Path = new XmlDocument();
-                Path.Load(fileName);
-                XmlNode xmlRoot = Path.SelectSingleNode("root");
+                XmlDocument xmlDoc = new XmlDocument();
+                xmlDoc.Load(fileName);
+                XmlNode xmlRoot = xmlDoc.SelectSingleNode("root");
                 // The file must have a root element with Address and DrVersions children, or these
                 // calls return null and the later steps throw.
                 XmlNode xmlTerm = xmlRoot.SelectSingleNode("Address");
@@ -574,14 +574,14 @@ namespace Belvovan
                 // a menu with 4 items writes index0 to index2.
                 for (int i = 0; i < contextMenuStrip1.Items.Count - 1; i++)
                 {
-                    XmlElement tempElement = Path.CreateElement("index" + i.ToString());
+                    XmlElement tempElement = xmlDoc.CreateElement("index" + i.ToString());
                     tempElement.SetAttribute("paramvalue", contextMenuStrip1.Items[i + 1].Text);
                     xmlVirsions.AppendChild(tempElement);
                 }
 
                 // Saving with the same path overwrites the file with the extra Address and
                 // DrVersions data.
-                Path.Save(fileName);
+                xmlDoc.Save(fileName);
 
             }
 
