@@ -372,14 +372,14 @@ namespace Belvovan
             groupBox3.Visible = true;
             groupBox4.Visible = false;
             PP_Property_Init();
-            direction = System.AppDomain.CurrentDomain.BaseDirectory;
-            direction += "EEversion.ini";
+            iniPath = System.AppDomain.CurrentDomain.BaseDirectory;
+            iniPath += "EEversion.ini";
             // The buffer holds up to 255 characters; when the key or the file is missing, the read
             // returns the default "nop", so older files without this entry still load.
             StringBuilder temp_stringbd = new StringBuilder(255);//判断是否写入信息用变量，兼容旧PC端文件
             // The path is built from the application's base folder, so EEversion.ini is read from
             // beside the executable and not from the working folder.
-            int key_check_exist_modify_or_not = GetPrivateProfileString("PPHighestLevel", "l", "nop", temp_stringbd, 255, direction);
+            int key_check_exist_modify_or_not = GetPrivateProfileString("PPHighestLevel", "l", "nop", temp_stringbd, 255, iniPath);
             PPHighestLevel = temp_stringbd.ToString();
             DataGridView dgv;
 
@@ -468,10 +468,10 @@ namespace Belvovan
             // The upload screen hides the PP property dialogs but still loads their properties,
             // and it keeps the PP editing toolbar buttons disabled.
             exl_doalog_load_proc("PP程序属性[PP Program Properties]", exl_dialog1);
-            direction = System.AppDomain.CurrentDomain.BaseDirectory;
-            direction += "EEversion.ini";
+            iniPath = System.AppDomain.CurrentDomain.BaseDirectory;
+            iniPath += "EEversion.ini";
             StringBuilder temp_stringbd = new StringBuilder(255);//判断是否写入信息用变量，兼容旧PC端文件
-            int key_check_exist_modify_or_not = GetPrivateProfileString("PPHighestLevel", "l", "nop", temp_stringbd, 255, direction);
+            int key_check_exist_modify_or_not = GetPrivateProfileString("PPHighestLevel", "l", "nop", temp_stringbd, 255, iniPath);
             PPHighestLevel = temp_stringbd.ToString();
             searchUserControl1.Visible = false;
             新建toolStripMenuItem.Enabled = true;

@@ -185,7 +185,7 @@ namespace Belvovan
         private int[] temp_param_rangeJ = new int[0x3e];
         private int[] temp_param_rangeDr = new int[0x34];
         private string PPValue;
-        private string direction;
+        private string iniPath;
         private int[] hiding_PBParam = new int[0];
         private int[] hiding_PAParam = new int[0];
         private int[] hiding_PDParam = new int[0];
