@@ -476,20 +476,20 @@ namespace Belvovan
             // detection failed.
             if (judge != -1 && configfile.Equals("PAConfig.xml"))
             {
-                int flag = temp_pa59[0] / 100;
+                int model = temp_pa59[0] / 100;
                 
                 //根据机种修改范围表第118、119项的值
-                if (flag == 27)
+                if (model == 27)
                 {
                     temp_range[118] = 2700;
                     temp_range[119] = 2703;
                 }
-                if (flag == 26)
+                if (model == 26)
                 {
                     temp_range[118] = 2600;
                     temp_range[119] = 2600;
                 }
-                if (flag == 29)
+                if (model == 29)
                 {
                     temp_range[118] = 2906;
                     temp_range[119] = 2906;
