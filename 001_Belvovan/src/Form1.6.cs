@@ -41,10 +41,10 @@ namespace Belvovan
 
 
             string str_ = string.Empty;
-            DRFileOperation DR = new DRFileOperation();
+            DRFileOperation DRFileOper = new DRFileOperation();
             // On failure the driver's message is shown with error_code appended and nothing is
             // stored for this tab.
-            if (DR.ReadFromDriver(dr.canRead, ref tabControl8, Modbus, DgvSuqence, ref str_) == false)
+            if (DRFileOper.ReadFromDriver(dr.canRead, ref tabControl8, Modbus, DgvSuqence, ref str_) == false)
             {
                 str_ += error_code;
                 MessageBox.Show(str_, "电机参数读取数据", MessageBoxButtons.OK, MessageBoxIcon.Warning);
