@@ -958,11 +958,11 @@ namespace Belvovan
                     // Row_Saved holds the copied rows flattened four cells per row. For example, 8
                     // entries are re-inserted as 2 rows, and any leftover cells past a multiple of
                     // four are ignored.
-                    for (int AAA = 0; AAA < Row_Saved.Length / 4; AAA++)
+                    for (int row = 0; row < Row_Saved.Length / 4; row++)
                     {
-                        for (int BBB = 0; BBB < 4; BBB++)
+                        for (int cell = 0; cell < 4; cell++)
                         {
-                            Row_Saved_temp[BBB] = Row_Saved[AAA * 4 + BBB];
+                            Row_Saved_temp[cell] = Row_Saved[row * 4 + cell];
                         }
                         dgv.Rows.Insert(dgv.SelectedRows[0].Index, Row_Saved_temp);
                     }
@@ -971,22 +971,22 @@ namespace Belvovan
                 // whether the selection was dragged upward or downward.
                 if (dgv.SelectedRows.Count != 1 && dgv.SelectedRows[0].Index > dgv.SelectedRows[1].Index)//从下向上选取,取第一行选中数
                 {
-                    for (int AAA = 0; AAA < Row_Saved.Length / 4; AAA++)
+                    for (int row = 0; row < Row_Saved.Length / 4; row++)
                     {
-                        for (int BBB = 0; BBB < 4; BBB++)
+                        for (int cell = 0; cell < 4; cell++)
                         {
-                            Row_Saved_temp[BBB] = Row_Saved[AAA * 4 + BBB];
+                            Row_Saved_temp[cell] = Row_Saved[row * 4 + cell];
                         }
                         dgv.Rows.Insert(dgv.SelectedRows[dgv.SelectedRows.Count - 1].Index, Row_Saved_temp);
                     }
                 }
                 if (dgv.SelectedRows.Count != 1 && dgv.SelectedRows[0].Index < dgv.SelectedRows[1].Index)//从上到下选取，取最后一行
                 {
-                    for (int AAA = 0; AAA < Row_Saved.Length / 4; AAA++)
+                    for (int row = 0; row < Row_Saved.Length / 4; row++)
                     {
-                        for (int BBB = 0; BBB < 4; BBB++)
+                        for (int cell = 0; cell < 4; cell++)
                         {
-                            Row_Saved_temp[BBB] = Row_Saved[AAA * 4 + BBB];
+                            Row_Saved_temp[cell] = Row_Saved[row * 4 + cell];
                         }
                         dgv.Rows.Insert(dgv.SelectedRows[0].Index, Row_Saved_temp);
                     }
