@@ -24,11 +24,9 @@ namespace Belvovan
     {
         private void SetBaudrate(int baudrate)
         { 
-            ToolStripMenuItem m;
             foreach (ToolStripMenuItem item in 通讯ToolStripMenuItem.DropDownItems)
             {
-                m = (ToolStripMenuItem)item;
-                m.Visible = true;
+                item.Visible = true;
             }
 
             // The read and write menus are shown again first and then hidden only when PA, PB and
@@ -40,8 +38,7 @@ namespace Belvovan
                 写参数ToolStripMenuItem.Visible = false;
             foreach (ToolStripMenuItem item in 内部操作IToolStripMenuItem.DropDownItems)
             {
-                m = (ToolStripMenuItem)item;
-                m.Visible = true;
+                item.Visible = true;
             }
             
             toolStripButton4.Enabled = true;
@@ -314,22 +311,19 @@ namespace Belvovan
         /// </summary>
         private void FirstRead_WriteParam()
         {
-            ToolStripMenuItem m;
             // Only items captioned exactly "PA" stay enabled after the first successful link. All
             // other groups remain disabled until enabled elsewhere.
             foreach (ToolStripMenuItem item in 读参数WToolStripMenuItem.DropDownItems)
             {
-                m = (ToolStripMenuItem)item;
-                if (m.Text == "PA")
-                    m.Enabled = true;
-                else m.Enabled = false;
+                if (item.Text == "PA")
+                    item.Enabled = true;
+                else item.Enabled = false;
             }
             foreach (ToolStripMenuItem item in 写参数ToolStripMenuItem.DropDownItems)
             {
-                m = (ToolStripMenuItem)item;
-                if (m.Text == "PA")
-                    m.Enabled = true;
-                else m.Enabled = false;
+                if (item.Text == "PA")
+                    item.Enabled = true;
+                else item.Enabled = false;
             }
         }
         #endregion
