@@ -330,20 +330,18 @@ namespace Belvovan
         #region//记录PA中不可读写参数，并限制
         private void PANotChangeParam(DataGridView dgv)
         {
-            int i, Max_rows;
+            int Max_rows;
             
             if (hiding_PAParam != null)
-                foreach (int x in hiding_PAParam)
+                foreach (int i in hiding_PAParam)
                 {
-                    i= x;
                     // Indexes in hiding_PAParam are used directly as row indexes without a bounds
                     // check. An index at or beyond the row count throws.
                     dgv.Rows[i].Visible = false;
  
                 }
-            foreach (int x in nochange_Param)
+            foreach (int i in nochange_Param)
             {
-                i = x;
                 try
                 {
                     dgv.Rows[i].DefaultCellStyle.BackColor = Color.LightGray;
@@ -360,11 +358,10 @@ namespace Belvovan
         #region//记录PB中不可读写参数，并限制
         private void PBNotChangeParam(DataGridView dgv)
         {
-            int i, num;
+            int num;
             
-            foreach (int x in hiding_PBParam)
+            foreach (int i in hiding_PBParam)
             {
-                i = x;
                 // The loop stops at the first hidden index past the end of the grid, so
                 // hiding_PBParam is expected to be in ascending order.
                 if (i < dgv.Rows.Count) dgv.Rows[i].Visible = false;
@@ -404,11 +401,9 @@ namespace Belvovan
         #region//记录PD中不可读写参数，并限制
         private void PDNotChangeParam(DataGridView dgv)
         {
-            int i;
             if (hiding_PDParam != null)
-                foreach (int x in hiding_PDParam)
+                foreach (int i in hiding_PDParam)
                 {
-                    i = x;
                     dgv.Rows[i].Visible = false;
                 }
             dgv.Rows[49].DefaultCellStyle.BackColor = Color.LightGray;
