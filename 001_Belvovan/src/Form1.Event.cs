@@ -180,15 +180,13 @@ namespace Belvovan
         private void PACellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
         {
             DataGridView dgv = (DataGridView)sender;
-            int temp_int;
             // imp_PAParam holds row indexes; the warning is raised once for each match, so a row
             // listed twice is asked about twice.
             foreach (int temp in imp_PAParam)
             {
-                temp_int = temp;
-                if (e.RowIndex == temp_int)
+                if (e.RowIndex == temp)
                 {
-                    if (DialogResult.No == MessageBox.Show(temp_int.ToString() + "号参数为重要参数，修改后会对驱动器产生影响，请慎重修改。"
+                    if (DialogResult.No == MessageBox.Show(temp.ToString() + "号参数为重要参数，修改后会对驱动器产生影响，请慎重修改。"
                         , "重要参数", MessageBoxButtons.YesNo, MessageBoxIcon.Question))
                     {
                         dgv.CurrentCell.Value = PAdataStore[e.RowIndex];
