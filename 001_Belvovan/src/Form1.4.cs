@@ -819,7 +819,6 @@ namespace Belvovan
             temp[2] = this.pp[tabControl4.SelectedTab.Name][2].ToString();
 
             PPOperation PO = new PPOperation();
-            string responce = string.Empty;
             {
                 // Compilation only runs after a full grammar check passes.
                 if (!PO.PPGrammarCheck(tabControl4,ref filesuqence, temp[0], temp[1], temp[2], this.exl_dialog3, true))
@@ -884,7 +883,6 @@ namespace Belvovan
                 }
                 //程序语法快速检查
                 PPOperation PO = new PPOperation();
-                string responce = string.Empty;
                 PO.PPGrammarCheck(tabControl4,ref filesuqence, null, null, null,this.exl_dialog3, false);
                 updata_pp_undolist_as_line_changed(currentRowIndex);
             }
@@ -920,7 +918,6 @@ namespace Belvovan
             
             //程序语法快速检查
             PPOperation PO = new PPOperation();
-            string responce = string.Empty;
             PO.PPGrammarCheck(tabControl4,ref filesuqence, null, null, null,this.exl_dialog3, false);
             // After the insert CurrentRow is the original row, one position lower; the inserted row is the one above it.
             updata_pp_undolist_as_line_changed(dgv.CurrentRow.Index - 1);
@@ -995,7 +992,6 @@ namespace Belvovan
                 temp[2] = this.pp[tabControl4.SelectedTab.Name][2].ToString();
                 //程序语法快速检查
                 PPOperation PO = new PPOperation();
-                string responce = string.Empty;
                 PO.PPGrammarCheck(tabControl4,ref filesuqence, null, null, null,this.exl_dialog3, false);
                 updata_pp_undolist_as_line_changed(dgv.SelectedRows[0].Index);
             }
