@@ -192,7 +192,6 @@ namespace Belvovan
                 string interruptaddress = pp[tabControl4.SelectedTab.Name][1].ToString();
                 string highaddress = pp[tabControl4.SelectedTab.Name][2].ToString();
                 PPOperation pp1 = new PPOperation();
-                string info = string.Empty;
                 // The grammar check reruns after every structural edit so the program's status
                 // reflects the rows that were removed or changed.
                 pp1.PPGrammarCheck(tabControl4, ref filesuqence, null, null, null, exl_dialog3, false);
@@ -361,7 +360,6 @@ namespace Belvovan
                 string interruptaddress = pp[tabControl4.SelectedTab.Name][1].ToString();
                 string highaddress = pp[tabControl4.SelectedTab.Name][2].ToString();
                 PPOperation pp1 = new PPOperation();
-                string info = string.Empty;
                 pp1.PPGrammarCheck(tabControl4, ref filesuqence, null, null, null, exl_dialog3, false);
 
                 // The undo list receives the selection count after paste, which differs from Cut's
@@ -833,7 +831,7 @@ namespace Belvovan
             {
                 // The value is parsed only to test it. Anything that is not an integer in long
                 // range marks the row yellow.
-                long v = long.Parse(dgvPC.CurrentCell.Value.ToString());
+                long.Parse(dgvPC.CurrentCell.Value.ToString());
             }
             catch (Exception)
             {
