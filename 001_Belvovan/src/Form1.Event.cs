@@ -236,10 +236,9 @@ namespace Belvovan
             dgv[3, e.RowIndex].Value = string.Empty;
             try
             {
-                int temp1 = e.RowIndex;
                 // Only whole numbers that fit in a long pass; text, decimals, an empty cell or a
                 // number too large for 64 bits all go to the catch.
-                long temp2 = long.Parse(dgv.CurrentCell.Value.ToString());
+                long.Parse(dgv.CurrentCell.Value.ToString());
                 if (searchUserControl1.IF_Replace)
                 {
                 }
@@ -298,7 +297,7 @@ namespace Belvovan
             {
                 // Only whole numbers that fit in a long pass this check; anything else is flagged
                 // in column 3.
-                long temp2 = long.Parse(dgv.CurrentCell.Value.ToString());
+                long.Parse(dgv.CurrentCell.Value.ToString());
                 if (searchUserControl1.IF_Replace)
                 {
                 }
@@ -347,7 +346,7 @@ namespace Belvovan
             {
                 // PJ values get the same whole-number check; a bad value yields the same column 3
                 // message and yellow row.
-                long temp2 = long.Parse(dgv.CurrentCell.Value.ToString());
+                long.Parse(dgv.CurrentCell.Value.ToString());
             }
             catch (Exception)
             {
