@@ -11,7 +11,6 @@ namespace Belvovan
         #region ModbusRead PA参数读取
         private void 监视器ToolStripMenuItem1_Click(object sender, EventArgs e)
         {
-            short[] j = new short[1];
             judge jd = new judge();
             int judge_intget;
             judge_intget = jd.judge_version("示波器", ref Modbus);
