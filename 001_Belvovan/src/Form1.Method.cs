@@ -379,7 +379,7 @@ namespace Belvovan
             StringBuilder temp_stringbd = new StringBuilder(255);//判断是否写入信息用变量，兼容旧PC端文件
             // The path is built from the application's base folder, so EEversion.ini is read from
             // beside the executable and not from the working folder.
-            int key_check_exist_modify_or_not = GetPrivateProfileString("PPHighestLevel", "l", "nop", temp_stringbd, 255, iniPath);
+            GetPrivateProfileString("PPHighestLevel", "l", "nop", temp_stringbd, 255, iniPath);
             PPHighestLevel = temp_stringbd.ToString();
             DataGridView dgv;
 
@@ -471,7 +471,7 @@ namespace Belvovan
             iniPath = System.AppDomain.CurrentDomain.BaseDirectory;
             iniPath += "EEversion.ini";
             StringBuilder temp_stringbd = new StringBuilder(255);//判断是否写入信息用变量，兼容旧PC端文件
-            int key_check_exist_modify_or_not = GetPrivateProfileString("PPHighestLevel", "l", "nop", temp_stringbd, 255, iniPath);
+            GetPrivateProfileString("PPHighestLevel", "l", "nop", temp_stringbd, 255, iniPath);
             PPHighestLevel = temp_stringbd.ToString();
             searchUserControl1.Visible = false;
             新建toolStripMenuItem.Enabled = true;
