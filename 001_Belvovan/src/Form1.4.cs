@@ -47,15 +47,6 @@ namespace Belvovan
             // Setting the baud rate last means the menus and toolbar read/write buttons are
             // already enabled when the new rate takes effect.
             Modbus.BaudRate = baudrate;
-
-            try
-            {
-                
-            }
-            catch
-            {
-                
-            }
         }
         private void toolStripTextBox1_TextChanged(object sender, EventArgs e)
         { 
@@ -83,14 +74,6 @@ namespace Belvovan
                 catch (Exception)
                 {
                     MessageBox.Show("数据输入错误：请参照驱动器控制面板上的PA51号参数重新输入[Data Input Error: Please refer to the drive control panel parameter No. PA51 to re-enter]\n数据取值范围为1~255之间的整数[Data in the range of 1 to 255]", "驱动器地址[Drive address]");
-                }
-                try
-                {
-                   
-                }
-                catch 
-                {
-                    
                 }
             }
             
