@@ -506,8 +506,7 @@ namespace Belvovan
 
                 //设置patodrange
                 int[] patodrange = { 1, 5, 6, 7, 8, 9, 23, 34, 35, 43, 60, 61, 65, 71, 72, 73, 74, 75, 76, 86, 89, 90, 91, 95, 96, 127 };
-                // The count 26 must match the length of patodrange.
-                for (int i = 0; i < 26; i++)
+                for (int i = 0; i < patodrange.Length; i++)
                 {
                     // Pairs for the PA parameters listed in patodrange are copied from
                     // temp_param_rangeA into temp_param_rangeDr. That array is read from the
