@@ -24,11 +24,9 @@ namespace Belvovan
     {
         private void SetBaudrate(int baudrate)
         { 
-            ToolStripMenuItem m;
             foreach (ToolStripMenuItem item in 通讯ToolStripMenuItem.DropDownItems)
             {
-                m = (ToolStripMenuItem)item;
-                m.Visible = true;
+                item.Visible = true;
             }
 
             // The read and write menus are shown again first and then hidden only when PA, PB and
@@ -40,8 +38,7 @@ namespace Belvovan
                 写参数ToolStripMenuItem.Visible = false;
             foreach (ToolStripMenuItem item in 内部操作IToolStripMenuItem.DropDownItems)
             {
-                m = (ToolStripMenuItem)item;
-                m.Visible = true;
+                item.Visible = true;
             }
             
             toolStripButton4.Enabled = true;
@@ -50,15 +47,6 @@ namespace Belvovan
             // Setting the baud rate last means the menus and toolbar read/write buttons are
             // already enabled when the new rate takes effect.
             Modbus.BaudRate = baudrate;
-
-            try
-            {
-                
-            }
-            catch
-            {
-                
-            }
         }
         private void toolStripTextBox1_TextChanged(object sender, EventArgs e)
         { 
@@ -86,14 +74,6 @@ namespace Belvovan
                 catch (Exception)
                 {
                     MessageBox.Show("数据输入错误：请参照驱动器控制面板上的PA51号参数重新输入[Data Input Error: Please refer to the drive control panel parameter No. PA51 to re-enter]\n数据取值范围为1~255之间的整数[Data in the range of 1 to 255]", "驱动器地址[Drive address]");
-                }
-                try
-                {
-                   
-                }
-                catch 
-                {
-                    
                 }
             }
             
@@ -314,42 +294,37 @@ namespace Belvovan
         /// </summary>
         private void FirstRead_WriteParam()
         {
-            ToolStripMenuItem m;
             // Only items captioned exactly "PA" stay enabled after the first successful link. All
             // other groups remain disabled until enabled elsewhere.
             foreach (ToolStripMenuItem item in 读参数WToolStripMenuItem.DropDownItems)
             {
-                m = (ToolStripMenuItem)item;
-                if (m.Text == "PA")
-                    m.Enabled = true;
-                else m.Enabled = false;
+                if (item.Text == "PA")
+                    item.Enabled = true;
+                else item.Enabled = false;
             }
             foreach (ToolStripMenuItem item in 写参数ToolStripMenuItem.DropDownItems)
             {
-                m = (ToolStripMenuItem)item;
-                if (m.Text == "PA")
-                    m.Enabled = true;
-                else m.Enabled = false;
+                if (item.Text == "PA")
+                    item.Enabled = true;
+                else item.Enabled = false;
             }
         }
         #endregion
         #region//记录PA中不可读写参数，并限制
         private void PANotChangeParam(DataGridView dgv)
         {
-            int i, Max_rows;
+            int Max_rows;
             
             if (hiding_PAParam != null)
-                foreach (int x in hiding_PAParam)
+                foreach (int i in hiding_PAParam)
                 {
-                    i= x;
                     // Indexes in hiding_PAParam are used directly as row indexes without a bounds
                     // check. An index at or beyond the row count throws.
                     dgv.Rows[i].Visible = false;
  
                 }
-            foreach (int x in nochange_Param)
+            foreach (int i in nochange_Param)
             {
-                i = x;
                 try
                 {
                     dgv.Rows[i].DefaultCellStyle.BackColor = Color.LightGray;
@@ -366,11 +341,10 @@ namespace Belvovan
         #region//记录PB中不可读写参数，并限制
         private void PBNotChangeParam(DataGridView dgv)
         {
-            int i, num;
+            int num;
             
-            foreach (int x in hiding_PBParam)
+            foreach (int i in hiding_PBParam)
             {
-                i = x;
                 // The loop stops at the first hidden index past the end of the grid, so
                 // hiding_PBParam is expected to be in ascending order.
                 if (i < dgv.Rows.Count) dgv.Rows[i].Visible = false;
@@ -410,11 +384,9 @@ namespace Belvovan
         #region//记录PD中不可读写参数，并限制
         private void PDNotChangeParam(DataGridView dgv)
         {
-            int i;
             if (hiding_PDParam != null)
-                foreach (int x in hiding_PDParam)
+                foreach (int i in hiding_PDParam)
                 {
-                    i = x;
                     dgv.Rows[i].Visible = false;
                 }
             dgv.Rows[49].DefaultCellStyle.BackColor = Color.LightGray;
@@ -830,7 +802,6 @@ namespace Belvovan
             temp[2] = this.pp[tabControl4.SelectedTab.Name][2].ToString();
 
             PPOperation PO = new PPOperation();
-            string responce = string.Empty;
             {
                 // Compilation only runs after a full grammar check passes.
                 if (!PO.PPGrammarCheck(tabControl4,ref filesuqence, temp[0], temp[1], temp[2], this.exl_dialog3, true))
@@ -895,7 +866,6 @@ namespace Belvovan
                 }
                 //程序语法快速检查
                 PPOperation PO = new PPOperation();
-                string responce = string.Empty;
                 PO.PPGrammarCheck(tabControl4,ref filesuqence, null, null, null,this.exl_dialog3, false);
                 updata_pp_undolist_as_line_changed(currentRowIndex);
             }
@@ -931,7 +901,6 @@ namespace Belvovan
             
             //程序语法快速检查
             PPOperation PO = new PPOperation();
-            string responce = string.Empty;
             PO.PPGrammarCheck(tabControl4,ref filesuqence, null, null, null,this.exl_dialog3, false);
             // After the insert CurrentRow is the original row, one position lower; the inserted row is the one above it.
             updata_pp_undolist_as_line_changed(dgv.CurrentRow.Index - 1);
@@ -958,11 +927,11 @@ namespace Belvovan
                     // Row_Saved holds the copied rows flattened four cells per row. For example, 8
                     // entries are re-inserted as 2 rows, and any leftover cells past a multiple of
                     // four are ignored.
-                    for (int AAA = 0; AAA < Row_Saved.Length / 4; AAA++)
+                    for (int row = 0; row < Row_Saved.Length / 4; row++)
                     {
-                        for (int BBB = 0; BBB < 4; BBB++)
+                        for (int cell = 0; cell < 4; cell++)
                         {
-                            Row_Saved_temp[BBB] = Row_Saved[AAA * 4 + BBB];
+                            Row_Saved_temp[cell] = Row_Saved[row * 4 + cell];
                         }
                         dgv.Rows.Insert(dgv.SelectedRows[0].Index, Row_Saved_temp);
                     }
@@ -971,22 +940,22 @@ namespace Belvovan
                 // whether the selection was dragged upward or downward.
                 if (dgv.SelectedRows.Count != 1 && dgv.SelectedRows[0].Index > dgv.SelectedRows[1].Index)//从下向上选取,取第一行选中数
                 {
-                    for (int AAA = 0; AAA < Row_Saved.Length / 4; AAA++)
+                    for (int row = 0; row < Row_Saved.Length / 4; row++)
                     {
-                        for (int BBB = 0; BBB < 4; BBB++)
+                        for (int cell = 0; cell < 4; cell++)
                         {
-                            Row_Saved_temp[BBB] = Row_Saved[AAA * 4 + BBB];
+                            Row_Saved_temp[cell] = Row_Saved[row * 4 + cell];
                         }
                         dgv.Rows.Insert(dgv.SelectedRows[dgv.SelectedRows.Count - 1].Index, Row_Saved_temp);
                     }
                 }
                 if (dgv.SelectedRows.Count != 1 && dgv.SelectedRows[0].Index < dgv.SelectedRows[1].Index)//从上到下选取，取最后一行
                 {
-                    for (int AAA = 0; AAA < Row_Saved.Length / 4; AAA++)
+                    for (int row = 0; row < Row_Saved.Length / 4; row++)
                     {
-                        for (int BBB = 0; BBB < 4; BBB++)
+                        for (int cell = 0; cell < 4; cell++)
                         {
-                            Row_Saved_temp[BBB] = Row_Saved[AAA * 4 + BBB];
+                            Row_Saved_temp[cell] = Row_Saved[row * 4 + cell];
                         }
                         dgv.Rows.Insert(dgv.SelectedRows[0].Index, Row_Saved_temp);
                     }
@@ -1006,7 +975,6 @@ namespace Belvovan
                 temp[2] = this.pp[tabControl4.SelectedTab.Name][2].ToString();
                 //程序语法快速检查
                 PPOperation PO = new PPOperation();
-                string responce = string.Empty;
                 PO.PPGrammarCheck(tabControl4,ref filesuqence, null, null, null,this.exl_dialog3, false);
                 updata_pp_undolist_as_line_changed(dgv.SelectedRows[0].Index);
             }

@@ -476,20 +476,20 @@ namespace Belvovan
             // detection failed.
             if (judge != -1 && configfile.Equals("PAConfig.xml"))
             {
-                int flag = temp_pa59[0] / 100;
+                int model = temp_pa59[0] / 100;
                 
                 //根据机种修改范围表第118、119项的值
-                if (flag == 27)
+                if (model == 27)
                 {
                     temp_range[118] = 2700;
                     temp_range[119] = 2703;
                 }
-                if (flag == 26)
+                if (model == 26)
                 {
                     temp_range[118] = 2600;
                     temp_range[119] = 2600;
                 }
-                if (flag == 29)
+                if (model == 29)
                 {
                     temp_range[118] = 2906;
                     temp_range[119] = 2906;
@@ -506,8 +506,7 @@ namespace Belvovan
 
                 //设置patodrange
                 int[] patodrange = { 1, 5, 6, 7, 8, 9, 23, 34, 35, 43, 60, 61, 65, 71, 72, 73, 74, 75, 76, 86, 89, 90, 91, 95, 96, 127 };
-                // The count 26 must match the length of patodrange.
-                for (int i = 0; i < 26; i++)
+                for (int i = 0; i < patodrange.Length; i++)
                 {
                     // Pairs for the PA parameters listed in patodrange are copied from
                     // temp_param_rangeA into temp_param_rangeDr. That array is read from the
