@@ -20,7 +20,7 @@ namespace Belvovan.Tests
     [Collection("Drive")]
     public class DataFilesTests
     {
-        /// <summary>the instructions the simulator carries out (PP_Main_Form.7.cs Timer_Instruction_Tick)</summary>
+        /// <summary>the instructions the simulator carries out (PP_Main_Form.Interpreter.cs Timer_Instruction_Tick)</summary>
         static readonly string[] Simulated = ("END SPD POS_H POS_L WAT_T WAT_I RETI SETB_O RSTB_O JUMP CALL RET SET_PH SET_PL CODI RET_CO " +
             "JC LDB_I CP_PH CP_PL JZ STOP EI DI CNTR DO_LOOP SETB_M RSTB_M LDB_M LDA SA ADDC ADD SUB CMP FUN_G CANCEL JNC JNZ AND OR " +
             "JT JNT JG JGE JL JLE LSL LSR LD_IN LD_OUT SET_OUT").Split(' ')
