@@ -8,7 +8,7 @@ bash stubs/build.sh
 dotnet build Belvovan.sln -nologo -v q
 out=tests/Belvovan.Tests/bin/Debug/net48
 # The INI calls (DllImport "kernel32") find the stand-in next to the assemblies.
-cp stubs/kernel32/libkernel32.so 001_Belvovan/bin/Debug/net48/
+cp stubs/kernel32/libkernel32.so Belvovan/bin/Debug/net48/
 cp stubs/kernel32/libkernel32.so "$out/"
 # The runner runs from the test folder without its own AppDomain, so the program finds its data
 # files in AppDomain.CurrentDomain.BaseDirectory as it does when started.

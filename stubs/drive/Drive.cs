@@ -22,7 +22,7 @@ static class Drive
     // Linux termios CBAUD values of those rates
     static readonly Dictionary<int, int> Speeds = new Dictionary<int, int> {
         { 0xD, 9600 }, { 0xE, 19200 }, { 0xF, 38400 }, { 0x1001, 57600 }, { 0x1002, 115200 } };
-    // parameter groups: live start, EE start (004 A_transmition Rs_Start), length
+    // parameter groups: live start, EE start (Transmition A_transmition Rs_Start), length
     static readonly int[,] Groups = { { 100, 0x0000, 128 }, { 228, 0x0100, 128 }, { 1000, 0x0200, 50 },
                                       { 2000, 0x0264, 31 }, { 1050, 0x36a2, 128 } };
     const int Flags = 2700, BufferStart = 6121;
