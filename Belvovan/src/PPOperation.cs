@@ -876,20 +876,7 @@ namespace Belvovan
         }
         private bool CheckIfOrderHasPJMOperator(string order, string operatorType)
         {
-
-            string startupPath = AppDomain.CurrentDomain.BaseDirectory;
-            XmlDocument xmlDoc = new XmlDocument();
-            xmlDoc.Load(startupPath + PPTranslateReference);
-            XmlNode root = xmlDoc.SelectSingleNode("root");
-            XmlNode nodeElement;
-            try
-            {
-                nodeElement = order.Equals(string.Empty) ? null : root.SelectSingleNode(order);
-            }
-            catch (System.Xml.XPath.XPathException)
-            {
-                nodeElement = null;
-            }
+            XmlNode nodeElement = FindOrderNode(order);
             // An instruction allows PJ or M operands unless its attribute is exactly "0". A
             // missing attribute reads as empty, which counts as allowed. An unknown or empty
             // instruction allows neither.
@@ -904,19 +891,27 @@ namespace Belvovan
         }
         private bool CheckIfOrderDefined(string order)
         {
+            return order.Equals(string.Empty) || FindOrderNode(order) != null;
+        }
+        /// <summary>
+        /// The instruction's entry in OrderTranslate.xml, or null for an empty name, a name that is
+        /// not there, or one that is no valid XPath name.
+        /// </summary>
+        private XmlNode FindOrderNode(string order)
+        {
             if (order.Equals(string.Empty))
-                return true;
+                return null;
             string startupPath = AppDomain.CurrentDomain.BaseDirectory;
             XmlDocument xmlDoc = new XmlDocument();
             xmlDoc.Load(startupPath + PPTranslateReference);
             XmlNode root = xmlDoc.SelectSingleNode("root");
             try
             {
-                return root.SelectSingleNode(order) != null;
+                return root.SelectSingleNode(order);
             }
             catch (System.Xml.XPath.XPathException)
             {
-                return false;
+                return null;
             }
         }
         private bool CheckdgvErrorColumn(DataGridView dgv)
