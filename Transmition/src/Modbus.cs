@@ -739,14 +739,7 @@ namespace Transmition
             // j is nonzero only when a tail is left, so a length that is a multiple of 22 sends no
             // empty tail batch. An empty array skips every transfer but still opens and closes
             // the port.
-            if(k==0) //byte
-            {
-                j=(ushort)value.Length;
-            }
-            else
-            {
-                j = (ushort)(value.Length%read_length);
-            }
+            j = (ushort)(value.Length % read_length);
             
 
             //如果尝试打开串口成功
@@ -902,14 +895,7 @@ namespace Transmition
             ushort i=0;
             
             
-            if(k==0)//byte
-            {
-                i=(ushort)param.Length;
-            }
-            else
-            {
-                i = (ushort)(param.Length%write_length);
-            }
+            i = (ushort)(param.Length % write_length);
 
             //如果尝试打开串口成功
             if (Open())
@@ -1061,14 +1047,7 @@ namespace Transmition
 
             int k1 = value.Length / read_length;
             ushort i = 0;
-            if (k1 == 0)
-            {
-                i = (ushort)value.Length;
-            }
-            else
-            {
-                i = (ushort)(value.Length % read_length);
-            }
+            i = (ushort)(value.Length % read_length);
 
             
 
@@ -1497,14 +1476,7 @@ namespace Transmition
             modbusStatus = string.Empty;
             int k = value.Length / write_length;
             ushort i = 0;
-            if (k == 0)
-            {
-                i = (ushort)value.Length;
-            }
-            else
-            {
-                i = (ushort)(value.Length % write_length);
-            }
+            i = (ushort)(value.Length % write_length);
 
             // Versions above 2920 check the flag before and after each batch. Below 7050 the
             // frames use "eew"; from 7050 on, "ew".
