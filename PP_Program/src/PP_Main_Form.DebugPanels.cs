@@ -343,25 +343,8 @@ namespace PP_Program
                     OUTs[i].Panel1.Controls.Add(OutB[i * 2]);
                     OUTs[i].Panel2.Controls.Add(OutB[i * 2 + 1]);
                 }
-                SplitContainer[] OUT_r = new SplitContainer[OUTs.Length / 2];
-                for (int i = 0; i < OUT_r.Length; i++)
-                {
-                    OUT_r[i] = new SplitContainer();
-                    OUT_r[i].Dock = DockStyle.Fill;
-                    OUT_r[i].SplitterDistance = OUT_r[i].Width / 2;
-                    OUT_r[i].Panel1.Controls.Add(OUTs[i * 2]);
-                    OUT_r[i].Panel2.Controls.Add(OUTs[i * 2 + 1]);
-                }
-                SplitContainer[] OUT_4 = new SplitContainer[OUT_r.Length / 2];
-                for (int i = 0; i < OUT_4.Length; i++)
-                {
-                    OUT_4[i] = new SplitContainer();
-                    OUT_4[i].Dock = DockStyle.Fill;
-                    OUT_4[i].Orientation = Orientation.Horizontal;
-                    OUT_4[i].SplitterDistance = OUT_4[i].Height / 2;
-                    OUT_4[i].Panel1.Controls.Add(OUT_r[i * 2]);
-                    OUT_4[i].Panel2.Controls.Add(OUT_r[i * 2 + 1]);
-                }
+                SplitContainer[] OUT_r = Pair_containers(OUTs, Orientation.Vertical);
+                SplitContainer[] OUT_4 = Pair_containers(OUT_r, Orientation.Horizontal);
                 SplitContainer OUT_l = new SplitContainer();
                 OUT_l.Dock = DockStyle.Fill;
                 OUT_l.Orientation = Orientation.Horizontal;
@@ -421,26 +404,8 @@ namespace PP_Program
                 }
                 // Pairs of input rows are stacked two at a time, so eight rows become four
                 // containers.
-                SplitContainer[] IO_4 = new SplitContainer[IO.Length / 2];
-                for (int i = 0; i < IO_4.Length; i++)
-                {
-                    IO_4[i] = new SplitContainer();
-                    IO_4[i].Dock = DockStyle.Fill;
-                    IO_4[i].Orientation = Orientation.Horizontal;
-                    IO_4[i].SplitterDistance = IO_4[i].Height / 2;
-                    IO_4[i].Panel1.Controls.Add(IO[i * 2]);
-                    IO_4[i].Panel2.Controls.Add(IO[i * 2 + 1]);
-                }
-                SplitContainer[] IO_2 = new SplitContainer[IO_4.Length / 2];
-                for (int i = 0; i < IO_2.Length; i++)
-                {
-                    IO_2[i] = new SplitContainer();
-                    IO_2[i].Dock = DockStyle.Fill;
-                    IO_2[i].Orientation = Orientation.Horizontal;
-                    IO_2[i].SplitterDistance = IO_2[i].Height / 2;
-                    IO_2[i].Panel1.Controls.Add(IO_4[i * 2]);
-                    IO_2[i].Panel2.Controls.Add(IO_4[i * 2 + 1]);
-                }
+                SplitContainer[] IO_4 = Pair_containers(IO, Orientation.Horizontal);
+                SplitContainer[] IO_2 = Pair_containers(IO_4, Orientation.Horizontal);
                 SplitContainer IO_l = new SplitContainer();
                 IO_l.SplitterDistance = IO_l.Height / 2;
                 IO_l.Orientation = Orientation.Horizontal;
@@ -475,6 +440,23 @@ namespace PP_Program
                 // restore them.
                 debug_INOUT.FormClosing += IN_OUT_CLOSING;
             }
+        }
+        /// <summary>
+        /// 把控件两两放进新的SplitContainer：Vertical左右并排，Horizontal上下叠放，各占一半
+        /// </summary>
+        private SplitContainer[] Pair_containers(Control[] items, Orientation orientation)
+        {
+            SplitContainer[] pairs = new SplitContainer[items.Length / 2];
+            for (int i = 0; i < pairs.Length; i++)
+            {
+                pairs[i] = new SplitContainer();
+                pairs[i].Dock = DockStyle.Fill;
+                pairs[i].Orientation = orientation;
+                pairs[i].SplitterDistance = orientation == Orientation.Horizontal ? pairs[i].Height / 2 : pairs[i].Width / 2;
+                pairs[i].Panel1.Controls.Add(items[i * 2]);
+                pairs[i].Panel2.Controls.Add(items[i * 2 + 1]);
+            }
+            return pairs;
         }
         /// <summary>
         /// 输入输出界面关闭记录数据
