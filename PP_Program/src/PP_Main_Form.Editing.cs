@@ -222,6 +222,18 @@ namespace PP_Program
             exl.Row_add_or_replace(sError_text, table_index, dgv.Rows.Count - 2, 1);
         }
 
+        /// <summary>
+        /// Removes every row from index 350 on, except the new-row placeholder, so the program
+        /// keeps its fixed 350 rows after rows were inserted.
+        /// </summary>
+        private void remove_rows_past_350(DataGridView dgv)
+        {
+            for (int i = dgv.Rows.Count - 1; i >= 350; i--)
+            {
+                if (!dgv.Rows[i].IsNewRow)
+                    dgv.Rows.RemoveAt(i);
+            }
+        }
         private string error_catch_message(ref exl_dialog exl, string error_message, int row_index, int table_index)
         {
             // Column 2 in the error table holds per-row operand and instruction messages; labels
@@ -345,10 +357,7 @@ namespace PP_Program
                 dgv.Rows.Insert(dgv.CurrentRow.Index, blank_row);
 
                 // The grid is kept at a maximum of 350 rows after an insert.
-                for (int i = 350; i < dgv.Rows.Count; i++)//删除超过350行的数据
-                {
-                    dgv.Rows.RemoveAt(i);
-                }
+                remove_rows_past_350(dgv);//删除超过350行的数据
                 if (!Forms["PP" + pjt_name].Text.Contains("*"))//结尾处没有*时
                 {
                     // The title is looked up again by dgv.Name plus the project name, which relies
@@ -541,12 +550,8 @@ namespace PP_Program
                         }
                     }
                     // One insert call leaves the grid one row longer per pasted row, and every row
-                    // from index 350 on, except the new-row placeholder, is removed here.
-                    for (int k = dgv.Rows.Count - 1; k >= 350; k--)//删除多余的行
-                    {
-                        if (!dgv.Rows[k].IsNewRow)
-                            dgv.Rows.RemoveAt(k);
-                    }
+                    // from index 350 on is removed here.
+                    remove_rows_past_350(dgv);//删除多余的行
                     if (!Forms["PP" + pjt_name].Text.Contains("*"))//结尾处没有*时
                     {
                         Forms[dgv.Name + pjt_name].Text += "*";
@@ -776,11 +781,7 @@ namespace PP_Program
                                         dgv.Rows.Insert(dgv.SelectedRows[dgv.SelectedRows.Count - 1].Index + 1 + i, s);
                                     }
                                 }
-                                for (int i = dgv.Rows.Count - 1; i >= 350; i--)//删除表内多余数据
-                                {
-                                    if (!dgv.Rows[i].IsNewRow)
-                                        dgv.Rows.RemoveAt(i);
-                                }
+                                remove_rows_past_350(dgv);//删除表内多余数据
                             }
                             else//复制行不多于选中行
                             {
