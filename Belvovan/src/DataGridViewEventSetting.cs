@@ -90,6 +90,9 @@ namespace Belvovan
             operand = e.FormattedValue.ToString().Trim();
             upperOperand = e.FormattedValue.ToString().ToUpper().Trim();
             orderValue = dgv.Rows[e.RowIndex].Cells[1].Value.ToString();
+            // An empty operand is not checked, as the compile check skips it too.
+            if (upperOperand == string.Empty)
+                return;
             //区分操作数类型并分别检查操作数输入是否出错
             switch (CheckIfOperatorHasLetter(upperOperand))
             {

@@ -466,6 +466,12 @@ namespace Belvovan
             }
 
             short[] password = new short[4];
+            Modbus.start = "EEPP程序读密码";
+            if (Modbus.ee_read(ref password) == false)
+            {
+                MessageBox.Show(Modbus.ModBusStatus + error_code, "错误", MessageBoxButtons.OK);
+                return;
+            }
 
             if (password[0] + password[1] + password[2] + password[3] == 0)
             {
@@ -617,11 +623,13 @@ namespace Belvovan
             searchUserControl1.Visible = false;
 
             DataGridView dgv_PC;
-            
-            dgv_PC = (DataGridView)tabControl6.TabPages[tabControl6.SelectedIndex].Controls[0];
-            for (int i = 0; i < dgv_PC.Rows.Count; i++)
+            if (tabControl6.SelectedIndex != -1)
             {
-                dgv_PC.Rows[i].DefaultCellStyle.BackColor = Color.White;
+                dgv_PC = (DataGridView)tabControl6.TabPages[tabControl6.SelectedIndex].Controls[0];
+                for (int i = 0; i < dgv_PC.Rows.Count; i++)
+                {
+                    dgv_PC.Rows[i].DefaultCellStyle.BackColor = Color.White;
+                }
             }
             新建toolStripMenuItem.Enabled = true;
 

@@ -1014,7 +1014,14 @@ namespace Belvovan
                 return;
             }
             short[] dr = new short[4];
-            // dr is freshly allocated and still all zero at this check.
+            // The four download password words are read from the drive; all zero means no
+            // password is set.
+            Modbus.start = "EEPP程序写密码";
+            if (Modbus.ee_read(ref dr) == false)
+            {
+                MessageBox.Show(Modbus.ModBusStatus + error_code, "错误", MessageBoxButtons.OK);
+                return;
+            }
             if (dr[0] + dr[1] + dr[2] + dr[3] == 0)
             {
                 ppdownload();
@@ -1025,7 +1032,7 @@ namespace Belvovan
                 // For a non-zero dr, the download runs as a delegate that Form14 calls once the
                 // password step is finished.
                 TreeViewGetN pass = new TreeViewGetN(ppdownload);
-                Form14 f14 = new Form14(dr, true, Modbus,"EEPP程序读密码");
+                Form14 f14 = new Form14(dr, true, Modbus,"EEPP程序写密码");
                 f14.get_delegate(pass);
                 f14.Show();
             }

@@ -10,8 +10,8 @@ namespace OSC_Function
     {
         /// <summary>
         /// Loads a saved recording and rebuilds the whole screen from it. Drawing is paused here
-        /// and resumes only when the whole file is in the buffer (progressBarFinish), so the screen
-        /// is never painted from a half-filled buffer.
+        /// and resumes when the whole file is in the buffer (progressBarFinish), so the screen is
+        /// never painted from a half-filled buffer, or at once when no recording is opened.
         /// </summary>
         private void 打开OToolStripMenuItem1_Click(object sender, EventArgs e)
         {
@@ -22,7 +22,7 @@ namespace OSC_Function
             int baud_rate = 0;
             // ReadValue fills the four unit factors, the count of channels that are on, one channel
             // code per channel and the baud rate. Everything below runs only when it returns true;
-            // on false the screen is left unchanged and drawing stays paused.
+            // on false the screen is left unchanged and drawing resumes.
             if (userControl11.ReadValue(ref Yunit, ref channel_count, ref channel_codes, ref baud_rate))
             {
                 modbus.BaudRate = baud_rate;
@@ -222,6 +222,10 @@ namespace OSC_Function
                 // Invoke in ProgressBarRun and progressBarFinish.
                 Thread thread = new Thread(new ThreadStart(load_file_thread));
                 thread.Start();
+            }
+            else
+            {
+                userControl11.Start_pain = true;
             }
         }
 

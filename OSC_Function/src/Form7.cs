@@ -200,8 +200,8 @@ namespace OSC_Function
         /// <summary>
         /// Restores the saved screen state from EEversion.ini and then starts drawing. Every value
         /// passes through Convert. A missing key comes back as "nop", and a bad number throws,
-        /// which jumps straight to the catch. Everything after the failing key is skipped, but
-        /// drawing is still switched on at the end.
+        /// which jumps straight to the catch. Everything after the failing key is skipped, the
+        /// failure is shown and drawing stays off.
         /// </summary>
         private void Form7_Load(object sender, EventArgs e)
         {
@@ -627,16 +627,17 @@ namespace OSC_Function
                   comboBox7.SelectedIndex = muy4;
                   break;
            }
+          // Set at the end of the try, so drawing starts only after a whole load.
+          userControl11.Start_pain = true;//开始绘图
            }
-          catch
+          catch (Exception ex)
           {
           
            // Reached on any read or parse failure above. The remaining settings stay at their
-           // designer defaults.
+           // designer defaults, drawing stays off and the failure is shown.
+           MessageBox.Show(ex.Message, "示波器设置读取失败(Fail to load the oscilloscope settings)", MessageBoxButtons.OK);
            enable_control(IFENABLE);
           }
-          // Set outside the try, so drawing starts even after a failed load.
-          userControl11.Start_pain = true;//开始绘图
         }
 
 

@@ -1678,7 +1678,7 @@ namespace OSC_Function
             for (int k = 0; k < 4; k++)
             {
                 XmlNode yunit_node = xn.SelectSingleNode(allyunit[k]);
-                (yunit_node as XmlElement).SetAttribute("unit", Yunit[k].ToString());
+                (yunit_node as XmlElement).SetAttribute("unit", Yunit[k].ToString(System.Globalization.CultureInfo.InvariantCulture));
             }
             XmlNode ch1_sp_node = xn.SelectSingleNode(allspecial[0]);
             (ch1_sp_node as XmlElement).SetAttribute("sp", ch1.CH_SPECIAL.ToString());
@@ -1702,7 +1702,7 @@ namespace OSC_Function
                 for (int j = 0; j < DBuffer[i].Count; j++)
                 {
                     XmlElement xn2 = doc.CreateElement("index" + j.ToString());
-                    xn2.SetAttribute("paramvalue", DBuffer[i][j].ToString());
+                    xn2.SetAttribute("paramvalue", Convert.ToString(DBuffer[i][j], System.Globalization.CultureInfo.InvariantCulture));
                     xn1.AppendChild(xn2);
                 }
                 doc.Save(filename);
@@ -1748,7 +1748,7 @@ namespace OSC_Function
             {
                 // Reads YUnit1..YUnit4 by position, so they must be root's 4th to 7th child nodes.
                 XmlNode yunit_node = doc.DocumentElement.ChildNodes[3 + i];
-                Yunit[i] = float.Parse((yunit_node as XmlElement).GetAttribute("unit"));
+                Yunit[i] = float.Parse((yunit_node as XmlElement).GetAttribute("unit"), System.Globalization.CultureInfo.InvariantCulture);
                 XmlNode sp_node = doc.DocumentElement.SelectSingleNode(allspecial[i]);
                 csp[i] = int.Parse((sp_node as XmlElement).GetAttribute("sp"));
             }

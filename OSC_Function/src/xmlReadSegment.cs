@@ -42,8 +42,8 @@ namespace OSC_Function
                 XmlElement child_V = child_Value as XmlElement;
                 if (child_V != null)
                 {
-                    // float.Parse uses the current culture's number format.
-                    value.Add(float.Parse(child_V.GetAttribute("paramvalue")));
+                    // The file holds invariant-culture numbers, as WriteParam writes them.
+                    value.Add(float.Parse(child_V.GetAttribute("paramvalue"), System.Globalization.CultureInfo.InvariantCulture));
                 }
                 if (child_Value != null)
                     child_Value = child_Value.NextSibling;

@@ -159,13 +159,6 @@ namespace PP_Program
 
                                 if (absolute)
                                 {
-                                    // This sign test uses COM_POS as it stood before the
-                                    // recalculation below, which is the previous command's
-                                    // leftover value.
-                                    if (Monitored_param["COM_POS"] < Monitored_param["POS"])
-                                    {
-                                        fdel_pos = -fdel_pos;
-                                    }
                                     // The target is formed as COM_PH times 4 times PA89 digit 2,
                                     // plus COM_PL. In absolute mode the current position is
                                     // subtracted, giving the remaining distance.
@@ -536,15 +529,14 @@ namespace PP_Program
                     {
                         int number = Get_Instruction_Value(dgv1);
 
-                        // Equality is tested against the low 8 bits of POS, while the greater-than
-                        // test uses POS >> 16.
-                        if (number == (Monitored_param["POS"] & 0xFF))
+                        // Only the lower half of POS (POS & 0xFFFF) is compared with the operand.
+                        if (number == (Monitored_param["POS"] & 0xFFFF))
                         {
                             Monitored_param["pp_stauts_flag_Z"] = 1;
                             Monitored_param["pp_stauts_flag_P"] = 0;
                             Monitored_param["pp_stauts_flag_N"] = 0;
                         }
-                        else if (number > Monitored_param["POS"] >> 16)
+                        else if (number > (Monitored_param["POS"] & 0xFFFF))
                         {
                             Monitored_param["pp_stauts_flag_Z"] = 0;
                             Monitored_param["pp_stauts_flag_P"] = 1;
@@ -719,10 +711,9 @@ namespace PP_Program
                         int index2 = number % 16;
 
                         // The word is shifted left so the chosen bit lands at bit 16, then shifted
-                        // right by 16. The result is 1 only when no higher bits of the word are
-                        // set.
+                        // right by 16 and masked to that one bit.
                         number = (Monitored_param["M" + index1]) << (16 - index2);
-                        Monitored_param["pp_stauts_flag_T"] = (number >> 16);
+                        Monitored_param["pp_stauts_flag_T"] = (number >> 16) & 1;
                     }; break;
                 case "LDA":
                     {

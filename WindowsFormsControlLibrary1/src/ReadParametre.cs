@@ -1479,8 +1479,8 @@ namespace WindowsFormsControlLibrary1
         }
 
         /// <summary>
-        /// Sends the command, then keeps resending it as long as the drive's reply sets busy. There
-        /// is no time or attempt limit on the busy loop.
+        /// Sends the command, then keeps resending it as long as the drive's reply sets busy, for up
+        /// to 10 seconds and until a send fails.
         /// </summary>
         public void InernalMeswithBusy()
         {
@@ -1512,6 +1512,7 @@ namespace WindowsFormsControlLibrary1
             }
 
             string err = string.Empty;
+            System.DateTime t0 = System.DateTime.Now;
 
             if (!mb.SendFc6WithBusy(address, start, register, ref busy))
             {
@@ -1519,13 +1520,12 @@ namespace WindowsFormsControlLibrary1
                 {
                     if (mb.SendFc6WithBusy(address, start, register, ref busy))
                     {
-                        // The busy loop ignores send failures; it ends only when a reply clears
-                        // busy.
-                        while (busy)
+                        // The busy loop ends when a reply clears busy, a send fails or 10 seconds
+                        // pass; a drive still busy then is reported.
+                        while (busy && 10 > (System.DateTime.Now - t0).TotalSeconds && mb.SendFc6WithBusy(address, start, register, ref busy))
                         {
-                            mb.SendFc6WithBusy(address, start, register, ref busy);
                         }
-                        err = string.Empty;
+                        err = busy ? st[register - 1] + "执行无效" : string.Empty;
 
                         break;
                     }
@@ -1540,10 +1540,11 @@ namespace WindowsFormsControlLibrary1
             }
             else
             {
-                while (busy)
+                while (busy && 10 > (System.DateTime.Now - t0).TotalSeconds && mb.SendFc6WithBusy(address, start, register, ref busy))
                 {
-                    mb.SendFc6WithBusy(address, start, register, ref busy);
                 }
+                if (busy)
+                    readStatus = readStatus + st[register - 1] + "执行无效";
             }
 
             if (!mb.Close())

@@ -1181,10 +1181,10 @@ namespace WindowsFormsControlLibrary1
             (xu as XmlElement).SetAttribute(@"unit", Xunit);
             for (int i = 0; i < 4; i++)
             {
-                // Values are written with the current culture and ReadValue parses them the same
-                // way, so saving and loading need matching cultures.
+                // Values are written with the invariant culture and ReadValue parses them the
+                // same way, so a file reads the same under any culture.
                 XmlNode yu = root.SelectSingleNode(Yunitpz[i]);
-                (yu as XmlElement).SetAttribute(@"unit", Yunit[i].ToString());
+                (yu as XmlElement).SetAttribute(@"unit", Yunit[i].ToString(System.Globalization.CultureInfo.InvariantCulture));
             }
             XmlNode Y1u = root.SelectSingleNode(YUSp[0]);
             (Y1u as XmlElement).SetAttribute(@"sp", ch1.CH_SPECIAL.ToString());
@@ -1205,7 +1205,7 @@ namespace WindowsFormsControlLibrary1
                 for (int j = 0; j < DBuffer[i].Count; j++)
                 {
                     XmlElement param = doc.CreateElement(@"index" + j.ToString());
-                    param.SetAttribute(@"paramvalue", DBuffer[i][j].ToString());
+                    param.SetAttribute(@"paramvalue", Convert.ToString(DBuffer[i][j], System.Globalization.CultureInfo.InvariantCulture));
                     CH.AppendChild(param);
                 }
                 doc.Save(filename);
@@ -1258,7 +1258,7 @@ namespace WindowsFormsControlLibrary1
                         // the rest are looked up by name. Reordering nodes in the template changes
                         // what is read here.
                         XmlNode yu = doc.DocumentElement.ChildNodes[3+i];
-                        Yunit[i] = (float.Parse((yu as XmlElement).GetAttribute(@"unit")));
+                        Yunit[i] = (float.Parse((yu as XmlElement).GetAttribute(@"unit"), System.Globalization.CultureInfo.InvariantCulture));
                         XmlNode Yspu = doc.DocumentElement.SelectSingleNode(YUSp[i]);
                         csp[i] = int.Parse((Yspu as XmlElement).GetAttribute("sp"));
                     }
@@ -1289,7 +1289,7 @@ namespace WindowsFormsControlLibrary1
                 {
                     XmlElement element = (XmlElement)BnameList[j];
                     string paramvalue = element.GetAttribute(@"paramvalue");
-                    ((ArrayList)DBuffer[i]).Add(float.Parse(paramvalue));//压力停止后原始点没有改变
+                    ((ArrayList)DBuffer[i]).Add(float.Parse(paramvalue, System.Globalization.CultureInfo.InvariantCulture));//压力停止后原始点没有改变
                 }
             }
             // Stop2 also closes the port and sends the stop command before redrawing.

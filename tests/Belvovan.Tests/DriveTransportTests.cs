@@ -73,6 +73,9 @@ namespace Belvovan.Tests
             modbus.start = "EEPP程序读密码";
             Assert.True(modbus.ee_read(ref read), modbus.ModBusStatus);
             Assert.Equal(password, read);
+            // no password is left for the PP upload
+            modbus.start = "EEPP程序读密码";
+            Assert.True(modbus.ee_write(new short[4]), modbus.ModBusStatus);
         }
 
         [Fact]

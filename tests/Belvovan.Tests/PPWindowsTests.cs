@@ -319,6 +319,9 @@ namespace Belvovan.Tests
             modbus.start = "EEPP程序写密码";
             Assert.True(modbus.ee_read(ref stored), modbus.ModBusStatus);
             Assert.Equal(new short[] { 11, 22, 33, unchecked((short)40000) }, stored);
+            // no password is left for the PP download
+            modbus.start = "EEPP程序写密码";
+            Assert.True(modbus.ee_write(new short[4]), modbus.ModBusStatus);
         }
 
         [Fact]
