@@ -129,6 +129,13 @@ namespace Belvovan.Tests
                 Row("", "POS_L", "1000"),
                 Row("", "LD_IN", "0"),
                 Row("", "SA", "M4"),
+                Row("", "CODI", "0"),
+                Row("", "POS_L", "3000"),
+                Row("", "CP_PL", "2000"),
+                Row("", "JL", "LOW"),
+                Row("", "SA", "M5"),
+                Row("LOW", "CP_PL", "3000"),
+                Row("", "LDB_M", "65"),
                 Row("", "END", "0"),
                 Row("SUB", "SETB_M", "3"),
                 Row("", "RET", "0") };
@@ -139,22 +146,24 @@ namespace Belvovan.Tests
                 keys[1].ON();
                 keys[2].ON();
                 RunToStop(f);
-                Assert.Equal(16, Point(f));
+                Assert.Equal(23, Point(f));
                 Dictionary<string, int> p = Param(f);
+                Assert.Equal(3000, p["POS"]); // absolute: on from 1000 to 3000
                 Assert.Equal(15, p["M0"]);   // 7 from PJ5, bit 3 set in SUB
                 Assert.Equal(28, p["M1"]);   // 7 + 3 * 7
                 Assert.Equal(0, p["M2"]);    // jumped over on Z
                 Assert.Equal(28, p["M3"]);   // no jump: no carry
                 Assert.Equal(6, p["M4"]);    // LD_IN: IN1 and IN2 on
-                Assert.Equal(1, p["pp_stauts_flag_Z"]);
-                Assert.Equal(1000, p["POS"]);
+                Assert.Equal(0, p["M5"]);    // CP_PL 2000 below POS: N, jumped
+                Assert.Equal(1, p["pp_stauts_flag_Z"]);   // CP_PL 3000 equals POS
+                Assert.Equal(1, p["pp_stauts_flag_T"]);   // LDB_M 65: bit 1 of M4 alone
                 // the watch table shows the values after its next refresh
                 DataGridView watch = F<DataGridView>(f, "dgv_monitored_param");
                 Func<string, string> shown = n => watch.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[1].Value == n).Cells[2].Value.ToString();
-                Assert.True(Pump(() => shown("A") == "6"));
+                Assert.True(Pump(() => shown("pp_stauts_flag_T") == "1"));   // set by the last row
                 Assert.Equal(new[] { "15", "28", "0", "6", "1" }, new[] { "M0", "M1", "M2", "A", "pp_stauts_flag_Z" }.Select(shown));
-                // the motor turned 1000 of 10000 pulses: 36 degrees
-                Assert.Equal(36f, F<float>(F<object>(f, "vm"), "angle"));
+                // the motor stands at 3000 of 10000 pulses: 108 degrees
+                Assert.Equal(108f, F<float>(F<object>(f, "vm"), "angle"));
             }
         }
 
