@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using OSC_Function;
@@ -147,6 +149,30 @@ namespace Belvovan.Tests
             finally
             {
                 form.Close();
+            }
+        }
+
+        [Fact]
+        public void Form7_with_a_non_numeric_EEversion_ini_value_shows_the_failure_and_leaves_drawing_off()
+        {
+            string ini = Base + "EEversion.ini";
+            byte[] shipped = File.ReadAllBytes(ini);
+            Modbus link = new Modbus();
+            link.Address = 1;
+            link.BaudRate = DriveBaud;
+            Form7 form = new Form7(link, true, 0);
+            try
+            {
+                File.WriteAllText(ini, Regex.Replace(File.ReadAllText(ini), @"\[Y1Mul\](\r?\n)y=6", "[Y1Mul]$1y=x"));
+                List<string> shown = Answering(() => form.Show());
+
+                Assert.Equal(new[] { "示波器设置读取失败(Fail to load the oscilloscope settings)" }, shown.Select(s => s.Split('|')[0]));
+                Assert.False(F<bool>(form.Controls.Find("userControl11", true)[0], "start_paint"));
+            }
+            finally
+            {
+                form.Close();
+                File.WriteAllBytes(ini, shipped);
             }
         }
     }

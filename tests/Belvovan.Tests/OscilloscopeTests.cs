@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -189,10 +190,27 @@ namespace Belvovan.Tests
                     ui.Do(() => Menu(ui.Form, 1).PerformClick());
                     Assert.Equal(new[] { "请选择该文件的保存的路径(Please select the file saved path)", "通道保存(Data saved)" }, ui.Do(() => saved.ToArray()));
 
-                    List<string> opened = ui.Do(() => Answer(FileName(file), Press(DialogResult.Yes)));
-                    ui.Do(() => Menu(ui.Form, 0).PerformClick());
-                    ui.Until(() => Samples(ui.Form, 1).Length >= torque.Length);
-                    Thread.Sleep(1000);
+                    // the file, saved here with dot decimals, is opened on a comma-decimal machine
+                    // (the screen's thread and the threads that read the file)
+                    Assert.Contains(current, v => v.Contains("."));
+                    CultureInfo comma = new CultureInfo("de-DE"), test = CultureInfo.CurrentCulture, threads = CultureInfo.DefaultThreadCurrentCulture,
+                        screen = ui.Do(() => CultureInfo.CurrentCulture);
+                    List<string> opened;
+                    try
+                    {
+                        CultureInfo.DefaultThreadCurrentCulture = CultureInfo.CurrentCulture = comma;
+                        ui.Do(() => CultureInfo.CurrentCulture = comma);
+                        opened = ui.Do(() => Answer(FileName(file), Press(DialogResult.Yes)));
+                        ui.Do(() => Menu(ui.Form, 0).PerformClick());
+                        ui.Until(() => Samples(ui.Form, 1).Length >= torque.Length);
+                        Thread.Sleep(1000);
+                    }
+                    finally
+                    {
+                        CultureInfo.DefaultThreadCurrentCulture = threads;
+                        CultureInfo.CurrentCulture = test;
+                        ui.Do(() => CultureInfo.CurrentCulture = screen);
+                    }
                     Assert.Equal(2, ui.Do(() => opened.Count));
                     Assert.Equal(current, ui.Do(() => Samples(ui.Form, 0)));
                     Assert.Equal(torque, ui.Do(() => Samples(ui.Form, 1)));
@@ -201,6 +219,12 @@ namespace Belvovan.Tests
                     System.Drawing.Image shown = ui.Do(() => plot.Image);
                     Thread.Sleep(500);
                     Assert.NotSame(shown, ui.Do(() => plot.Image));
+
+                    // an open whose file dialog is cancelled leaves drawing on
+                    List<string> cancelled = ui.Do(() => Answer(Press(DialogResult.Cancel)));
+                    ui.Do(() => Menu(ui.Form, 0).PerformClick());
+                    Assert.Equal(1, ui.Do(() => cancelled.Count));
+                    Assert.True(ui.Do(() => F<bool>(Find<UserControl1>(ui.Form, "userControl11"), "start_paint")), "drawing stays off after the cancelled open");
                 }
                 finally
                 {
