@@ -17,30 +17,25 @@ namespace Belvovan
             // drive reports.
             judge_intget = j.judge_version("", ref Modbus);
 
-            int motor_number;
-            if (!int.TryParse(toolStripTextBox10.Text, out motor_number))
-            {
-                MessageBox.Show("电机编号须为整数(The motor number must be an integer)", "电机参数读取数据", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                return;
-            }
             switch (toolStripComboBox2.SelectedIndex)
             {
                 case 0:
                     // The table start is prefix plus (entry - 1) * 26, so each motor entry is 26
-                    // words wide and entry 1 starts at offset 0; entry 3 gives "EE2700-52".
-                    Modbus.start = "EE2700-" + (((motor_number - 1) * 26).ToString());
+                    // words wide and entry 1 starts at offset 0; entry 3 gives "EE2700-52". The
+                    // text box must parse as an integer or this throws.
+                    Modbus.start = "EE2700-" + (((int.Parse(toolStripTextBox10.Text) - 1) * 26).ToString());
                     break;
                 case 1:
-                    Modbus.start = "EE2702-" + (((motor_number - 1) * 26).ToString());
+                    Modbus.start = "EE2702-" + (((int.Parse(toolStripTextBox10.Text) - 1) * 26).ToString());
                     break;
                 case 2:
-                    Modbus.start = "EE2703-" + (((motor_number - 1) * 26).ToString());
+                    Modbus.start = "EE2703-" + (((int.Parse(toolStripTextBox10.Text) - 1) * 26).ToString());
                     break;
                 case 3:
-                    Modbus.start = "EE2906-" + (((motor_number - 1) * 26).ToString());
+                    Modbus.start = "EE2906-" + (((int.Parse(toolStripTextBox10.Text) - 1) * 26).ToString());
                     break;
                 case 4:
-                    Modbus.start = "EE2705-" + (((motor_number - 1) * 26).ToString());
+                    Modbus.start = "EE2705-" + (((int.Parse(toolStripTextBox10.Text) - 1) * 26).ToString());
                     break;
             }
 

@@ -200,6 +200,38 @@ namespace Belvovan.Tests
                 Type(dgv, 2, 0, "100");
                 Assert.False(dgv.IsCurrentCellInEditMode);
                 Assert.Equal("100", dgv[2, 0].Value);
+
+                // an operand left blank after an instruction is no error, as in the compile check
+                dgv[1, 0].Value = "END";
+                Type(dgv, 2, 0, "");
+                DataGridView errors = (DataGridView)F<Control>(form, "exl_dialog3").Controls[0];
+                Assert.DoesNotContain(errors.Rows.Cast<DataGridViewRow>(), r => !r.IsNewRow);
+            }
+            finally
+            {
+                Answering(() => form.Close());
+            }
+        }
+
+        [Fact]
+        public void PP_download_and_upload_ask_for_the_password_the_drive_holds()
+        {
+            Modbus modbus = NewModbus();
+            Form1 form = Open();
+            try
+            {
+                foreach (string[] job in new[] { new[] { "button5", "下载ToolStripMenuItem", "EEPP程序写密码" }, new[] { "button6", "从驱动器读取ToolStripMenuItem", "EEPP程序读密码" } })
+                {
+                    modbus.start = job[2];
+                    Assert.True(modbus.ee_write(new short[] { 1, 2, 3, 4 }), modbus.ModBusStatus);
+                    Answering(() => Click(form, job[0]));
+                    // a file that is no download, should the download start without the password
+                    Answering(() => Click(form, job[1]), Path.Combine(Base, "EEversion.ini"));
+                    Form14 ask = Application.OpenForms.OfType<Form14>().Single();
+                    ask.Close();
+                    modbus.start = job[2];
+                    Assert.True(modbus.ee_write(new short[4]), modbus.ModBusStatus);
+                }
             }
             finally
             {

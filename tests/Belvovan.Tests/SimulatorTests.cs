@@ -129,7 +129,10 @@ namespace Belvovan.Tests
                 Row("", "POS_L", "1000"),
                 Row("", "LD_IN", "0"),
                 Row("", "SA", "M4"),
-                Row("", "CODI", "0"),
+                Row("", "CP_PL", "1000"),
+                Row("", "JZ", "ABS"),
+                Row("", "SA", "M5"),
+                Row("ABS", "CODI", "0"),
                 Row("", "POS_L", "3000"),
                 Row("", "CP_PL", "2000"),
                 Row("", "JL", "LOW"),
@@ -146,7 +149,7 @@ namespace Belvovan.Tests
                 keys[1].ON();
                 keys[2].ON();
                 RunToStop(f);
-                Assert.Equal(23, Point(f));
+                Assert.Equal(26, Point(f));
                 Dictionary<string, int> p = Param(f);
                 Assert.Equal(3000, p["POS"]); // absolute: on from 1000 to 3000
                 Assert.Equal(15, p["M0"]);   // 7 from PJ5, bit 3 set in SUB
@@ -154,7 +157,7 @@ namespace Belvovan.Tests
                 Assert.Equal(0, p["M2"]);    // jumped over on Z
                 Assert.Equal(28, p["M3"]);   // no jump: no carry
                 Assert.Equal(6, p["M4"]);    // LD_IN: IN1 and IN2 on
-                Assert.Equal(0, p["M5"]);    // CP_PL 2000 below POS: N, jumped
+                Assert.Equal(0, p["M5"]);    // jumped over twice: CP_PL 1000 Z after the first move, CP_PL 2000 N after the second
                 Assert.Equal(1, p["pp_stauts_flag_Z"]);   // CP_PL 3000 equals POS
                 Assert.Equal(1, p["pp_stauts_flag_T"]);   // LDB_M 65: bit 1 of M4 alone
                 // the watch table shows the values after its next refresh
