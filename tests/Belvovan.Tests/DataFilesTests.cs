@@ -157,10 +157,7 @@ namespace Belvovan.Tests
         {
             string ini = Base + "EEversion.ini";
             byte[] shipped = File.ReadAllBytes(ini);
-            Modbus link = new Modbus();
-            link.Address = 1;
-            link.BaudRate = DriveBaud;
-            Form7 form = new Form7(link, true, 0);
+            Form7 form = new Form7(NewModbus(), true, 0);
             try
             {
                 File.WriteAllText(ini, Regex.Replace(File.ReadAllText(ini), @"\[Y1Mul\](\r?\n)y=6", "[Y1Mul]$1y=x"));
